@@ -1,0 +1,13 @@
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels;
+using Torraria.Domain.Models.EnvironmentSticker.Enum;
+
+namespace Torraria.Core.Features.EnvironmentSticker.ListItemModels.FormInput
+{
+    /// <summary>
+    /// Tags a generic form input row with the sticker field it fills.
+    /// </summary>
+    public interface IEnvironmentStickerFormInputListItem : IFormInputListItem
+    {
+        EnvironmentStickerFormInputType FormInputType { get; set; }
+    }
+}

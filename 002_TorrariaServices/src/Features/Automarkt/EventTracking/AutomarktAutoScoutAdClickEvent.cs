@@ -1,0 +1,12 @@
+using Torraria.Domain.EventTracking.Contracts;
+
+namespace Torraria.Services.Features.Automarkt.EventTracking
+{
+    /// <summary>
+    /// Parameterless event; only the tracking id is reported.
+    /// </summary>
+    public class AutomarktAutoScoutAdClickEvent : TrackingEvent
+    {
+        public override string TrackingId => "automarkt_autoscout24ad_click";
+    }
+}

@@ -1,0 +1,11 @@
+namespace Torraria.Domain.Contracts
+{
+    /// <summary>
+    /// Callbacks for changes in a location provider.
+    /// </summary>
+    public interface IGpsCoreService
+    {
+        void OnProviderEnabled(string provider);
+        void OnProviderDisabled(string provider);
+    }
+}

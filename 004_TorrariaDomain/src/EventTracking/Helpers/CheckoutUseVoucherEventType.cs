@@ -1,0 +1,13 @@
+namespace Torraria.Domain.EventTracking.Helpers
+{
+    /// <summary>
+    /// Lowercase member names; renaming alters the tracked values.
+    /// </summary>
+    public enum CheckoutUseVoucherEventType
+    {
+        cancelled,
+        click,
+        failed,
+        succeeded
+    }
+}

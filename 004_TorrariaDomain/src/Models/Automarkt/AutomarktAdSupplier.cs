@@ -1,0 +1,11 @@
+namespace Torraria.Domain.Models.Automarkt
+{
+    /// <summary>
+    /// Source of a car-market advert.
+    /// </summary>
+    public enum AutomarktAdSupplier
+    {
+        Hexon,
+        AutoScout24
+    }
+}

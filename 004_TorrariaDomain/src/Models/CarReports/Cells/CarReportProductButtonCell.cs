@@ -1,0 +1,35 @@
+using System;
+using Torraria.Dto.CarReports;
+
+namespace Torraria.Domain.Models.CarReports.Cells
+{
+    /// <summary>
+    /// Cell with a button that sells a product.
+    /// </summary>
+    public class CarReportProductButtonCell : CarReportSectionCell
+    {
+        /// <summary>
+        /// Accepts SimpleProductButtonCell, DynamicProductButtonCell or CardProductButtonCell;
+        /// other types throw NotSupportedException.
+        /// </summary>
+        public CarReportProductButtonCell(CarReportCellType carReportCellType)
+            : base(carReportCellType)
+        {
+            if (!(carReportCellType == CarReportCellType.SimpleProductButtonCell ||
+                carReportCellType == CarReportCellType.DynamicProductButtonCell || carReportCellType == CarReportCellType.CardProductButtonCell))
+            {
+                throw new NotSupportedException(string.Format("A `{0}` only supports the types `{1}` or `{2}` or `{3}`.",
+                    nameof(CarReportProductButtonCell), "ProductButtonCell", CarReportCellType.DynamicProductButtonCell, CarReportCellType.CardProductButtonCell));
+            }
+        }
+
+        public string ProductCode { get; set; }
+
+        /// <summary>
+        /// Pattern for producing ButtonText; both are stored.
+        /// </summary>
+        public string ButtonTextPattern { get; set; }
+
+        public string ButtonText { get; set; }
+    }
+}

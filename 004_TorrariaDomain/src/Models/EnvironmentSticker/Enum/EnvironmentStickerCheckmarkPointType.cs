@@ -1,0 +1,12 @@
+namespace Torraria.Domain.Models.EnvironmentSticker.Enum
+{
+    /// <summary>
+    /// Selling points shown as checkmarks.
+    /// </summary>
+    public enum EnvironmentStickerCheckmarkPointType
+    {
+        AvoidAnyFines,
+        OrderBeforeFivePm,
+        WithOverOneHundredThousand,
+    }
+}

@@ -1,0 +1,13 @@
+namespace Torraria.Domain.Models.Parking
+{
+	/// <summary>
+	/// Availability and session state of a parking summary.
+	/// </summary>
+	public enum ParkingState
+	{
+		Available,
+		Unavailable,
+		Parking,
+		Parked
+	}
+}

@@ -1,0 +1,11 @@
+namespace Torraria.Domain.Models
+{
+    /// <summary>
+    /// Runtime platform reported by IAppPlatform.
+    /// </summary>
+    public enum Platform
+    {
+        Android,
+        iOS
+    }
+}

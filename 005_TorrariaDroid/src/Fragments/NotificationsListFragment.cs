@@ -1,0 +1,15 @@
+using Android.Views;
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using Torraria.Core.ViewModels;
+
+namespace Torraria.Droid.Fragments
+{
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, true, EnterAnimation = Resource.Animation.abc_popup_enter,
+        ExitAnimation = Resource.Animation.abc_popup_exit)]
+    public class NotificationsListFragment : BaseFragment<NotificationsListViewModel>
+    {
+        public override int FragmentLayoutID => Resource.Layout.TabNotificationFragment;
+
+        public override bool ShowToolbarBackButton => true;
+    }
+}

@@ -1,0 +1,40 @@
+using System.Runtime;
+using Android.Runtime;
+using Android.Views;
+using Torraria.Core.ViewModels;
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+
+namespace Torraria.Droid.Fragments.Parking
+{
+    /// <summary>
+    /// Hosted in MainViewModel's content frame and added to the back stack with fade animations.
+    /// </summary>
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, true, AddToBackStack = true, EnterAnimation = Resource.Animation.abc_fade_in, ExitAnimation = Resource.Animation.abc_fade_out)]
+    public class ParkingReceiptFragment : BaseFragment<ParkingReceiptViewModel>
+    {
+        public override int FragmentLayoutID => Resource.Layout.Parking_ParkingReceiptView;
+        public override bool ShowToolbarBackButton => true;
+        /// <summary>
+        /// The receipt menu is inflated before the base call so its share item appears first.
+        /// </summary>
+        public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
+        {
+            inflater.Inflate(Resource.Menu.MenuParkingReceipt, menu);
+            base.OnCreateOptionsMenu(menu, inflater);
+        }
+        public override bool OnOptionsItemSelected(IMenuItem item)
+        {
+            switch (item.ItemId)
+            {
+                // The tap is reported as handled even when the command is null and no share
+                // starts.
+                case Resource.Id.shareReceipt:
+                    this.ViewModel.ShareReceiptCommand?.Execute();
+                    return true;
+
+                default:
+                    return base.OnOptionsItemSelected(item);
+            }
+        }
+    }
+}

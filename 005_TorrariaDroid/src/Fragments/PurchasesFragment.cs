@@ -1,0 +1,14 @@
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using Torraria.Core.ViewModels;
+
+namespace Torraria.Droid.Fragments
+{
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, true, EnterAnimation = Resource.Animation.abc_popup_enter, ExitAnimation = Resource.Animation.abc_popup_exit)]
+    public class PurchasesFragment : BaseFragment<PurchasesViewModel>
+    {
+        public override int FragmentLayoutID => Resource.Layout.PurchasesFragment;
+
+        public override bool ShowToolbarBackButton => true;
+
+    }
+}

@@ -1,0 +1,13 @@
+using Newtonsoft.Json;
+
+namespace Torraria.Dto.AccountUpdate
+{
+    public class VerifyUpdateTorrariaAccountResponseDto
+    {
+        [JsonProperty("errors")]
+        public string Errors { get; set; }
+
+        [JsonProperty("is_success")]
+        public bool IsSuccess { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Torraria.Dto.Automarkt
+{
+    /// <summary>
+    /// This response has no fields of its own.
+    /// </summary>
+    public class AddAutomarktEventResponseDto : FunctionResponseDto
+    {
+    }
+}

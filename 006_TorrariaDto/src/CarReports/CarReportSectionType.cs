@@ -1,0 +1,13 @@
+namespace Torraria.Dto.CarReports
+{
+    /// <summary>
+    /// Explicit values keep serialized numbers stable when members are added.
+    /// </summary>
+    public enum CarReportSectionType : uint
+    {
+        Standard = 0,
+        Advertisement = 1,
+        BuyPremium = 2,
+        TorrariaBanner = 3
+    }
+}

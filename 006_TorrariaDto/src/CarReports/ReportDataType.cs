@@ -1,0 +1,60 @@
+namespace Torraria.Dto.CarReports
+{
+    /// <summary>
+    /// None is 49, not 0, so a default-initialized value reads as ValueInformation rather than
+    /// None.
+    /// </summary>
+    public enum ReportDataType : uint
+    {
+        ValueIndication = 0,
+        ApkExpiryDate = 1,
+        ZeroToOneHundred = 2,
+        TopSpeed = 3,
+        NumberOfOwners = 4,
+        IsTaxi = 5,
+        ConstructionYear = 6,
+        IsImported = 7,
+        FirstNationalAdmission = 8,
+        FirstInternationalAdmission = 9,
+        OverviewText = 10,
+        NewPrice = 11,
+        ExactPrice = 12,
+        TradeInValue = 13,
+        AdditionClass = 14,
+        Bpm = 15,
+        RestBpm = 16,
+        TcoProductButton = 17,
+        RoadTaxesPerQuarter = 18,
+        NetAddition = 19,
+        FuelType = 20,
+        VehicleType = 21,
+        Transmission = 22,
+        AmountOfGears = 23,
+        EngineCapacity = 24,
+        Power = 25,
+        ContinuousElectricPower = 26,
+        Torque = 27,
+        AverageFuelConsumption = 28,
+        EnergyLabel = 29,
+        C02Emissions = 30,
+        AverageElectricConsumption = 31,
+        AverageFuelConsumptionWltp = 32,
+        AverageFuelConsumptionWltpWeighted = 33,
+        C02EmissionsCombinedRide = 34,
+        C02EmissionsCombinedRideWltp = 35,
+        C02EmissionsCombinedRideWltpWeighted = 36,
+        ActionRadiusCombinedRide = 37,
+        ActionRadiusElectricCityWltp = 38,
+        ActionRadiusElectricWltp = 39,
+        ActionRadiusExternallyRechargeableCityWltp = 40,
+        ActionRadiusExternallyRechargeableWltp = 41,
+        ElectricConsumptionCombinedRide = 42,
+        ElectricConsumptionCombinedRideWeighted = 43,
+        ElectricConsumptionWltp = 44,
+        ElectricConsumptionExternallyRechargeableWltp = 45,
+        ElectricMaxContinuousPower = 46,
+        ElectricNettoMaxiumPower = 47,
+        AskingPrice = 48,
+        None = 49
+    }
+}

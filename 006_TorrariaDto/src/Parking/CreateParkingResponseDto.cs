@@ -1,0 +1,13 @@
+using Newtonsoft.Json;
+
+namespace Torraria.Dto.Parking
+{
+    /// <summary>
+    /// Reuses the "ps_right" key for the session that was started.
+    /// </summary>
+    public class CreateParkingResponseDto : ParkingResponseDto
+    {
+        [JsonProperty("ps_right")]
+        public ActiveParkingActivityDto ActiveParkingActivity { get; set; }
+    }
+}
