@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Torraria.Dto.Enum;
 using Newtonsoft.Json;
 
 namespace Torraria.Domain.Configurations

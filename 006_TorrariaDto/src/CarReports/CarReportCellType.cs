@@ -36,6 +36,26 @@ namespace Torraria.Dto.CarReports
         /// <summary>
         /// Set apart at 500, leaving 30 to 499 free for further ordinary cell kinds.
         /// </summary>
-        AppReviewCell = 500
+        AppReviewCell = 500,
+        AppReview,
+        BookValueCell,
+        CarReportNumberedListCell,
+        CardDual,
+        CardImageCell,
+        CardMultilineCell,
+        CardProductButtonCell,
+        CardRatingCell,
+        ChampionCheckCell,
+        DynamicProductButtonCell,
+        LinkWithImageCell,
+        LongTextCell,
+        ModalWithChildCells,
+        NamedCellCollectionsWithSelector,
+        NoLabelImageCell,
+        NoLabelMultilineCell,
+        OdometerCell,
+        RatingCell,
+        SimpleBorder,
+        SimpleProductButtonCell
     }
 }

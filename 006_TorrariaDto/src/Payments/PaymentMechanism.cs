@@ -13,6 +13,7 @@ namespace Torraria.Dto.Payments
         MolliePayPal = 5,
         VoucherCode = 6,
         BundleCredit = 7,
-        CreditCard = 8
+        CreditCard = 8,
+        Voucher
     }
 }

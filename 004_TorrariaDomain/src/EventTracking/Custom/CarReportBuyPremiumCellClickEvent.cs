@@ -1,6 +1,7 @@
 using Torraria.Domain.EventTracking.Contracts;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Dto.CarReports;
+using System.Collections.Generic;
 
 namespace Torraria.Domain.EventTracking.Custom
 {
@@ -20,5 +21,9 @@ namespace Torraria.Domain.EventTracking.Custom
 		}
 
 		public override string TrackingId => "carReport_buyPremiumCell_click";
+
+		protected override void AddAdditionalParameters(Dictionary<string, object> parameters)
+		{
+		}
 	}
 }
