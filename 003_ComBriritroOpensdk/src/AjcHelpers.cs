@@ -415,6 +415,8 @@ namespace Com.Briritro.Opensdk
     }
 }
 
+// ITransition stands twice; the copy beside its invoker, Fade and MoveIn (Transitionanimation/AndroidManifest.cs) is built, this one is left out.
+#if ITRANSITION_SECOND_COPY
 namespace Com.Briritro.Opensdk.Transitionanimation
 {
     // Metadata.xml XPath interface reference: path="/api/package[@name='com.briritro.opensdk.transitionanimation']/interface[@name='Transition']"
@@ -439,6 +441,7 @@ namespace Com.Briritro.Opensdk.Transitionanimation
         }
     }
 }
+#endif
 
 namespace Com.Briritro.Opensdk.UT {
     // Metadata.xml XPath interface reference: path="/api/package[@name='com.briritro.opensdk.ut']/interface[@name='UTAdRequester']"

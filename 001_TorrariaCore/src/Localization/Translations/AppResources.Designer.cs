@@ -3657,5 +3657,539 @@ namespace Torraria.Core.Localization.Translations {
                 return ResourceManager.GetString("SecondsAsShort", resourceCulture);
             }
         }
+        
+        internal static string Accessories {
+            get {
+                return ResourceManager.GetString("Accessories", resourceCulture);
+            }
+        }
+        
+        internal static string All {
+            get {
+                return ResourceManager.GetString("All", resourceCulture);
+            }
+        }
+        
+        internal static string AllAdvertsAreFilteredOut {
+            get {
+                return ResourceManager.GetString("AllAdvertsAreFilteredOut", resourceCulture);
+            }
+        }
+        
+        internal static string AustriaVignetteStickerPurchasedDescription {
+            get {
+                return ResourceManager.GetString("AustriaVignetteStickerPurchasedDescription", resourceCulture);
+            }
+        }
+        
+        internal static string Automarkt {
+            get {
+                return ResourceManager.GetString("Automarkt", resourceCulture);
+            }
+        }
+        
+        internal static string AutomarktSendMessageToSeller {
+            get {
+                return ResourceManager.GetString("AutomarktSendMessageToSeller", resourceCulture);
+            }
+        }
+        
+        internal static string BasicOptions {
+            get {
+                return ResourceManager.GetString("BasicOptions", resourceCulture);
+            }
+        }
+        
+        internal static string CallSeller {
+            get {
+                return ResourceManager.GetString("CallSeller", resourceCulture);
+            }
+        }
+        
+        internal static string ChassisNumber {
+            get {
+                return ResourceManager.GetString("ChassisNumber", resourceCulture);
+            }
+        }
+        
+        internal static string ChassisNumberHint {
+            get {
+                return ResourceManager.GetString("ChassisNumberHint", resourceCulture);
+            }
+        }
+        
+        internal static string Close {
+            get {
+                return ResourceManager.GetString("Close", resourceCulture);
+            }
+        }
+        
+        internal static string ConfirmResetFilterMessage {
+            get {
+                return ResourceManager.GetString("ConfirmResetFilterMessage", resourceCulture);
+            }
+        }
+        
+        internal static string ConfirmResetFilterTitle {
+            get {
+                return ResourceManager.GetString("ConfirmResetFilterTitle", resourceCulture);
+            }
+        }
+        
+        internal static string ConstructionYear {
+            get {
+                return ResourceManager.GetString("ConstructionYear", resourceCulture);
+            }
+        }
+        
+        internal static string Dealer {
+            get {
+                return ResourceManager.GetString("Dealer", resourceCulture);
+            }
+        }
+        
+        internal static string Email {
+            get {
+                return ResourceManager.GetString("Email", resourceCulture);
+            }
+        }
+        
+        internal static string EmailHasBeenSent {
+            get {
+                return ResourceManager.GetString("EmailHasBeenSent", resourceCulture);
+            }
+        }
+        
+        internal static string EmailMessage {
+            get {
+                return ResourceManager.GetString("EmailMessage", resourceCulture);
+            }
+        }
+        
+        internal static string EnterLicensePlateNumber {
+            get {
+                return ResourceManager.GetString("EnterLicensePlateNumber", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerAustria10Days {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerAustria10Days", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerAustria1Year {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerAustria1Year", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerAustria2Months {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerAustria2Months", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerDescriptionAvoidAnyFines {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerDescriptionAvoidAnyFines", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerDescriptionOrderBefore5Pm {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerDescriptionOrderBefore5Pm", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerDescriptionOver100kDelivered {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerDescriptionOver100kDelivered", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerFrench {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerFrench", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerGerman {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerGerman", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerPurchased {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerPurchased", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerPurchasedDescription {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerPurchasedDescription", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerSelectStickerType {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerSelectStickerType", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerStartDateOfTheStickerType {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerStartDateOfTheStickerType", resourceCulture);
+            }
+        }
+        
+        internal static string EnvironmentStickerStickerType {
+            get {
+                return ResourceManager.GetString("EnvironmentStickerStickerType", resourceCulture);
+            }
+        }
+        
+        internal static string Filter {
+            get {
+                return ResourceManager.GetString("Filter", resourceCulture);
+            }
+        }
+        
+        internal static string FollowingInputFieldsAreInInvalid {
+            get {
+                return ResourceManager.GetString("FollowingInputFieldsAreInInvalid", resourceCulture);
+            }
+        }
+        
+        internal static string FollowingInputFieldsAreRequiredToProceed {
+            get {
+                return ResourceManager.GetString("FollowingInputFieldsAreRequiredToProceed", resourceCulture);
+            }
+        }
+        
+        internal static string French {
+            get {
+                return ResourceManager.GetString("French", resourceCulture);
+            }
+        }
+        
+        internal static string Fuel {
+            get {
+                return ResourceManager.GetString("Fuel", resourceCulture);
+            }
+        }
+        
+        internal static string FullReport {
+            get {
+                return ResourceManager.GetString("FullReport", resourceCulture);
+            }
+        }
+        
+        internal static string German {
+            get {
+                return ResourceManager.GetString("German", resourceCulture);
+            }
+        }
+        
+        internal static string HouseNumberExtension {
+            get {
+                return ResourceManager.GetString("HouseNumberExtension", resourceCulture);
+            }
+        }
+        
+        internal static string HouseNumberExtensionHint {
+            get {
+                return ResourceManager.GetString("HouseNumberExtensionHint", resourceCulture);
+            }
+        }
+        
+        internal static string InformationSaved {
+            get {
+                return ResourceManager.GetString("InformationSaved", resourceCulture);
+            }
+        }
+        
+        internal static string InvalidChassisNumber {
+            get {
+                return ResourceManager.GetString("InvalidChassisNumber", resourceCulture);
+            }
+        }
+        
+        internal static string InvalidHouseNumberExtension {
+            get {
+                return ResourceManager.GetString("InvalidHouseNumberExtension", resourceCulture);
+            }
+        }
+        
+        internal static string InvalidPhoneNumber {
+            get {
+                return ResourceManager.GetString("InvalidPhoneNumber", resourceCulture);
+            }
+        }
+        
+        internal static string Login {
+            get {
+                return ResourceManager.GetString("Login", resourceCulture);
+            }
+        }
+        
+        internal static string Make {
+            get {
+                return ResourceManager.GetString("Make", resourceCulture);
+            }
+        }
+        
+        internal static string MakeAndModel {
+            get {
+                return ResourceManager.GetString("MakeAndModel", resourceCulture);
+            }
+        }
+        
+        internal static string MaximumConstructionYear {
+            get {
+                return ResourceManager.GetString("MaximumConstructionYear", resourceCulture);
+            }
+        }
+        
+        internal static string MaximumMileage {
+            get {
+                return ResourceManager.GetString("MaximumMileage", resourceCulture);
+            }
+        }
+        
+        internal static string MaximumPrice {
+            get {
+                return ResourceManager.GetString("MaximumPrice", resourceCulture);
+            }
+        }
+        
+        internal static string Mileage {
+            get {
+                return ResourceManager.GetString("Mileage", resourceCulture);
+            }
+        }
+        
+        internal static string MinimumConstructionYear {
+            get {
+                return ResourceManager.GetString("MinimumConstructionYear", resourceCulture);
+            }
+        }
+        
+        internal static string MinimumMileage {
+            get {
+                return ResourceManager.GetString("MinimumMileage", resourceCulture);
+            }
+        }
+        
+        internal static string MinimumPrice {
+            get {
+                return ResourceManager.GetString("MinimumPrice", resourceCulture);
+            }
+        }
+        
+        internal static string Model {
+            get {
+                return ResourceManager.GetString("Model", resourceCulture);
+            }
+        }
+        
+        internal static string NoVehicleDescriptionAvailable {
+            get {
+                return ResourceManager.GetString("NoVehicleDescriptionAvailable", resourceCulture);
+            }
+        }
+        
+        internal static string OptionsAndAccessories {
+            get {
+                return ResourceManager.GetString("OptionsAndAccessories", resourceCulture);
+            }
+        }
+        
+        internal static string PersonaRequestDescription {
+            get {
+                return ResourceManager.GetString("PersonaRequestDescription", resourceCulture);
+            }
+        }
+        
+        internal static string PersonaRequestTitle {
+            get {
+                return ResourceManager.GetString("PersonaRequestTitle", resourceCulture);
+            }
+        }
+        
+        internal static string PhoneNumber {
+            get {
+                return ResourceManager.GetString("PhoneNumber", resourceCulture);
+            }
+        }
+        
+        internal static string PhoneNumberHint {
+            get {
+                return ResourceManager.GetString("PhoneNumberHint", resourceCulture);
+            }
+        }
+        
+        internal static string PhoneNumberOptional {
+            get {
+                return ResourceManager.GetString("PhoneNumberOptional", resourceCulture);
+            }
+        }
+        
+        internal static string PleaseSelectAPersona {
+            get {
+                return ResourceManager.GetString("PleaseSelectAPersona", resourceCulture);
+            }
+        }
+        
+        internal static string Power {
+            get {
+                return ResourceManager.GetString("Power", resourceCulture);
+            }
+        }
+        
+        internal static string RegistrationCertificateBack {
+            get {
+                return ResourceManager.GetString("RegistrationCertificateBack", resourceCulture);
+            }
+        }
+        
+        internal static string RegistrationCertificateBackHint {
+            get {
+                return ResourceManager.GetString("RegistrationCertificateBackHint", resourceCulture);
+            }
+        }
+        
+        internal static string RegistrationCertificateFront {
+            get {
+                return ResourceManager.GetString("RegistrationCertificateFront", resourceCulture);
+            }
+        }
+        
+        internal static string RegistrationCertificateFrontHint {
+            get {
+                return ResourceManager.GetString("RegistrationCertificateFrontHint", resourceCulture);
+            }
+        }
+        
+        internal static string Reset {
+            get {
+                return ResourceManager.GetString("Reset", resourceCulture);
+            }
+        }
+        
+        internal static string Residence {
+            get {
+                return ResourceManager.GetString("Residence", resourceCulture);
+            }
+        }
+        
+        internal static string Results {
+            get {
+                return ResourceManager.GetString("Results", resourceCulture);
+            }
+        }
+        
+        internal static string SaveInformation {
+            get {
+                return ResourceManager.GetString("SaveInformation", resourceCulture);
+            }
+        }
+        
+        internal static string SelectSticker {
+            get {
+                return ResourceManager.GetString("SelectSticker", resourceCulture);
+            }
+        }
+        
+        internal static string SellersDescription {
+            get {
+                return ResourceManager.GetString("SellersDescription", resourceCulture);
+            }
+        }
+        
+        internal static string SomethingWentWrongPleaseRetry {
+            get {
+                return ResourceManager.GetString("SomethingWentWrongPleaseRetry", resourceCulture);
+            }
+        }
+        
+        internal static string SortBy {
+            get {
+                return ResourceManager.GetString("SortBy", resourceCulture);
+            }
+        }
+        
+        internal static string StandardFeatures {
+            get {
+                return ResourceManager.GetString("StandardFeatures", resourceCulture);
+            }
+        }
+        
+        internal static string StartDate {
+            get {
+                return ResourceManager.GetString("StartDate", resourceCulture);
+            }
+        }
+        
+        internal static string StreetName {
+            get {
+                return ResourceManager.GetString("StreetName", resourceCulture);
+            }
+        }
+        
+        internal static string Swiss {
+            get {
+                return ResourceManager.GetString("Swiss", resourceCulture);
+            }
+        }
+        
+        internal static string To {
+            get {
+                return ResourceManager.GetString("To", resourceCulture);
+            }
+        }
+        
+        internal static string Transmission {
+            get {
+                return ResourceManager.GetString("Transmission", resourceCulture);
+            }
+        }
+        
+        internal static string VehicleNotEligibleForEnvironmentSticker {
+            get {
+                return ResourceManager.GetString("VehicleNotEligibleForEnvironmentSticker", resourceCulture);
+            }
+        }
+        
+        internal static string VignetteAustria {
+            get {
+                return ResourceManager.GetString("VignetteAustria", resourceCulture);
+            }
+        }
+        
+        internal static string VignetteStickerPurchased {
+            get {
+                return ResourceManager.GetString("VignetteStickerPurchased", resourceCulture);
+            }
+        }
+        
+        internal static string VignetteSwitzerland {
+            get {
+                return ResourceManager.GetString("VignetteSwitzerland", resourceCulture);
+            }
+        }
+        
+        internal static string WouldYouLikeToSaveYourInformation {
+            get {
+                return ResourceManager.GetString("WouldYouLikeToSaveYourInformation", resourceCulture);
+            }
+        }
+        
+        internal static string YourInformationHasBeenRemoved {
+            get {
+                return ResourceManager.GetString("YourInformationHasBeenRemoved", resourceCulture);
+            }
+        }
     }
 }
