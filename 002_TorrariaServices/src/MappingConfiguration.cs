@@ -22,7 +22,7 @@ using Torraria.Dto.CarReports.Cells;
 using Torraria.Dto.Checkout;
 using Torraria.Dto.CustomReportConfigurations;
 using Torraria.Dto.DeviceRegistration;
-using Torraria.Dto.Japie;
+using Torraria.Dto.MarketValuation;
 using Torraria.Dto.KilometerCheck;
 using Torraria.Dto.Login;
 using Torraria.Dto.NewsFeed;
@@ -143,19 +143,19 @@ namespace Torraria.Services
             // MemberList.Source validates that every DTO member has a destination, so the domain
             // may carry extra members the backend never sends. This is also why the cell and
             // section maps use it.
-            cfg.CreateMap<CarReportSectionDto, Domain.CarReports.CarReportSection>(MemberList.Source);
+            cfg.CreateMap<CarReportSectionDto, Domain.Models.CarReports.CarReportSection>(MemberList.Source);
             // IncludeBase reuses the base section member configuration, so settings added to the
             // base section map also apply to the derived section maps.
             cfg.CreateMap<CarReportAdvertSectionDto, CarReportAdvertSection>(MemberList.Source)
-                .IncludeBase<CarReportSectionDto, Domain.CarReports.CarReportSection> ();
+                .IncludeBase<CarReportSectionDto, Domain.Models.CarReports.CarReportSection> ();
             cfg.CreateMap<CarReportTorrariaBannerSectionDto, CarReportTorrariaBannerSection>(MemberList.Source)
-                .IncludeBase<CarReportSectionDto, Domain.CarReports.CarReportSection>();
+                .IncludeBase<CarReportSectionDto, Domain.Models.CarReports.CarReportSection>();
 
-            cfg.CreateMap<CarReportBooleanCellDto, Domain.CarReports.Cells.CarReportBooleanCell>(MemberList.Source);
-            cfg.CreateMap<CarReportDateCellDto, Domain.CarReports.Cells.CarReportDateCell>(MemberList.Source);
-            cfg.CreateMap<CarReportHistoryCellDto, Domain.CarReports.Cells.CarReportHistoryCell>(MemberList.Source);
+            cfg.CreateMap<CarReportBooleanCellDto, Domain.Models.CarReports.Cells.CarReportBooleanCell>(MemberList.Source);
+            cfg.CreateMap<CarReportDateCellDto, Domain.Models.CarReports.Cells.CarReportDateCell>(MemberList.Source);
+            cfg.CreateMap<CarReportHistoryCellDto, Domain.Models.CarReports.Cells.CarReportHistoryCell>(MemberList.Source);
             cfg.CreateMap<CarReportOdometerHistoryCellDto, Domain.Models.CarReports.Cells.CarReportOdometerHistoryCell>(MemberList.Source);
-            cfg.CreateMap<CarReportTextCellDto, Domain.CarReports.Cells.CarReportTextCell>(MemberList.Source);
+            cfg.CreateMap<CarReportTextCellDto, Domain.Models.CarReports.Cells.CarReportTextCell>(MemberList.Source);
             cfg.CreateMap<CarReportProductButtonCellDto, Domain.Models.CarReports.Cells.CarReportProductButtonCell>(MemberList.Source);
             cfg.CreateMap<CarReportDualCellDto, Domain.Models.CarReports.Cells.CarReportDualCell>(MemberList.Source);
             cfg.CreateMap<CarReportSubHeaderCellDto, Domain.Models.CarReports.Cells.CarReportSubHeaderCell>(MemberList.Source);
@@ -174,12 +174,12 @@ namespace Torraria.Services
             // domain cell matching the runtime DTO type. A new cell type needs both its own
             // CreateMap above and an Include here, or it comes out as the base cell and loses its
             // extra members.
-            cfg.CreateMap<CarReportSectionCellDto, Domain.CarReports.Cells.CarReportSectionCell>(MemberList.Source)
-                .Include<CarReportBooleanCellDto, Domain.CarReports.Cells.CarReportBooleanCell>()
-                .Include<CarReportDateCellDto, Domain.CarReports.Cells.CarReportDateCell>()
-                .Include<CarReportHistoryCellDto, Domain.CarReports.Cells.CarReportHistoryCell>()
+            cfg.CreateMap<CarReportSectionCellDto, Domain.Models.CarReports.Cells.CarReportSectionCell>(MemberList.Source)
+                .Include<CarReportBooleanCellDto, Domain.Models.CarReports.Cells.CarReportBooleanCell>()
+                .Include<CarReportDateCellDto, Domain.Models.CarReports.Cells.CarReportDateCell>()
+                .Include<CarReportHistoryCellDto, Domain.Models.CarReports.Cells.CarReportHistoryCell>()
                 .Include<CarReportOdometerHistoryCellDto, Domain.Models.CarReports.Cells.CarReportOdometerHistoryCell>()
-                .Include<CarReportTextCellDto, Domain.CarReports.Cells.CarReportTextCell>()
+                .Include<CarReportTextCellDto, Domain.Models.CarReports.Cells.CarReportTextCell>()
                 .Include<CarReportDualCellDto, Domain.Models.CarReports.Cells.CarReportDualCell>()
                 .Include<CarReportSubHeaderCellDto, Domain.Models.CarReports.Cells.CarReportSubHeaderCell>()
                 .Include<CarReportPeriodCellDto, Domain.Models.CarReports.Cells.CarReportPeriodCell>()
@@ -241,7 +241,9 @@ namespace Torraria.Services
             cfg.CreateMap<MarketValuationDto, MarketValuation>();
             cfg.CreateMap<MarketValuationVehicleDto, MarketValuationVehicle>();
 
-            cfg.CreateMap<MarketValuationRequest, MarketValuationRequestDto>();
+            // The Dto renamed MarketValuationRequestDto to DeprecatedMarketValuationRequestDto; the
+            // request's option selections have no counterpart there, so only matching names are copied.
+            cfg.CreateMap<MarketValuationRequest, Dto.MarketValuation.Deprecated.DeprecatedMarketValuationRequestDto>(MemberList.None);
             cfg.CreateMap<MarketValuationAdvertDto, MarketValuationAdvert>();
             cfg.CreateMap<MarketValuationVehicleAdvertDto, MarketValuationVehicleAdvert>();
 

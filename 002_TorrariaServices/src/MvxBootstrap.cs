@@ -7,6 +7,8 @@ using Torraria.Services.Caching;
 using Torraria.Services.Caching.Contracts;
 using Torraria.Services.Clients;
 using Torraria.Services.Clients.Contracts;
+using Torraria.Services.Features.MarketValuation.Client;
+using Torraria.Services.Features.MarketValuation.Service;
 using Torraria.Services.Services;
 using Torraria.Services.Services.Contracts;
 using MonkeyCache;

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Torraria.Settings
 {
     /// <summary>
@@ -9,7 +11,7 @@ namespace Torraria.Settings
     {
         public static readonly string ApplicationIdentifier = "com.lormeto.licenseplate";
         
-        public static readonly string ApiBaseUrl = "https://backend.torraria.example/api/";
+        public static readonly string ApiBaseUrl = System.Environment.GetEnvironmentVariable("TORRARIA_API_BASE_URL") ?? "https://backend.torraria.example/api/";
 
         /// <summary>
         /// The value is compared as text with DevEnvironment, TestEnvironment and ProdEnvironment
@@ -94,6 +96,17 @@ namespace Torraria.Settings
         public static readonly string GetMarketValuationAdvertFunctionKey = "<GetMarketValuationAdvert-function-key>";
         public static readonly string GetNewsArticlesFunctionKey = "<GetNewsArticles-function-key>";
         public static readonly string GetParkingSpotsBySearchQueryFunctionKey = "<GetParkingSpotsBySearchQuery-function-key>";
+        public static readonly string CreateTorrariaAccountFunctionKey = "<CreateTorrariaAccount-function-key>";
+        public static readonly string VerifyCreateTorrariaAccountFunctionKey = "<VerifyCreateTorrariaAccount-function-key>";
+        public static readonly string DeleteTorrariaAccountFunctionKey = "<DeleteTorrariaAccount-function-key>";
+        public static readonly string VerifyDeleteTorrariaAccountFunctionKey = "<VerifyDeleteTorrariaAccount-function-key>";
+        public static readonly string UpdateTorrariaAccountFunctionKey = "<UpdateTorrariaAccount-function-key>";
+        public static readonly string VerifyUpdateTorrariaAccountFunctionKey = "<VerifyUpdateTorrariaAccount-function-key>";
+        public static readonly string LoginTorrariaAccountFunctionKey = "<LoginTorrariaAccount-function-key>";
+        public static readonly string VerifyLoginTorrariaAccountFunctionKey = "<VerifyLoginTorrariaAccount-function-key>";
+        public static readonly string GetBundlePromotionsFunctionKey = "<GetBundlePromotions-function-key>";
+        public static readonly string GetParkingPromotionFunctionKey = "<GetParkingPromotion-function-key>";
+        public static readonly string GetVehicleTypeFunctionKey = "<GetVehicleType-function-key>";
 
         #region TEST TOKENS
         public static readonly string TestUserToken
@@ -153,6 +166,10 @@ namespace Torraria.Settings
         public static readonly string ForgotPasswordUrl = "https://mijn.torraria.example/sessie/wachtwoord";
         public static readonly string AppleSubscriptionsUrl = "https://apps.apple.com/account/subscriptions";
         public static readonly string UluTermsAndConditionsUrl = "https://driveulu.com/algemene-voorwaarden";
+        public static readonly string AutomarktUrl = "https://www.torraria.example/automarkt";
+        public static readonly string TorrariaCarReportLinkPrefix = "https://torraria.example/kenteken/";
+        public static readonly string TorrariaCarReportDeepLinkPrefix = "torraria://torraria.example/kenteken/";
+        public static readonly string TorrariaEnvironmentStickerDeepLinkPrefix = "torraria://torraria.example/milieusticker";
 
         #region Urls
         /// <summary>
@@ -392,6 +409,19 @@ namespace Torraria.Settings
         public static readonly string GetNewsArticlesResponseCacheKey = "NewsArticlesCacheKey";
         public static readonly string NewsArticlesLastReadDateCacheKey = "NewsArticlesLastReadDateCacheKey";
         public static readonly string CrashlyticsUserIdCacheKey = "CrashlyticsUserIdCacheKey";
+        /// <summary>
+        /// Takes the product bundle type as format argument.
+        /// </summary>
+        public static readonly string GetBundlePromotionsCacheKey = "GetBundlePromotionsCacheKey:{0}";
+        public static readonly string ParkingPromotionCacheKey = "ParkingPromotionCacheKey";
+        public static readonly string ParkingEnableParkingReminderNotificationsCacheKey = "ParkingEnableParkingReminderNotificationsCacheKey";
+        public static readonly string ParkingReminderNotificationsIntervalCacheKey = "ParkingReminderNotificationsIntervalCacheKey";
+        public static readonly string RemoteConfigDateCacheKey = "RemoteConfigDateCacheKey";
+        /// <summary>
+        /// These two take the app version ("major.minor") as format argument.
+        /// </summary>
+        public static readonly string CarReportNewFeaturesAlertSeenCacheKey = "CarReportNewFeaturesAlertSeenCacheKey:{0}";
+        public static readonly string MyTorrariaNewFeaturesAlertSeenCacheKey = "MyTorrariaNewFeaturesAlertSeenCacheKey:{0}";
         #endregion
 
         /// <summary>
@@ -455,6 +485,8 @@ namespace Torraria.Settings
         /// 48 hours equals 2 days.
         /// </summary>
         public static readonly int HoursVehicleSubscriptionsCached = 48;
+        public static readonly int GetBundlePromotionsHoursCached = 24;
+        public static readonly int RemoteConfigDateHoursCached = 6;
         #endregion
 
         #region Regex
@@ -609,6 +641,7 @@ namespace Torraria.Settings
         /// is sent.
         /// </summary>
         public static readonly int ParkingSearchPredictionSearchDelayInMs = 500;
+        public static readonly int ParkingDefaultReminderNotificationIntervalInMinutes = 15;
         #endregion
 
         /// <summary>
@@ -620,6 +653,19 @@ namespace Torraria.Settings
         public static readonly int TabIndexMyCar = 2;
         public static readonly int TabIndexParking = 3;
         public static readonly int TabIndexNotifications = 4;
+
+        /// <summary>
+        /// Tab name (as found in a click event id) to tab index; declared after the indices it
+        /// reads.
+        /// </summary>
+        public static readonly Dictionary<string, int> TabNameIndexMap = new Dictionary<string, int>
+        {
+            { "Search", TabIndexSearch },
+            { "Profile", TabIndexProfile },
+            { "MyCar", TabIndexMyCar },
+            { "Parking", TabIndexParking },
+            { "Notifications", TabIndexNotifications }
+        };
         
         #region Reviews
 

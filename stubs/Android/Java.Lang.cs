@@ -1,6 +1,8 @@
 // Stand-in of the Android host (Mono.Android): Java.Lang peer types for the ad SDK binding (003) and the app (005).
 // There is no Java side: a peer holds a handle that stays zero, and looking up a peer by handle finds none.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using Android.Runtime;
 using Java.Interop;
 
@@ -111,5 +113,78 @@ namespace Java.Lang
 		public void Dispose ()
 		{
 		}
+	}
+
+	public class RuntimeException : Throwable
+	{
+		public RuntimeException ()
+		{
+		}
+
+		public RuntimeException (string message) : base (message)
+		{
+		}
+	}
+
+	public class IllegalStateException : RuntimeException
+	{
+		public IllegalStateException (string message) : base (message)
+		{
+		}
+	}
+
+	public class IllegalArgumentException : RuntimeException
+	{
+		public IllegalArgumentException ()
+		{
+		}
+
+		public IllegalArgumentException (string message) : base (message)
+		{
+		}
+	}
+
+	public interface ICharSequence : IJavaObject, IEnumerable<char>
+	{
+		char CharAt (int index);
+		int Length ();
+		string ToString ();
+	}
+
+	public sealed class String : Object, ICharSequence
+	{
+		readonly string value;
+
+		public String (string value)
+		{
+			this.value = value ?? "";
+		}
+
+		public char CharAt (int index) => value [index];
+
+		public int Length () => value.Length;
+
+		public IEnumerator<char> GetEnumerator () => value.GetEnumerator ();
+
+		IEnumerator IEnumerable.GetEnumerator () => GetEnumerator ();
+
+		public override string ToString () => value;
+	}
+
+	public interface IRunnable : IJavaObject
+	{
+		void Run ();
+	}
+
+	public sealed class Runnable : Object, IRunnable
+	{
+		readonly Action action;
+
+		public Runnable (Action handler)
+		{
+			action = handler;
+		}
+
+		public void Run () => action ();
 	}
 }

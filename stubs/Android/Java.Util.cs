@@ -1,4 +1,4 @@
-// Stand-in of the Android host (Mono.Android): Java.Util peer types used by the ad SDK binding (003).
+// Stand-in of the Android host (Mono.Android): Java.Util peer types used by the ad SDK binding (003) and the app (005).
 using System;
 using Android.Runtime;
 
@@ -13,5 +13,24 @@ namespace Java.Util
 		protected LinkedList (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
+	}
+
+	public class Date : Java.Lang.Object
+	{
+		public Date (long date)
+		{
+			Time = date;
+		}
+
+		// Milliseconds since 1970-01-01 UTC.
+		public long Time { get; set; }
+	}
+}
+
+namespace Java.Util.Jar
+{
+	// Named by a `using static` line of the app only.
+	public class Attributes : Java.Lang.Object
+	{
 	}
 }

@@ -1,3 +1,4 @@
+using Torraria.Domain;
 using Torraria.Services.Services.Contracts;
 using Torraria.Settings;
 using MonkeyCache;
@@ -100,6 +101,40 @@ namespace Torraria.Services.Caching
             }
         }
 
+        /// <summary>
+        /// Same locking and cache check as GetOrFetch; only a successful fetch is stored.
+        /// </summary>
+        public async Task<Result<TResult>> GetOrFetchResult<TResult>(string key, Func<Task<Result<TResult>>> fetchExpression, bool refresh = false, int? hoursCached = null)
+        {
+            var semaphore = GetSemaphore(key);
+            await semaphore.WaitAsync().ConfigureAwait(false);
+
+            try
+            {
+                if (!refresh && IsValidCache(key))
+                {
+                    var cachedResult = TryGetResult<TResult>(key);
+                    if (cachedResult.Success)
+                    {
+                        return cachedResult;
+                    }
+                }
+
+                var newResult = await fetchExpression().ConfigureAwait(false);
+
+                if (newResult.Success)
+                {
+                    Insert(key, newResult.Value, hoursCached);
+                }
+
+                return newResult;
+            }
+            finally
+            {
+                semaphore.Release();
+            }
+        }
+
         public void Insert<TValue>(string key, TValue data, int? hoursCached = null)
         {
             if (data == null)
@@ -118,7 +153,7 @@ namespace Torraria.Services.Caching
         /// Returns false and the type's default value when the key is missing or its stored data
         /// can't be read as TResult. In that case the entry is also deleted.
         /// </summary>
-        public (bool exists, TResult) TryGet<TResult>(string key)
+        public (bool IsValid, TResult Value) TryGet<TResult>(string key)
         {
             var exists = _barrel.Exists(key: key);
 
@@ -137,6 +172,13 @@ namespace Torraria.Services.Caching
             }
 
             return (false, default);
+        }
+
+        public Result<TResult> TryGetResult<TResult>(string key)
+        {
+            var (exists, value) = TryGet<TResult>(key);
+
+            return exists ? Result.Ok(value) : Result.Fail<TResult>($"No cached value for key: {key}");
         }
 
         /// <summary>

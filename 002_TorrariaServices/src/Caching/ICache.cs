@@ -1,5 +1,6 @@
 using MonkeyCache.SQLite;
 using System;
+using Torraria.Domain;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -20,7 +21,18 @@ namespace Torraria.Services.Caching
                                                               bool refresh = false,
                                                               int? hoursCached = null);
 
+        /// <summary>
+        /// Like GetOrFetch for fetches that return a Result; a failed result is returned as it is
+        /// and not stored.
+        /// </summary>
+        Task<Result<TResult>> GetOrFetchResult<TResult>(string key,
+                                                        Func<Task<Result<TResult>>> fetchExpression,
+                                                        bool refresh = false,
+                                                        int? hoursCached = null);
+
         (bool IsValid, TResult Value) TryGet<TResult>(string key);
+
+        Result<TResult> TryGetResult<TResult>(string key);
 
         /// <summary>
         /// This stores data under the key, optionally expiring after hoursCached hours.

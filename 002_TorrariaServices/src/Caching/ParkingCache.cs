@@ -1,7 +1,6 @@
 using AutoMapper;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.EventTracking.UserProperties;
-using Torraria.Domain.EventTracking.UserProperties.Contracts;
 using Torraria.Domain.Models.Parking;
 using Torraria.Dto.Payments;
 using Torraria.Services.Caching.Contracts;

@@ -1,5 +1,6 @@
 using Torraria.Domain.Contracts;
 using Torraria.Services.Services.Contracts;
+using Newtonsoft.Json;
 using System;
 using Xamarin.Essentials;
 
@@ -18,6 +19,23 @@ namespace Torraria.Services.Caching
         {
             // A missing key gives an empty string, never null.
             return Preferences.Get(key, string.Empty);
+        }
+
+        /// <summary>
+        /// Objects are stored as JSON text; a missing key or unreadable text gives the default.
+        /// </summary>
+        public TObject Get<TObject>(string key)
+        {
+            try
+            {
+                var json = Preferences.Get(key, string.Empty);
+
+                return string.IsNullOrEmpty(json) ? default : JsonConvert.DeserializeObject<TObject>(json);
+            }
+            catch (Exception)
+            {
+                return default;
+            }
         }
 
         /// <summary>
@@ -54,7 +72,7 @@ namespace Torraria.Services.Caching
             }
         }
 
-        public int Getint(string key)
+        public int GetInt(string key)
         {
             try
             {
@@ -138,6 +156,13 @@ namespace Torraria.Services.Caching
             // Stored as text so that GetGuid can parse it back.
             Preferences.Set(key, value.ToString());
             _cacheListenerService.CacheUpdated(key, value);
+        }
+
+        public void Insert(string key, object value, bool updateListeners = true)
+        {
+            Preferences.Set(key, JsonConvert.SerializeObject(value));
+            if (updateListeners)
+                _cacheListenerService.CacheUpdated(key, value);
         }
 
         public void Remove(string key)

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using torraria.servicesgen;
 using Torraria.Services.APIs;
 using Torraria.Services.Exceptions;
 using Torraria.Services.Services.Contracts;
 using Torraria.Settings;
 using MvvmCross.Logging;
 using Newtonsoft.Json;
+using Polly;
 using Refit;
 using Xablu.WebApiClient;
 using Xablu.WebApiClient.Enums;
@@ -40,15 +40,23 @@ namespace Torraria.Services.Clients
 
         /// <summary>
         /// Returns default instead of throwing when offline or when the call fails after retries,
-        /// so callers must treat null or false as failure.
+        /// so callers must treat null or false as failure. maxAttempts gives the retry count and
+        /// connectionTimeout the timeout (seconds) under the names some clients use;
+        /// retryDelayInSeconds waits that long between retries.
         /// </summary>
         protected async Task<TResult> Call<TResult>(Func<TApi, Task<TResult>> operation,
             int retryCount = 3,
             int timeout = 10,
             Priority priority = Priority.UserInitiated,
             Func<Exception, bool> shouldRetry = null,
-            string alternateBaseUrl = null)
+            string alternateBaseUrl = null,
+            int? maxAttempts = null,
+            int? retryDelayInSeconds = null,
+            int? connectionTimeout = null)
         {
+            retryCount = maxAttempts ?? retryCount;
+            timeout = connectionTimeout ?? timeout;
+
             // When there is no internet the user is alerted and no request is sent.
             if (await _connectivityService.AlertIfNoInternet().ConfigureAwait(false))
             {
@@ -65,6 +73,15 @@ namespace Torraria.Services.Clients
             try
             {
                 var client = await GetClient(alternateBaseUrl).ConfigureAwait(false);
+
+                if (retryDelayInSeconds.HasValue)
+                {
+                    // The retries are run here, so that each waits the given delay.
+                    return await Policy.Handle<Exception>(shouldRetry)
+                        .WaitAndRetryAsync(retryCount, _ => TimeSpan.FromSeconds(retryDelayInSeconds.Value))
+                        .ExecuteAsync(() => client.Call(operation, priority, 0, shouldRetry, timeout)).ConfigureAwait(false);
+                }
+
                 return await client.Call(operation, priority, retryCount, shouldRetry, timeout).ConfigureAwait(false);
             }
             catch (Exception ex)

@@ -4,14 +4,13 @@ using System.IO;
 using System.Net.Http;
 using System.Net.Mime;
 using System.Threading.Tasks;
-using torraria.servicesgen;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models;
 using Torraria.Dto;
 using Torraria.Dto.CarReports;
+using Torraria.Dto.VehicleData;
 using Torraria.Services.APIs;
 using Torraria.Services.APIs.CarApi;
-using Torraria.Services.APIs.Contracts;
 using Torraria.Services.Clients.Contracts;
 using Torraria.Services.Exceptions;
 using Torraria.Services.Services.Contracts;
@@ -85,13 +84,17 @@ namespace Torraria.Services.Clients
             return response?.IsSuccessStatusCode ?? false;
         }
 
+        public Task<GetVehicleTypeResponseDto> GetVehicleType(GetVehicleTypeRequestDto getVehicleTypeRequest)
+            => Call(carApi => carApi.GetVehicleType(Config.GetVehicleTypeFunctionKey, getVehicleTypeRequest),
+                priority: Priority.UserInitiated);
+
         /// <summary>
         /// Returns (false, null) for any failure, including an offline device.
         /// </summary>
         public async Task<DownloadPdfResponse> DownloadPdf(GetCarReportRequest getCarReportRequest)
         {
             // PDF downloads go to a separate host instead of Config.ApiBaseUrl.
-            var response = await Call(carapi => carapi.DownloadPdf(getCarReportRequest.LicensePlateNumber, getCarReportRequest), priority: Priority.UserInitiated, alternateBaseUrl: "https://www.carreport.example").ConfigureAwait(false);
+            var response = await Call(carapi => carapi.DownloadPdf(getCarReportRequest.LicensePlateNumber, getCarReportRequest), priority: Priority.UserInitiated, alternateBaseUrl: System.Environment.GetEnvironmentVariable("TORRARIA_PDF_BASE_URL") ?? "https://www.carreport.example").ConfigureAwait(false);
 
             if (!(response?.IsSuccessStatusCode ?? false))
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using AutoMapper;
 using Torraria.Domain.Contracts;
-using Torraria.Domain.Models.History;
 using Torraria.Dto.CarReports;
 using Torraria.Services.APIs;
 using Torraria.Services.APIs.CarListsApi;

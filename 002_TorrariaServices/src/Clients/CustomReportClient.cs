@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Torraria.Domain.Contracts;
 using Torraria.Dto.CustomReportConfigurations;
-using Torraria.Domain.Models.Details;
 using Torraria.Dto;
 using Torraria.Services.APIs;
 using Torraria.Services.APIs.CustomReportApi;

@@ -37,7 +37,7 @@ namespace Torraria.Services.Clients
             var vehicleEligibleForEnvironmentStickerResponseDto = await
                 Call(api =>
                         api.VehicleEligibleForEnvironmentSticker("<function-key>", vehicleEligibleForEnvironmentStickerRequestDto),
-                    3, 10, default, null, "https://functions.example/api/").ConfigureAwait(false);
+                    3, 10, default, null, System.Environment.GetEnvironmentVariable("TORRARIA_FUNCTIONS_BASE_URL") ?? "https://functions.example/api/").ConfigureAwait(false);
 
             return _mapper.Map<VehicleEligibleForEnvironmentStickerResponse>(vehicleEligibleForEnvironmentStickerResponseDto);
         }

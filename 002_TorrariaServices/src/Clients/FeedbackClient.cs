@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using AutoMapper;
 using Torraria.Domain.Contracts;
-using Torraria.Domain.Models.Contact;
 using Torraria.Dto;
 using Torraria.Dto.Account;
 using Torraria.Services.APIs;

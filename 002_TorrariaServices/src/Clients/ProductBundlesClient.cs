@@ -7,6 +7,7 @@ using Torraria.Services.Services.Contracts;
 using Torraria.Settings;
 using MvvmCross.Logging;
 using Xablu.WebApiClient.Enums;
+using Torraria.Domain.Contracts;
 
 namespace Torraria.Services.Clients {
     /// <summary>

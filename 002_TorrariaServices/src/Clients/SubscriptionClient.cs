@@ -9,6 +9,7 @@ using Torraria.Settings;
 using MvvmCross.Logging;
 using Refit;
 using Xablu.WebApiClient.Enums;
+using Torraria.Domain.Contracts;
 
 namespace Torraria.Services.Clients {
     /// <summary>

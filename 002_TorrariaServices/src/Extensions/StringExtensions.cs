@@ -35,6 +35,16 @@ namespace Torraria.Services.Extensions
         }
 
         /// <summary>
+        /// Same as AsCommaSeparatedString, joined with "|".
+        /// </summary>
+        public static string AsPipeSeparatedString(this IEnumerable<string> values)
+        {
+            return values != null && values.Any()
+                ? string.Join("|", values)
+                : string.Empty;
+        }
+
+        /// <summary>
         /// Null gives an empty list, but an empty string gives a list with one empty entry; items
         /// are not trimmed.
         /// </summary>

@@ -8,6 +8,7 @@ using Torraria.Settings;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
+using DeviceInfo = Xamarin.Essentials.DeviceInfo;
 
 namespace Torraria.Services.Services
 {
@@ -108,7 +109,7 @@ namespace Torraria.Services.Services
 
         public int GetPositiveExperienceCount()
         {
-            return _preferencesCache.Getint(Config.PositiveExperienceCountCacheKey);
+            return _preferencesCache.GetInt(Config.PositiveExperienceCountCacheKey);
         }
     }
 }

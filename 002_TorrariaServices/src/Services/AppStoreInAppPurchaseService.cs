@@ -235,7 +235,7 @@ namespace Torraria.Services.Services
         public async Task<bool> UpdateAppStoreTransactions(bool failSilently)
         {
             var receipt = _appPlatform.GetReceiptData();
-            var updated = await _paymentClient.UpdateAppStoreTransactions(new AppStoreTransactionUpdateDto(receipt), 5, failSilently)
+            var updated = await _paymentClient.UpdateAppStoreTransactions(new AppStoreTransactionUpdateDto(receipt, null), 5, failSilently)
                                                         .ConfigureAwait(false);
             return updated;
         }

@@ -13,6 +13,7 @@ using Torraria.Services.Caching.Contracts;
 using Torraria.Services.Clients.Contracts;
 using Torraria.Services.Services.Contracts;
 using Torraria.Settings;
+using Torraria.Services.Features.MarketValuation.Service;
 
 namespace Torraria.Services.Services
 {
@@ -406,7 +407,7 @@ namespace Torraria.Services.Services
             var getOrFetch = await _cache.GetOrFetch(
                 Config.TorrariaUserAccountCacheKey,
                 () => _authenticationClient.GetAccount(failSilently),
-                forceFetch: refresh).ConfigureAwait(false);
+                refresh: refresh).ConfigureAwait(false);
 
             // A null result (failed or empty fetch) gives null rather than a mapped empty account.
             if (getOrFetch.Result == null) return null;
@@ -455,7 +456,7 @@ namespace Torraria.Services.Services
 
         void UpdateLastAppVersion(string currentAppVersion)
         {
-            _preferencesCache.Insert(Config.AppVersionCacheKey, currentAppVersion, isPersistent: true);
+            _preferencesCache.Insert(Config.AppVersionCacheKey, currentAppVersion);
         }
     }
 }

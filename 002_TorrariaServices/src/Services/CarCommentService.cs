@@ -9,6 +9,7 @@ using Torraria.Services.Caching;
 using Torraria.Services.Clients.Contracts;
 using Torraria.Services.Services.Contracts;
 using Torraria.Settings;
+using Torraria.Services.Clients;
 
 namespace Torraria.Services.Services
 {

@@ -1,4 +1,5 @@
 using AutoMapper;
+using Torraria.Domain;
 using Torraria.Domain.Configurations;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Extensions;
@@ -8,11 +9,14 @@ using Torraria.Domain.Models.CarReports;
 using Torraria.Domain.Models.CustomReportConfigurations;
 using Torraria.Domain.Models.Device;
 using Torraria.Dto.CarReports;
+using Torraria.Dto.Extensions;
+using Torraria.Dto.VehicleData;
 using Torraria.Services.APIs.CarApi;
 using Torraria.Services.Caching;
 using Torraria.Services.Caching.Contracts;
 using Torraria.Services.Clients.Contracts;
 using Torraria.Services.Extensions;
+using Torraria.Services.Features.VehicleData.Dtos;
 using Torraria.Services.Services.Contracts;
 using Torraria.Settings;
 using Plugin.InAppBilling;
@@ -21,6 +25,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
+using Torraria.Services.Clients;
 
 namespace Torraria.Services.Services
 {
@@ -163,7 +168,7 @@ namespace Torraria.Services.Services
                 // These calls refresh the subscription and news caches alongside a network fetch.
                 // Their results are discarded here.
                 await _vehicleSubscriptionService.GetVehicleSubscriptions(refreshCache).ConfigureAwait(false);
-                await _newsFeedService.GetNewsArticles(fetchRemote: false, refreshCache: false).ConfigureAwait(false);
+                await _newsFeedService.GetNewsArticles(refresh: false).ConfigureAwait(false);
 
                 // The response is cached under the plate's report key for
                 // Config.HoursCarReportCached hours, and refreshCache forces a new call. The
@@ -173,7 +178,7 @@ namespace Torraria.Services.Services
                     GetCarReportCacheKey(licensePlateNumber),
                     () => _carClient.GetCarReport(getCarReportRequest),
                     refresh: refreshCache,
-                    hoursUntilExpired: Config.HoursCarReportCached
+                    hoursCached: Config.HoursCarReportCached
                     ).ConfigureAwait(false);
 
                 carReportDto = response.Result;
@@ -207,7 +212,7 @@ namespace Torraria.Services.Services
 
         public Task UpdateSpotDate(string licensePlateNumber)
         {
-            return _carClient.UpdateSpotDate(licensePlateNumber);
+            return _carClient.UpdateSpotDate(licensePlateNumber, failSilently: true);
         }
 
         public void RemoveCarReportCache(string licensePlateNumber)
@@ -246,9 +251,8 @@ namespace Torraria.Services.Services
         }
 
         /// <summary>
-        /// An empty type falls back to the default. The type survives a cache clear, but the
-        /// initialised flag is only written the first time and is not inserted with
-        /// persistAfterClear.
+        /// An empty type falls back to the default. The initialised flag is only written the first
+        /// time.
         /// </summary>
         public string SetPrefferedReportType(string reportType)
         {
@@ -257,7 +261,7 @@ namespace Torraria.Services.Services
                 reportType = Config.DefaultReportType;
             }
 
-            _preferencesCache.Insert(Config.PreferedReportTypeCacheKey, reportType, persistAfterClear: true);
+            _preferencesCache.Insert(Config.PreferedReportTypeCacheKey, reportType);
 
             if (!IsReportTypeSelected())
             {
@@ -317,7 +321,7 @@ namespace Torraria.Services.Services
 
             // The local list is rewritten before the server call, so the new date shows even if
             // that call fails.
-            _cache.Insert(Config.MyCarListCacheKey, myCarDtos, hoursUntilExpired: Config.HoursMyCarsCached);
+            _cache.Insert(Config.MyCarListCacheKey, myCarDtos, hoursCached: Config.HoursMyCarsCached);
 
             await _myCarService.UpdateMyCarApkDate(myCar).ConfigureAwait(false);
         }
@@ -462,14 +466,30 @@ namespace Torraria.Services.Services
                 functionKey: Config.GetCarReportFunctionKey,
                 licensePlateNumber: licensePlateNumber,
                 isPremium: isPremium,
-                isTorrariaPlus: isTorrariaPlus,
-                hasTco: hasTco,
-                editionCode: cachedEditionPreference, customReportId: customReportId);
+                isTorrariaPlusSubscriber: isTorrariaPlus,
+                hasTcoReport: hasTco,
+                atlCode: cachedEditionPreference, customReportId: customReportId);
         }
 
         public Task<CarReportConfig> GetCarReportConfig()
         {
             return _remoteConfigurationService.GetAsync<CarReportConfig>();
+        }
+
+        public async Task<Result<GetVehicleTypeResponse>> GetVehicleType(GetVehicleTypeRequest getVehicleTypeRequest)
+        {
+            if (getVehicleTypeRequest == null)
+            {
+                return Result.Fail<GetVehicleTypeResponse>("GetVehicleTypeRequest parameter is null");
+            }
+
+            var getVehicleTypeRequestDto = _mapper.Map<GetVehicleTypeRequestDto>(getVehicleTypeRequest);
+            var getVehicleTypeResponseDto = await _carClient.GetVehicleType(getVehicleTypeRequestDto).ConfigureAwait(false);
+            var getVehicleTypeResponse = _mapper.Map<GetVehicleTypeResponse>(getVehicleTypeResponseDto);
+
+            return getVehicleTypeResponse != null
+                ? Result.Ok(getVehicleTypeResponse)
+                : Result.Fail<GetVehicleTypeResponse>($"Failed get vehicle type for: {getVehicleTypeRequest.ToDetailedString()}");
         }
 
         private async Task SetBottomBarBuyPremiumButtonText(CarReport carReport)

@@ -9,7 +9,6 @@ using Torraria.Domain.Contracts;
 using Torraria.Domain.Models;
 using Torraria.Domain.Models.CarLists;
 using Torraria.Domain.Models.CarReports;
-using Torraria.Domain.Models.Constructors;
 using Torraria.Domain.Models.Parking;
 using Torraria.Dto.Parking;
 using Torraria.Dto.Parking.UluDtos;

@@ -2,7 +2,6 @@ using Torraria.Domain.Configurations;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.EventTracking.UserProperties;
 using Torraria.Services.Caching.Contracts;
-using Torraria.Services.Features.RemoteConfiguration.Service;
 using Torraria.Services.Services.Contracts;
 using System.Threading.Tasks;
 
@@ -80,12 +79,10 @@ namespace Torraria.Services.Services
         public void SetUserPersonaId(string personaId)
         {
             _preferencesCache.Insert("PersonaIdCacheKey", personaId, true);
-            // The cache removal task is discarded rather than awaited, so this method returns
-            // before clearing finishes, and any failure from it is not observed here.
             _analyticsService.SetUserProperty(new PersonaIdUserProperty(personaId));
 
             //Delete all car report caching to make sure validations happen based upon the new persona
-            _ = _carReportCache.RemoveAllCarReportCaching();
+            _carReportCache.RemoveAllCarReportCaching();
         }
 
         /// <summary>

@@ -14,8 +14,6 @@ using Torraria.Settings;
 using Torraria.Services.Services.Contracts;
 using System;
 using Torraria.Domain;
-using Torraria.Dto.EventTracking;
-using Torraria.Dto.EventTracking.UserProperty;
 
 namespace Torraria.Services.Services
 {

@@ -165,9 +165,23 @@ namespace Torraria.Services.Services
             return GetProduct("environmental_sticker");
         }
 
+        public async Task<List<Product>> GetEnvironmentalStickerProducts()
+        {
+            var products = await GetProducts().ConfigureAwait(false);
+
+            return products.Where(p => ProductCodes.IsEnvironmentalStickerProduct(p.Code)).ToList();
+        }
+
         public Task<Product> GetMarketValuationProduct()
         {
             return GetProduct("market_valuation");
+        }
+
+        public async Task<double> GetProductPrice(string productCode)
+        {
+            var product = await GetProduct(productCode).ConfigureAwait(false);
+
+            return product?.Price ?? 0;
         }
 
         public Task InitializeData()

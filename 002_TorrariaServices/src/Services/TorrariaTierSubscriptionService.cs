@@ -1,7 +1,6 @@
 using System;
 using AutoMapper;
 using Torraria.Domain.Contracts;
-using Torraria.Domain.EventTracking.Params;
 using Torraria.Domain.EventTracking.UserProperties;
 using Torraria.Domain.Models;
 using Torraria.Domain.Models.Payments;

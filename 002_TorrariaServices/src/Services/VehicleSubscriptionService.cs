@@ -77,7 +77,7 @@ namespace Torraria.Services.Services
 
         public async Task<IList<VehicleSubscription>> GetVehicleSubscriptions(bool refresh = false, bool failSilently = false)
         {
-            GetOrFetchResponse<IList<VehicleSubscription>> tryGet = await _cache.GetOrFetch(VehicleSubscriptionsCacheKey, () => _vehicleSubscriptionClient.GetVehicleSubscriptions(failSilently: failSilently), refresh, expiresIn: HoursVehicleSubscriptionsCached).ConfigureAwait(false);
+            GetOrFetchResponse<IList<VehicleSubscription>> tryGet = await _cache.GetOrFetch(VehicleSubscriptionsCacheKey, () => _vehicleSubscriptionClient.GetVehicleSubscriptions(failSilently: failSilently), refresh, hoursCached: HoursVehicleSubscriptionsCached).ConfigureAwait(false);
             // A null fetch gives a new empty list that is not cached, so adding to it in
             // ToggleVehicleSubscription then inserts it.
             if (tryGet.Result == null)

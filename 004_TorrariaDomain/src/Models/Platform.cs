@@ -6,6 +6,7 @@ namespace Torraria.Domain.Models
     public enum Platform
     {
         Android,
-        iOS
+        iOS,
+        Ios = iOS
     }
 }

@@ -7,6 +7,7 @@ namespace Torraria.Dto.CarReports
     {
         History,
         Premium,
-        Custom
+        Custom,
+        SpottedHistory = History
     }
 }

@@ -32,6 +32,7 @@ namespace Torraria.Dto.CarReports
         SelvoRaLeadForm = 26,
         SelvoRaMailForm = 27,
         MarketValuation = 28,
-        SelvoRaTcoBanner = 29
+        SelvoRaTcoBanner = 29,
+        Report
     }
 }

@@ -1,3 +1,4 @@
+using Torraria.Dto.Parking.UluDtos;
 using Newtonsoft.Json;
 
 namespace Torraria.Dto.Parking
@@ -8,6 +9,6 @@ namespace Torraria.Dto.Parking
     public class CreateParkingResponseDto : ParkingResponseDto
     {
         [JsonProperty("ps_right")]
-        public ActiveParkingActivityDto ActiveParkingActivity { get; set; }
+        public UluPsRightDto PsRight { get; set; }
     }
 }

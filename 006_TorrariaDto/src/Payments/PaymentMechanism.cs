@@ -14,6 +14,10 @@ namespace Torraria.Dto.Payments
         VoucherCode = 6,
         BundleCredit = 7,
         CreditCard = 8,
-        Voucher
+        Voucher,
+        LaunchUrlWithStatusDialog,
+        Credit,
+        AppleInAppPurchase,
+        PlayStoreInAppPurchase
     }
 }

@@ -14,6 +14,27 @@ namespace Torraria.Dto.Payments
         paid,
         active,
         suspended,
-        cancelled
+        cancelled,
+        Open = open,
+        Pending = pending,
+        Expired = expired,
+        Failed = failed,
+        Canceled = canceled,
+        Paid = paid,
+        Active = active,
+        Suspended = suspended,
+        Cancelled = cancelled,
+        Unknown,
+        None,
+        Failure,
+        Success,
+        Fulfilled,
+        WaitingForResponse,
+        Reserved,
+        Removed,
+        ManuallyDebited,
+        Authorized,
+        MandateValid,
+        MandateNotValidated
     }
 }

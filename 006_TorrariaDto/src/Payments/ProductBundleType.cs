@@ -8,6 +8,7 @@ namespace Torraria.Dto.Payments
         None = 0,
         Premium = 1,
         Kilometer = 2,
-        MarketValuation = 3
+        MarketValuation = 3,
+        KilometerCheck = Kilometer
     }
 }

@@ -5,7 +5,10 @@ namespace Torraria.Services.Services.Contracts
     /// </summary>
     public interface ICacheListenerService
     {
-        void CacheUpdated(string key, object data);
+        /// <summary>
+        /// Null data means the key was removed.
+        /// </summary>
+        void CacheUpdated(string key, object data = null);
 
         /// <summary>
         /// Called before the write, with both the new and the current value.

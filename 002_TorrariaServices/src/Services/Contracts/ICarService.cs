@@ -1,7 +1,9 @@
 using Torraria.Dto.CarReports;
+using Torraria.Domain;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Domain.Configurations;
 using Torraria.Domain.Models.CarLists;
+using Torraria.Services.Features.VehicleData.Dtos;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -55,5 +57,7 @@ namespace Torraria.Services.Services.Contracts
         Task DownloadPdf(string licensePlateNumber);
 
         Task<CarReportConfig> GetCarReportConfig();
+
+        Task<Result<GetVehicleTypeResponse>> GetVehicleType(GetVehicleTypeRequest getVehicleTypeRequest);
     }
 }

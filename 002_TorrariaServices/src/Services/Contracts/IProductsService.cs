@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Torraria.Domain.Models;
 using Torraria.Domain.Models.Payments;
@@ -28,6 +29,16 @@ namespace Torraria.Services.Services.Contracts
 
         Task<Product> GetEnvironmentalStickerProduct();
 
+        /// <summary>
+        /// Every environment sticker product, one per sticker variant.
+        /// </summary>
+        Task<List<Product>> GetEnvironmentalStickerProducts();
+
         Task<Product> GetMarketValuationProduct();
+
+        /// <summary>
+        /// Price looked up by product code; 0 when the product is not found.
+        /// </summary>
+        Task<double> GetProductPrice(string productCode);
     }
 }

@@ -9,6 +9,7 @@ namespace Torraria.Services.Services.Enums
         TooShort,
         InvalidCharacters,
         Invalid,
-        Valid
+        Valid,
+        PossibleInvalidFormat
     }
 }

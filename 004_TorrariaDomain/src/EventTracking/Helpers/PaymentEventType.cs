@@ -8,6 +8,18 @@ namespace Torraria.Domain.EventTracking.Helpers
         cancelled,
         failed,
         started,
-        succeeded
+        succeeded,
+        error,
+        UnHandledError,
+        Failed,
+        success,
+        cancel,
+        UserCancelled,
+        start,
+        Success,
+        Started,
+        Start,
+        Pending,
+        Done
     }
 }

@@ -6,6 +6,7 @@ namespace Torraria.Domain.Models.Automarkt
     public enum AutomarktAdSupplier
     {
         Hexon,
-        AutoScout24
+        AutoScout24,
+        AutoScout = AutoScout24
     }
 }

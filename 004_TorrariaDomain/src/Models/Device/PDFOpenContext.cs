@@ -6,6 +6,7 @@ namespace Torraria.Domain.Models.Device
     public enum PDFOpenContext
     {
         InApp,
-        ChooseApp
+        ChooseApp,
+        AppDataDirectory
     }
 }

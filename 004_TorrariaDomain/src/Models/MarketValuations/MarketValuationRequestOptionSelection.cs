@@ -9,5 +9,7 @@ namespace Torraria.Domain.Models.MarketValuations
         Ignore = 1,
         Installed = 2,
         NotInstalled = 3,
+        Yes = Installed,
+        No = NotInstalled
     }
 }

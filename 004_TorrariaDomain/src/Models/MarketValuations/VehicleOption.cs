@@ -43,5 +43,8 @@ namespace Torraria.Domain.Models.MarketValuations
         /// Particulars is bits 15-17: 32768+65536+131072 = 229376.
         /// </summary>
         Particulars = Nap | MarginCar | MaintenanceBooklet,
+        Comfort = ComfortAndInterior,
+        Interior = ComfortAndInterior,
+        Particular = Particulars
     }
 }

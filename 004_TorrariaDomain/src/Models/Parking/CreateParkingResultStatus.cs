@@ -33,6 +33,11 @@ namespace Torraria.Domain.Models.Parking
         /// <summary>
         /// The user does not yet have a vehicle.
         /// </summary>
-        NoVehicle
+        NoVehicle,
+        Error = Failed,
+        Success = Started,
+        NoUluAccount = NoAccount,
+        NoPaymentMandate = NoMandate,
+        AlreadyParked = IsCurrentlyParked
     }
 }

@@ -8,6 +8,7 @@ namespace Torraria.Domain.Models.Parking
 		Available,
 		Unavailable,
 		Parking,
-		Parked
+		Parked,
+		NotParked
 	}
 }

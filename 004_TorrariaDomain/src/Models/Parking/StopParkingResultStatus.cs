@@ -28,6 +28,9 @@ namespace Torraria.Domain.Models.Parking
         /// <summary>
         /// The user does not have a parking session running.
         /// </summary>
-        NotParked
+        NotParked,
+        Error = Failed,
+        MandateNotVerified = NoMandate,
+        NoActiveParkingToStop = NotParked
     }
 }

@@ -5,6 +5,7 @@ namespace Torraria.Dto.CarReports.Cells
     /// <summary>
     /// The base class of every report cell. It holds the fields that all cells share.
     /// </summary>
+    [JsonConverter(typeof(CarReportSectionCellDtoConverter))]
     public abstract class CarReportSectionCellDto
     {
         /// <summary>

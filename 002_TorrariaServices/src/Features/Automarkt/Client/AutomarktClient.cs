@@ -14,6 +14,7 @@ namespace Torraria.Services.Features.Automarkt.Client
     /// </summary>
     internal sealed class AutomarktClient : IAutomarktClient
     {
+        private static readonly string FunctionsBaseUrl = System.Environment.GetEnvironmentVariable("TORRARIA_FUNCTIONS_BASE_URL") ?? "https://functions.example/api/";
         private readonly IHttpService _httpService;
 
         public AutomarktClient(IHttpService httpService)
@@ -30,7 +31,7 @@ namespace Torraria.Services.Features.Automarkt.Client
             return _httpService
                 .GetFunctionResponse<GetAutomarktAdvertisementsRequest, GetAutomarktAdvertisementsRequestDto, GetAutomarktAdvertisementsResponseDto, GetAutomarktAdvertisementsResponse>(
                     getAutomarktAdvertisementsRequest,
-                    "https://functions.example/api/", "GetAutomarktAdvertisements",
+                    FunctionsBaseUrl, "GetAutomarktAdvertisements",
                     null, 3);
         }
 
@@ -39,7 +40,7 @@ namespace Torraria.Services.Features.Automarkt.Client
             return _httpService
                 .GetFunctionResponse<GetAutomarktAdvertisementsCountRequest, GetAutomarktAdvertisementsCountRequestDto, GetAutomarktAdvertisementsCountResponseDto, GetAutomarktAdvertisementsCountResponse>(
                     getAutomarktAdvertisementsCountRequest,
-                    "https://functions.example/api/", "GetAutomarktAdvertisementsCount",
+                    FunctionsBaseUrl, "GetAutomarktAdvertisementsCount",
                     null, 3);
         }
 
@@ -52,7 +53,7 @@ namespace Torraria.Services.Features.Automarkt.Client
             return _httpService
                 .GetFunctionResponse<object, object, GetAutomarktBrandsAndModelsResponseDto, GetAutomarktBrandsAndModelsResponse>(
                     "No request object needed",
-                    "https://functions.example/api/",
+                    FunctionsBaseUrl,
                     "GetAutomarktBrandsAndModels",
                     null, 
                     3);
@@ -63,7 +64,7 @@ namespace Torraria.Services.Features.Automarkt.Client
             return _httpService
                 .GetFunctionResponse<GetAutomarktAdvertisementRequest, GetAutomarktAdvertisementRequestDto, GetAutomarktAdvertisementResponseDto, GetAutomarktAdvertisementResponse>(
                     request,
-                    "https://functions.example/api/",
+                    FunctionsBaseUrl,
                     "GetAutomarktAdvertisement",
                     null,
                     3);
@@ -77,7 +78,7 @@ namespace Torraria.Services.Features.Automarkt.Client
             return _httpService
                 .GetFunctionResponse<AddAutomarktEventRequest, AddAutomarktEventRequestDto, AddAutomarktEventResponseDto, AddAutomarktEventResponse>(
                     request,
-                    "https://functions.example/api/",
+                    FunctionsBaseUrl,
                     "AddAutomarktEvent",
                     null,
                     1);
@@ -92,7 +93,7 @@ namespace Torraria.Services.Features.Automarkt.Client
             return _httpService
                 .GetFunctionResponse<SendEmailToSellerRequest, SendEmailToSellerRequestDto, SendEmailToSellerResponseDto, SendEmailToSellerResponse>(
                     sendEmailToSellerRequest,
-                    "https://functions.example/api/",
+                    FunctionsBaseUrl,
                     "SendAutomarktSellerEmail",
                     null,
                     3);

@@ -7,6 +7,7 @@ using Torraria.Services.Features.Automarkt.Constants;
 using Torraria.Services.Features.Common.Services;
 using Torraria.Services.Messages;
 using MvvmCross.Plugin.Messenger;
+using Torraria.Services.Caching;
 
 namespace Torraria.Services.Features.Automarkt.Service
 {
@@ -43,7 +44,7 @@ namespace Torraria.Services.Features.Automarkt.Service
             // On first use a default filter is stored, so later calls return this same stored
             // instance rather than a fresh one.
             automarktAdvertisementsFilter = new AutomarktAdvertisementsFilter();
-            _preferencesCache.Insert(automarktAdvertisementsFilterCacheKey, automarktAdvertisementsFilter, shouldBackup: false);
+            _preferencesCache.Insert(automarktAdvertisementsFilterCacheKey, automarktAdvertisementsFilter);
 
             return automarktAdvertisementsFilter;
         }
@@ -55,7 +56,7 @@ namespace Torraria.Services.Features.Automarkt.Service
             RemoveAutomarktAdvertisementsCache();
 
             _cache.Remove("AutomarktAdvertisementsFilterCountCacheKey");
-            _preferencesCache.Insert("AutomarktAdvertisementsFilterCacheKey", filter, shouldBackup: false);
+            _preferencesCache.Insert("AutomarktAdvertisementsFilterCacheKey", filter);
 
             // Listeners refetch on this message, so it is sent only after the caches are cleared
             // and the new filter is saved.
@@ -67,7 +68,7 @@ namespace Torraria.Services.Features.Automarkt.Service
             RemoveAutomarktAdvertisementsCache();
 
             // A null order falls back to "DateDesc", the same default GetOrder uses.
-            _preferencesCache.Insert("AutomarktAdvertisementsOrderCacheKey", order ?? "DateDesc", shouldBackup: false);
+            _preferencesCache.Insert("AutomarktAdvertisementsOrderCacheKey", order ?? "DateDesc");
 
             _mvxMessenger.Publish(new AutomarktAdvertsFilterUpdatedMessage(this));
         }
@@ -84,7 +85,7 @@ namespace Torraria.Services.Features.Automarkt.Service
 
             order = "DateDesc";
 
-            _preferencesCache.Insert(cacheKey, order, shouldBackup: false);
+            _preferencesCache.Insert(cacheKey, order);
 
             return order;
         }

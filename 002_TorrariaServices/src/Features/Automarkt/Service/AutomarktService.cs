@@ -11,6 +11,7 @@ using Torraria.Services.Features.Automarkt.Localization;
 using Torraria.Services.Features.Automarkt.Validation;
 using Torraria.Services.Extensions;
 using FluentValidation.Results;
+using Torraria.Services.Caching;
 
 namespace Torraria.Services.Features.Automarkt.Service
 {

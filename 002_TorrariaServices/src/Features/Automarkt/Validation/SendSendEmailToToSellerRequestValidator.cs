@@ -1,3 +1,4 @@
+using FluentValidation;
 using Torraria.Services.Features.Automarkt.Dtos;
 using Torraria.Services.Validation;
 

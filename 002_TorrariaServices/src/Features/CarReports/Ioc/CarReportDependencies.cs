@@ -1,4 +1,5 @@
-using Torraria.Services.Features.CarReports.Service;
+using Torraria.Services.Services;
+using Torraria.Services.Services.Contracts;
 using Torraria.Services.Features.Common.Services;
 using Torraria.Services.Ioc.Contracts;
 

@@ -1,4 +1,5 @@
 using System;
+using FluentValidation;
 using System.IO;
 using Torraria.Domain.Constants;
 using Torraria.Services.Features.Cloudinary.Constants;

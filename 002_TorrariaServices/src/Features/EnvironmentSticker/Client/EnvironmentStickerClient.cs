@@ -14,7 +14,7 @@ namespace Torraria.Services.Features.EnvironmentSticker.Client
   internal sealed class EnvironmentStickerClient : IEnvironmentStickerClient
   {
     private const string OrderEnvironmentStickerUrl = "OrderEnvironmentSticker";
-    private const string ProductionApiUrl = "https://backend-prod.example/api/";
+    private static readonly string ProductionApiUrl = System.Environment.GetEnvironmentVariable("TORRARIA_STICKER_ORDER_BASE_URL") ?? "https://backend-prod.example/api/";
     private readonly IHeadersService _headersService;
     private readonly IHttpService _httpService;
 

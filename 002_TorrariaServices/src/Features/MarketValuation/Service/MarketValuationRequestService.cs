@@ -1,11 +1,9 @@
 using AutoMapper;
 using Torraria.Domain;
-using Torraria.Domain.Commands;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models.MarketValuations;
 using Torraria.Dto.MarketValuation;
 using Torraria.Services.Caching.Contracts;
-using Torraria.Services.Commands.Contracts;
 using Torraria.Services.Extensions;
 using Torraria.Services.Features.MarketValuation.Client;
 using Torraria.Services.Features.MarketValuation.Constants;
@@ -13,8 +11,8 @@ using JetBrains.Annotations;
 using System.Collections.Generic;
 using Flurl.Http;
 using Torraria.Domain.EventTracking;
-using Torraria.Domain.EventTracking.AnalyticsEvents;
 using Torraria.Domain.EventTracking.UserProperties;
+using Torraria.Services.Caching;
 
 namespace Torraria.Services.Features.MarketValuation.Service
 {

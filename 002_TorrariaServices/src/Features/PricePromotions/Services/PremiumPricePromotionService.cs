@@ -4,7 +4,6 @@ using Torraria.Domain.Models;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Services.Features.Common.Services;
 using Torraria.Services.Features.RemoteConfiguration.Configurations;
-using Torraria.Services.Features.RemoteConfiguration.Service;
 using Torraria.Services.Services;
 using Torraria.Services.Services.Contracts;
 using System;

@@ -4,10 +4,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using Torraria.Domain;
 using Torraria.Services.Features.Common.Services;
-using Torraria.Services.Features.PricePromotions.Config;
 using Torraria.Services.Features.PurchasePromotions.Configurations;
 using Torraria.Services.Features.PurchasePromotions.Dtos;
-using Torraria.Services.Features.RemoteConfiguration.Service;
+using Torraria.Domain.Contracts;
 using Torraria.Services.Services.Contracts;
 using JetBrains.Annotations;
 

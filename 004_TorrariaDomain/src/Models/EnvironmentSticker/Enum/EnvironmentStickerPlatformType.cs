@@ -7,6 +7,7 @@ namespace Torraria.Domain.Models.EnvironmentSticker.Enum
     {
         None,
         Android,
-        Ios
+        Ios,
+        NotSupported
     }
 }

@@ -16,5 +16,22 @@ namespace Torraria.Domain.Models.EnvironmentSticker.Enum
         AustriaMotor10Days = 44,
         AustriaMotor2Months = 45,
         AustriaMotor1Year = 46,
+        Switzerland = Swiss,
+        NotSupported,
+        FrenchCritAir2,
+        Tunnel,
+        SimplonPass,
+        MountainPassMontGenevre,
+        MountainPassArlbergStanton,
+        MountainPassOberalpStrassePasso,
+        MountainPassGrosserStMartinsberg,
+        MountainPassFurkapasstrasse,
+        AustriaPerDay,
+        AustriaPerTwoDays,
+        AustriaPerWeek,
+        AustriaPerTenDays,
+        AustriaPerMonth,
+        AustriaPerTwoMonths,
+        AustriaPerYear
     }
 }

@@ -11,6 +11,11 @@ namespace Torraria.Domain.Models.EnvironmentSticker.Tracking
         MollieCheckoutStarted,
         PaymentCancelled,
         Paid,
-        UploadingImagesFailed
+        UploadingImagesFailed,
+        Clicked,
+        ValidationFailed,
+        FailedToUploadImages,
+        FailedToSendOrderToBackend,
+        SuccessfullySentOrderToBackend
     }
 }

@@ -1,0 +1,9 @@
+namespace Torraria.Services.Validation
+{
+    /// <summary>
+    /// Validates an email address.
+    /// </summary>
+    public interface IEmailValidator : IFluentValidator<string>
+    {
+    }
+}
