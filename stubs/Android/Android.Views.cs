@@ -9,6 +9,7 @@ using System.Linq;
 using System.Reflection;
 using Android.Animation;
 using Android.Content;
+using Android.Content.Res;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.OS;
@@ -142,7 +143,7 @@ namespace Android.Views
 		public int PaddingRight { get; private set; }
 		public int PaddingBottom { get; private set; }
 
-		public Animation Animation { get; private set; }
+		public Animations.Animation Animation { get; private set; }
 
 		public bool IsAttachedToWindow { get; private set; }
 
@@ -306,7 +307,7 @@ namespace Android.Views
 
 		public ViewPropertyAnimator Animate () => animator ??= new ViewPropertyAnimator (this);
 
-		public void StartAnimation (Animation animation)
+		public void StartAnimation (Animations.Animation animation)
 		{
 			Animation = animation;
 		}

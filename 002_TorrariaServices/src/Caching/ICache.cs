@@ -1,8 +1,8 @@
 using MonkeyCache.SQLite;
 using System;
-using Torraria.Domain;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Torraria.Domain;
 
 namespace Torraria.Services.Caching
 {

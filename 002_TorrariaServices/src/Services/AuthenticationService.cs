@@ -13,7 +13,6 @@ using Torraria.Services.Caching.Contracts;
 using Torraria.Services.Clients.Contracts;
 using Torraria.Services.Services.Contracts;
 using Torraria.Settings;
-using Torraria.Services.Features.MarketValuation.Service;
 
 namespace Torraria.Services.Services
 {
@@ -407,7 +406,7 @@ namespace Torraria.Services.Services
             var getOrFetch = await _cache.GetOrFetch(
                 Config.TorrariaUserAccountCacheKey,
                 () => _authenticationClient.GetAccount(failSilently),
-                refresh: refresh).ConfigureAwait(false);
+                forceFetch: refresh).ConfigureAwait(false);
 
             // A null result (failed or empty fetch) gives null rather than a mapped empty account.
             if (getOrFetch.Result == null) return null;
@@ -456,7 +455,7 @@ namespace Torraria.Services.Services
 
         void UpdateLastAppVersion(string currentAppVersion)
         {
-            _preferencesCache.Insert(Config.AppVersionCacheKey, currentAppVersion);
+            _preferencesCache.Insert(Config.AppVersionCacheKey, currentAppVersion, isPersistent: true);
         }
     }
 }

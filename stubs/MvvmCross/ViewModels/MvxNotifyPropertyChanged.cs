@@ -1,0 +1,53 @@
+// Stand-in for MvvmCross (not served here): property change notification for view models and list items.
+// Changes are raised at once on the calling thread (there is no UI thread here); the returned Task is complete.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq.Expressions;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+
+namespace MvvmCross.ViewModels
+{
+    public interface IMvxNotifyPropertyChanged : INotifyPropertyChanged
+    {
+        Task RaisePropertyChanged<T>(Expression<Func<T>> property);
+        Task RaisePropertyChanged(string whichProperty);
+        Task RaisePropertyChanged(PropertyChangedEventArgs changedArgs);
+        Task RaiseAllPropertiesChanged();
+    }
+
+    public abstract class MvxNotifyPropertyChanged : IMvxNotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public Task RaisePropertyChanged<T>(Expression<Func<T>> property) => RaisePropertyChanged(PropertyName(property));
+
+        public Task RaisePropertyChanged([CallerMemberName] string whichProperty = "") => RaisePropertyChanged(new PropertyChangedEventArgs(whichProperty));
+
+        public virtual Task RaisePropertyChanged(PropertyChangedEventArgs changedArgs)
+        {
+            PropertyChanged?.Invoke(this, changedArgs);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>An empty property name tells listeners that every property may have changed.</summary>
+        public Task RaiseAllPropertiesChanged() => RaisePropertyChanged(new PropertyChangedEventArgs(string.Empty));
+
+        protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(storage, value)) return false;
+            storage = value;
+            RaisePropertyChanged(propertyName);
+            return true;
+        }
+
+        private static string PropertyName<T>(Expression<Func<T>> property)
+        {
+            var body = property?.Body is UnaryExpression unary ? unary.Operand : property?.Body;
+            return body is MemberExpression member
+                ? member.Member.Name
+                : throw new ArgumentException("The expression must name a property, e.g. () => Title", nameof(property));
+        }
+    }
+}
