@@ -153,24 +153,26 @@ namespace Android.Gms.Maps
 	{
 	}
 
-	// The map is ready at once: there are no tiles to load.
+	// The map is ready at once: there are no tiles to load. Like Google's, it holds the "Google" logo view,
+	// tagged GoogleWatermark.
 	public class MapView : FrameLayout
 	{
 		GoogleMap map;
 
-		public MapView (Context context) : base (context)
+		public MapView (Context context) : this (context, (IAttributeSet) null)
 		{
 		}
 
-		public MapView (Context context, IAttributeSet attrs) : base (context, attrs)
+		public MapView (Context context, IAttributeSet attrs) : this (context, attrs, 0)
 		{
 		}
 
 		public MapView (Context context, IAttributeSet attrs, int defStyle) : base (context, attrs, defStyle)
 		{
+			AddView (new ImageView (context) { Tag = "GoogleWatermark" });
 		}
 
-		public MapView (Context context, GoogleMapOptions options) : base (context)
+		public MapView (Context context, GoogleMapOptions options) : this (context)
 		{
 		}
 

@@ -68,7 +68,6 @@ namespace Android.Views
 		static readonly ViewTreeObserver noObserver = new ViewTreeObserver ();
 		Dictionary<int, View> lookedUp;
 		ViewPropertyAnimator animator;
-		ViewStates visibility;
 		bool focused;
 
 		public View (Context context)
@@ -98,10 +97,7 @@ namespace Android.Views
 
 		public virtual int Id { get; set; }
 
-		public virtual ViewStates Visibility {
-			get => visibility;
-			set => visibility = value;
-		}
+		public virtual ViewStates Visibility { get; set; }
 
 		public ViewGroup Parent { get; internal set; }
 
@@ -110,8 +106,6 @@ namespace Android.Views
 		public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
 
 		public virtual bool Enabled { get; set; } = true;
-
-		public bool Clickable { get; set; }
 
 		public bool Focusable { get; set; } = true;
 
@@ -122,8 +116,6 @@ namespace Android.Views
 		public float Elevation { get; set; }
 
 		public float TranslationZ { get; set; }
-
-		public float Rotation { get; set; }
 
 		public int Left { get; private set; }
 		public int Top { get; private set; }
@@ -136,7 +128,6 @@ namespace Android.Views
 		public int MeasuredHeight { get; private set; }
 
 		public int MinimumWidth { get; private set; }
-		public int MinimumHeight { get; private set; }
 
 		public int PaddingLeft { get; private set; }
 		public int PaddingTop { get; private set; }
@@ -298,8 +289,6 @@ namespace Android.Views
 
 		public void SetMinimumWidth (int minWidth) => MinimumWidth = minWidth;
 
-		public void SetMinimumHeight (int minHeight) => MinimumHeight = minHeight;
-
 		public void BringToFront ()
 		{
 			Parent?.MoveToEnd (this);
@@ -312,16 +301,7 @@ namespace Android.Views
 			Animation = animation;
 		}
 
-		public void ClearAnimation ()
-		{
-			Animation = null;
-		}
-
 		public virtual void Invalidate ()
-		{
-		}
-
-		public void RequestLayout ()
 		{
 		}
 
@@ -333,7 +313,7 @@ namespace Android.Views
 
 		protected virtual void OnMeasure (int widthMeasureSpec, int heightMeasureSpec)
 		{
-			SetMeasuredDimension (DefaultSize (MinimumWidth, widthMeasureSpec), DefaultSize (MinimumHeight, heightMeasureSpec));
+			SetMeasuredDimension (DefaultSize (MinimumWidth, widthMeasureSpec), DefaultSize (0, heightMeasureSpec));
 		}
 
 		static int DefaultSize (int size, int measureSpec)
@@ -447,19 +427,11 @@ namespace Android.Views
 
 		public LayoutTransition LayoutTransition { get; set; }
 
-		public bool DisallowInterceptTouchEvent { get; private set; }
-
 		public View GetChildAt (int index) => index >= 0 && index < children.Count ? children [index] : null;
-
-		public int IndexOfChild (View child) => children.IndexOf (child);
 
 		public virtual void AddView (View child) => AddView (child, -1, child.LayoutParameters);
 
-		public virtual void AddView (View child, int index) => AddView (child, index, child.LayoutParameters);
-
 		public virtual void AddView (View child, LayoutParams @params) => AddView (child, -1, @params);
-
-		public virtual void AddView (View child, int width, int height) => AddView (child, -1, new LayoutParams (width, height));
 
 		public virtual void AddView (View child, int index, LayoutParams @params)
 		{
@@ -483,19 +455,14 @@ namespace Android.Views
 			view.DispatchAttached (false);
 		}
 
-		public virtual void RemoveViewAt (int index) => RemoveView (GetChildAt (index));
-
 		public virtual void RemoveAllViews ()
 		{
 			foreach (var child in children.ToList ())
 				RemoveView (child);
 		}
 
-		public void RequestDisallowInterceptTouchEvent (bool disallowIntercept)
-		{
-			DisallowInterceptTouchEvent = disallowIntercept;
-			Parent?.RequestDisallowInterceptTouchEvent (disallowIntercept);
-		}
+		// No touches here: the request only travels up, as on Android.
+		public void RequestDisallowInterceptTouchEvent (bool disallowIntercept) => Parent?.RequestDisallowInterceptTouchEvent (disallowIntercept);
 
 		internal void MoveToEnd (View child)
 		{
@@ -524,10 +491,6 @@ namespace Android.Views
 				Height = height;
 			}
 
-			public LayoutParams (LayoutParams source) : this (source.Width, source.Height)
-			{
-			}
-
 			public int Width { get; set; }
 
 			public int Height { get; set; }
@@ -539,22 +502,10 @@ namespace Android.Views
 			{
 			}
 
-			public MarginLayoutParams (LayoutParams source) : base (source)
-			{
-			}
-
 			public int LeftMargin { get; set; }
 			public int TopMargin { get; set; }
 			public int RightMargin { get; set; }
 			public int BottomMargin { get; set; }
-
-			public void SetMargins (int left, int top, int right, int bottom)
-			{
-				LeftMargin = left;
-				TopMargin = top;
-				RightMargin = right;
-				BottomMargin = bottom;
-			}
 		}
 	}
 
@@ -743,12 +694,6 @@ namespace Android.Views
 		public ViewPropertyAnimator TranslationZ (float value)
 		{
 			view.TranslationZ = value;
-			return this;
-		}
-
-		public ViewPropertyAnimator Rotation (float value)
-		{
-			view.Rotation = value;
 			return this;
 		}
 

@@ -204,11 +204,6 @@ namespace Android.Widget
 		{
 		}
 
-		public bool Indeterminate { get; set; }
-
-		public int Progress { get; set; }
-
-		public int Max { get; set; } = 100;
 	}
 
 	public class TextView : View
@@ -250,19 +245,13 @@ namespace Android.Widget
 			set => SetText (value, BufferType.Normal);
 		}
 
-		public BufferType TextBufferType { get; private set; } = BufferType.Normal;
-
 		public string Hint { get; set; }
 
 		public InputTypes InputType { get; set; } = InputTypes.ClassText;
 
-		public GravityFlags Gravity { get; set; }
-
 		public float TextSize { get; private set; } = 14f;
 
 		public Typeface Typeface { get; private set; }
-
-		public TypefaceStyle TypefaceStyle { get; private set; }
 
 		public ColorStateList TextColors => textColors;
 
@@ -275,7 +264,6 @@ namespace Android.Widget
 		{
 			var before = this.text.Length ();
 			this.text = text ?? new Java.Lang.String ("");
-			TextBufferType = type;
 			OnTextChanged (this.text, 0, before, this.text.Length ());
 			TextChanged?.Invoke (this, new TextChangedEventArgs (this.text, 0, before, this.text.Length ()));
 		}
@@ -293,11 +281,7 @@ namespace Android.Widget
 			TextSize = TypedValue.ApplyDimension (unit, size, Resources?.DisplayMetrics ?? new DisplayMetrics ());
 		}
 
-		public void SetTypeface (Typeface tf, TypefaceStyle style)
-		{
-			Typeface = tf;
-			TypefaceStyle = style;
-		}
+		public void SetTypeface (Typeface tf, TypefaceStyle style) => Typeface = Typeface.Create (tf?.FamilyName, style);
 
 		// The action key of the soft keyboard (Done, Search...): raises EditorAction.
 		public virtual void OnEditorAction (ImeAction actionCode)
@@ -342,7 +326,6 @@ namespace Android.Widget
 	{
 		public EditText (Context context) : base (context)
 		{
-			Focusable = true;
 		}
 
 		public EditText (Context context, IAttributeSet attrs) : base (context, attrs)
@@ -476,10 +459,6 @@ namespace Android.Widget
 		public ColorFilter ColorFilter { get; private set; }
 
 		public virtual void SetImageResource (int resId) => Drawable = resId == 0 ? null : Context?.GetDrawable (resId);
-
-		public virtual void SetImageDrawable (Drawable drawable) => Drawable = drawable;
-
-		public virtual void SetImageBitmap (Bitmap bm) => Drawable = bm == null ? null : new BitmapDrawable (bm);
 
 		public void SetColorFilter (Color color) => ColorFilter = new PorterDuffColorFilter (color, PorterDuff.Mode.SrcAtop);
 

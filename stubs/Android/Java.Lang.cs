@@ -58,6 +58,11 @@ namespace Java.Lang
 			handle = IntPtr.Zero;
 		}
 
+		public static implicit operator Object (string value)
+		{
+			return value == null ? null : new String (value);
+		}
+
 		// A Throwable is a .NET exception here as on Android; this lets binding code reach its peer handle.
 		public static explicit operator Object (Throwable value)
 		{
