@@ -132,14 +132,6 @@ namespace Android.App
 		protected Service (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
-
-		public virtual void OnCreate ()
-		{
-		}
-
-		public virtual void OnDestroy ()
-		{
-		}
 	}
 
 	public class Activity : Context
@@ -212,11 +204,6 @@ namespace Android.App
 
 		protected internal virtual void OnNewIntent (Intent intent)
 		{
-		}
-
-		protected internal virtual void OnSaveInstanceState (Bundle outState)
-		{
-			Application?.Dispatch (c => c.OnActivitySaveInstanceState (this, outState));
 		}
 
 		public virtual void OnBackPressed () => Finish ();
@@ -367,8 +354,6 @@ namespace Android.App
 		}
 
 		public void CallActivityOnResume (Activity activity) => activity.PerformResume ();
-
-		public void CallActivityOnSaveInstanceState (Activity activity, Bundle outState) => activity.OnSaveInstanceState (outState);
 
 		// Picks an item of the activity's options menu, building the menu first if it has not been built.
 		public bool InvokeMenuActionSync (Activity targetActivity, int id, int flag)

@@ -73,10 +73,6 @@ namespace Android.Content
 
 	public class Intent : Java.Lang.Object
 	{
-		public Intent ()
-		{
-		}
-
 		public Intent (Context packageContext, Type type)
 		{
 			ComponentType = type;

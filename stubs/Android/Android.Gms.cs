@@ -18,14 +18,6 @@ namespace Android.Gms.Ads
 {
 	public abstract class AdListener : Java.Lang.Object
 	{
-		public virtual void OnAdClicked ()
-		{
-		}
-
-		public virtual void OnAdClosed ()
-		{
-		}
-
 		public virtual void OnAdFailedToLoad (int errorCode)
 		{
 		}
@@ -35,10 +27,6 @@ namespace Android.Gms.Ads
 		}
 
 		public virtual void OnAdLoaded ()
-		{
-		}
-
-		public virtual void OnAdOpened ()
 		{
 		}
 	}

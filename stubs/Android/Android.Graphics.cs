@@ -28,7 +28,6 @@ namespace Android.Graphics
 
 		public static Color Black => new Color (unchecked ((int) 0xFF000000));
 		public static Color White => new Color (unchecked ((int) 0xFFFFFFFF));
-		public static Color Transparent => new Color (0);
 
 		public byte A => (byte) (argb >> 24);
 		public byte R => (byte) (argb >> 16);
@@ -79,7 +78,6 @@ namespace Android.Graphics
 		public sealed class Config : Java.Lang.Object
 		{
 			public static readonly Config Argb8888 = new Config ("ARGB_8888");
-			public static readonly Config Rgb565 = new Config ("RGB_565");
 
 			readonly string name;
 
@@ -120,8 +118,6 @@ namespace Android.Graphics
 
 		public TypefaceStyle Style { get; }
 
-		public bool IsBold => (Style & TypefaceStyle.Bold) != 0;
-
 		public static Typeface Create (string familyName, TypefaceStyle style) => new Typeface (familyName, style);
 	}
 
@@ -147,8 +143,6 @@ namespace Android.Graphics
 		public sealed class Mode : Java.Lang.Object
 		{
 			public static readonly Mode SrcAtop = new Mode ("SRC_ATOP");
-			public static readonly Mode SrcIn = new Mode ("SRC_IN");
-			public static readonly Mode Multiply = new Mode ("MULTIPLY");
 
 			readonly string name;
 
@@ -179,16 +173,6 @@ namespace Android.Graphics.Drawables
 		}
 
 		public Color Color { get; set; }
-	}
-
-	public class BitmapDrawable : Drawable
-	{
-		public BitmapDrawable (Bitmap bitmap)
-		{
-			Bitmap = bitmap;
-		}
-
-		public Bitmap Bitmap { get; }
 	}
 
 	// A drawable resource; there are no resource files, so it is known by its id only.

@@ -37,8 +37,6 @@ namespace Android.OS
 		{
 		}
 
-		public bool ContainsKey (string key) => values.ContainsKey (key);
-
 		public void PutString (string key, string value) => values [key] = value;
 
 		public string GetString (string key) => values.TryGetValue (key, out var value) ? value : null;

@@ -12,9 +12,6 @@ namespace Android.Text
 	{
 		Null = 0,
 		ClassText = 1,
-		ClassNumber = 2,
-		ClassPhone = 3,
-		TextVariationEmailAddress = 32,
 		TextVariationPassword = 128,
 		TextVariationVisiblePassword = 144,
 	}
@@ -64,8 +61,6 @@ namespace Android.Text
 				throw new IndexOutOfRangeException ("setSpan (" + start + " ... " + end + ") ends beyond length " + text.Length);
 			spans.Add ((what, start, end, flags));
 		}
-
-		public char CharAt (int index) => text [index];
 
 		public int Length () => text.Length;
 

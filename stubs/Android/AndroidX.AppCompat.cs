@@ -2,7 +2,6 @@
 // that shows the options menu), the toolbar and the search view.
 using System;
 using Android.Content;
-using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
@@ -118,8 +117,8 @@ namespace AndroidX.AppCompat.Widget
 
 namespace AndroidX.AppCompat.Content.Res
 {
+	// Named by a using line of the app only.
 	public static class AppCompatResources
 	{
-		public static Drawable GetDrawable (Context context, int resId) => context.GetDrawable (resId);
 	}
 }

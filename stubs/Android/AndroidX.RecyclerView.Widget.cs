@@ -169,18 +169,11 @@ namespace AndroidX.RecyclerView.Widget
 		public const int Horizontal = 0;
 		public const int Vertical = 1;
 
-		public LinearLayoutManager (Context context) : this (context, Vertical, false)
-		{
-		}
-
 		public LinearLayoutManager (Context context, int orientation, bool reverseLayout)
 		{
 			Orientation = orientation;
-			ReverseLayout = reverseLayout;
 		}
 
 		public int Orientation { get; set; }
-
-		public bool ReverseLayout { get; set; }
 	}
 }

@@ -151,7 +151,6 @@ namespace Java.Lang
 
 	public interface ICharSequence : IJavaObject, IEnumerable<char>
 	{
-		char CharAt (int index);
 		int Length ();
 		string ToString ();
 	}
@@ -164,8 +163,6 @@ namespace Java.Lang
 		{
 			this.value = value ?? "";
 		}
-
-		public char CharAt (int index) => value [index];
 
 		public int Length () => value.Length;
 

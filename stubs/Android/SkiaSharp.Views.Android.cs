@@ -49,16 +49,15 @@ namespace SkiaSharp.Views.Android
 		public override void Invalidate ()
 		{
 			var metrics = Resources?.DisplayMetrics ?? new DisplayMetrics ();
-			var width = Width > 0 ? Width : metrics.WidthPixels;
-			var height = Height > 0 ? Height : metrics.HeightPixels;
-			var info = new SKImageInfo (width, height, SKImageInfo.PlatformColorType, SKAlphaType.Premul);
+			var info = new SKImageInfo (Width > 0 ? Width : metrics.WidthPixels, Height > 0 ? Height : metrics.HeightPixels, SKImageInfo.PlatformColorType, SKAlphaType.Premul);
 			using var surface = SKSurface.Create (info);
-			if (IgnorePixelScaling)
-				surface.Canvas.Scale (1 / metrics.Density);
+			// Ignoring pixel scaling, the app draws in device-independent units on the same pixels.
+			if (IgnorePixelScaling) {
+				surface.Canvas.Scale (metrics.Density);
+				info = info.WithSize ((int) (info.Width / metrics.Density), (int) (info.Height / metrics.Density));
+			}
 			CanvasSize = info.Size;
-			OnPaintSurface (new SKPaintSurfaceEventArgs (surface, IgnorePixelScaling
-				? new SKImageInfo ((int) (width / metrics.Density), (int) (height / metrics.Density), info.ColorType, info.AlphaType)
-				: info));
+			OnPaintSurface (new SKPaintSurfaceEventArgs (surface, info));
 		}
 
 		protected virtual void OnPaintSurface (SKPaintSurfaceEventArgs e)
