@@ -12,7 +12,6 @@ using Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels;
 using Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels.Contracts;
 using Torraria.Core.ViewModels.OnBoarding;
 using Torraria.Services;
-using Torraria.Services.Contracts;
 using Torraria.Services.Services.Contracts;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Contracts.Parking;
@@ -25,7 +24,6 @@ using Plugin.Media.Abstractions;
 using Xamarin.Essentials;
 using System;
 using System.Threading.Tasks;
-using Torraria.Services.Validators;
 using Torraria.Core.ViewModels.NewsFeed;
 
 namespace Torraria.Core
@@ -50,7 +48,7 @@ namespace Torraria.Core
             // The custom start must be registered before the container is filled, so the first
             // screen opened is InitializeAppViewModel.
             RegisterCustomAppStart<AppStart>();
-            MvxBootstrap.Initialize();
+            IocBootstrap.Initialize();
         }
     }
 

@@ -10,12 +10,11 @@ namespace Torraria.Core
     using Plugin.Media.Abstractions;
     using ViewModels;
     using ViewModels.Contracts;
-    using ViewModels.Factories;
     using Notifications;
     using Notifications.Contracts;
+    using Torraria.Services.Caching;
     using Torraria.Services.Caching.Contracts;
     using Torraria.Services.Ioc.Extensions;
-    using ViewModels.Factories.Contracts;
     using ViewModels.OnBoarding;
     using ViewModels.AccountUpdates;
     using ViewModels.ListItemModels.MyTorrariaListItemModels;
@@ -23,11 +22,11 @@ namespace Torraria.Core
     using ViewModels.ViewModels;
     using Services;
     using Domain.Contracts;
+    using Domain.Contracts.Parking;
     using Features.Automarkt.ViewModels;
     using Features.EnvironmentSticker.Ioc;
     using Features.ProductPurchasePromotions.Ioc;
     using Features.ProductsPromotion.Ioc;
-    using ViewModels.ListItemModels.MyTorrariaListItemModels.Sections;
 
     /// <summary>
     /// Startup wiring for the shared core. Initialize is meant to run once per app start; a second
@@ -67,6 +66,9 @@ namespace Torraria.Core
             MapperConfiguration mapperConfiguration = new MapperConfiguration(cfg =>
             {
                 Torraria.Services.MappingConfiguration.RegisterMappings(cfg);
+                Torraria.Services.Features.MarketValuation.Mapping.MarketValuationMapping.ConfigureMapping(cfg);
+                Torraria.Services.Features.VehicleData.Mapping.VehicleDataMapping.ConfigureMapping(cfg);
+                Torraria.Services.Features.Automarkt.Mapping.AutomarktMapping.ConfigureMapping(cfg);
                 MappingConfiguration.RegisterMappings(cfg);
             });
 
@@ -93,16 +95,19 @@ namespace Torraria.Core
             iocService.RegisterType<IMyTorrariaCustomReportsSection, MyTorrariaCustomReportsSection>();
             iocService.RegisterType<IMyTorrariaTorrariaPlusSection, MyTorrariaTorrariaPlusSection>();
             iocService.RegisterType<IMyTorrariaCreditsSection, MyTorrariaCreditsSection>();
+            iocService.RegisterType<IMyTorrariaParkingHistorySection, MyTorrariaParkingHistorySection>();
             // View models registered by concrete type are resolved by that type during navigation.
             iocService.RegisterType<OnBoardingPageViewModel>();
             iocService.RegisterType<CarReportOnBoardingViewModel>();
             iocService.RegisterType<PremiumOnBoardingViewModel>();
             iocService.RegisterType<MyTorrariaOnBoardingViewModel>();
             iocService.RegisterType<NotificationsOnBoardingViewModel>();
+            iocService.RegisterType<ParkingOnBoardingViewModel>();
             iocService.RegisterType<CarSearchViewModel>();
             iocService.RegisterType<MyTorrariaViewModel>();
             iocService.RegisterType<MyCarViewModel>();
             iocService.RegisterType<AlertsViewModel>();
+            iocService.RegisterType<ParkingViewModel>();
             iocService.RegisterType<NotificationsViewModel>();
             iocService.RegisterType<NewsFeedViewModel>();
             iocService.RegisterType<SignInViewModel>();
@@ -134,6 +139,9 @@ namespace Torraria.Core
             iocService.LazyConstructAndRegisterSingleton<IImageCache, ImageCache>();
             iocService.LazyConstructAndRegisterSingleton<IVehicleSubscriptionCoreService, VehicleSubscriptionCoreService>();
             iocService.LazyConstructAndRegisterSingleton<INotificationsCoreService, NotificationsCoreService>();
+            iocService.LazyConstructAndRegisterSingleton<IDeviceLocationService, DeviceLocationService>();
+            iocService.LazyConstructAndRegisterSingleton<IGpsCoreService, GpsCoreService>();
+            iocService.LazyConstructAndRegisterSingleton<IParkingMapViewCoreService, ParkingMapViewCoreService>();
             // These three are registered with RegisterType, not as lazy singletons, so each
             // resolve is meant to yield its own instance.
             iocService.RegisterType<ITorrariaPlusFactoryService, TorrariaPlusFactoryService>();

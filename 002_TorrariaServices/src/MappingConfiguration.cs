@@ -239,13 +239,11 @@ namespace Torraria.Services
             cfg.CreateMap<ParkingPromotionGetResponseDto, ParkingPromotionGetResponse>(MemberList.Source);
 
             cfg.CreateMap<MarketValuationDto, MarketValuation>();
-            cfg.CreateMap<MarketValuationVehicleDto, MarketValuationVehicle>();
+            // The vehicle and advert maps are made once, in Features/MarketValuation/Mapping.
 
             // The Dto renamed MarketValuationRequestDto to DeprecatedMarketValuationRequestDto; the
             // request's option selections have no counterpart there, so only matching names are copied.
             cfg.CreateMap<MarketValuationRequest, Dto.MarketValuation.Deprecated.DeprecatedMarketValuationRequestDto>(MemberList.None);
-            cfg.CreateMap<MarketValuationAdvertDto, MarketValuationAdvert>();
-            cfg.CreateMap<MarketValuationVehicleAdvertDto, MarketValuationVehicleAdvert>();
 
             // IsRead is local state, so mapping a fresh article always leaves it false. A
             // refetched article does not keep its read flag through this map.

@@ -3,14 +3,24 @@ using System.Collections.Generic;
 using MvvmCross;
 using MvvmCross.IoC;
 using Xablu.WebApiClient;
+using Flurl.Http.Configuration;
 using Torraria.Services.Caching;
 using Torraria.Services.Caching.Contracts;
 using Torraria.Services.Clients;
 using Torraria.Services.Clients.Contracts;
+using Torraria.Services.Features.Automarkt.Ioc;
+using Torraria.Services.Features.CarReports.Ioc;
+using Torraria.Services.Features.Cloudinary.Ioc;
+using Torraria.Services.Features.Common.Ioc;
+using Torraria.Services.Features.Common.Services;
+using Torraria.Services.Features.EnvironmentSticker.Ioc;
+using Torraria.Services.Features.MarketValuation.IoC;
+using Torraria.Services.Features.PurchasePromotions.Ioc;
 using Torraria.Services.Features.MarketValuation.Client;
 using Torraria.Services.Features.MarketValuation.Service;
 using Torraria.Services.Services;
 using Torraria.Services.Services.Contracts;
+using Torraria.Services.Ioc.Extensions;
 using MonkeyCache;
 using MonkeyCache.SQLite;
 using Torraria.Settings;
@@ -37,6 +47,23 @@ namespace Torraria.Services
             RegisterRepositories();
             RegisterUtilities();
             RegisterUserDataCommandListeners();
+        }
+
+        /// <summary>
+        /// Runs the registrations above, then the feature registries, which go through the given
+        /// container.
+        /// </summary>
+        public static void Initialize(IIocService iocService)
+        {
+            Initialize();
+            iocService.LazyConstructAndRegisterSingleton<IFlurlClientFactory, PerBaseUrlFlurlClientFactory>();
+            CommonDependencies.RegisterDependencies(iocService);
+            CloudinaryDependencies.RegisterCloudinaryDependencies(iocService);
+            AutomarktDependencies.RegisterDependencies(iocService);
+            EnvironmentStickerDependencies.RegisterDependencies(iocService);
+            MarketValuationDependencies.RegisterDependencies(iocService);
+            iocService.RegisterDependenciesRegistry<CarReportDependencies>();
+            iocService.RegisterDependenciesRegistry<PurchasePromotionDependencies>();
         }
 
         /// <summary>
@@ -109,6 +136,7 @@ namespace Torraria.Services
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<ICheckoutClient, CheckoutClient>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<ITorrariaAccountClient, TorrariaAccountClient>();
             Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IBundlePromotionsClient, BundlePromotionsClient>();
+            Mvx.IoCProvider.LazyConstructAndRegisterSingleton<IEnvironmentStickerClient, EnvironmentStickerClient>();
         }
 
         /// <summary>

@@ -21,6 +21,7 @@ namespace Torraria.Droid
             IoC.IoCProvider.LazyConstructAndRegisterSingleton<IAnalyticsService, FirebaseAnalyticsService>();
             IoC.IoCProvider.LazyConstructAndRegisterSingleton<IPdfService, PdfService>();
             IoC.IoCProvider.LazyConstructAndRegisterSingleton<IRemoteConfigurationPlatformService, RemoteConfigurationPlatformService>();
+            IoC.IoCProvider.LazyConstructAndRegisterSingleton<IGpsService, GpsService>();
         }
     }
 }

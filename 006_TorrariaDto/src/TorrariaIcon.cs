@@ -42,6 +42,13 @@ namespace Torraria.Dto
         Road,
         VignetteSwitzerland,
         EnvironmentStickerGermanGreen,
-        EnvironmentStickerFrenchGreen
+        EnvironmentStickerFrenchGreen,
+        Dash,
+        LogicalMileage,
+        IllogicalMileage,
+        LicensePlateSearch,
+        Kilometer,
+        Torraria,
+        Food
     }
 }

@@ -275,7 +275,39 @@ namespace Android.App
 
 		internal static bool AnyResumed => stack.Any (a => a.LifecycleState == Activity.State.Resumed);
 
-		internal static Activity Start (Intent intent)
+		// A start or finish asked for while another runs (from a lifecycle callback) runs after it, as on Android.
+		static int busy;
+		static readonly Queue<Action> later = new Queue<Action> ();
+
+		internal static Activity Start (Intent intent) => Run (() => StartNow (intent));
+
+		internal static void Finish (Activity activity)
+		{
+			activity.IsFinishing = true;
+			Run (() => {
+				FinishNow (activity);
+				return null;
+			});
+		}
+
+		static Activity Run (Func<Activity> step)
+		{
+			if (busy > 0) {
+				later.Enqueue (() => step ());
+				return null;
+			}
+			busy++;
+			try {
+				var result = step ();
+				while (later.Count > 0)
+					later.Dequeue () ();
+				return result;
+			} finally {
+				busy--;
+			}
+		}
+
+		static Activity StartNow (Intent intent)
 		{
 			var type = intent.ComponentType ?? throw new InvalidOperationException ("The intent names no activity class.");
 			var singleTop = intent.Flags.HasFlag (ActivityFlags.SingleTop)
@@ -284,9 +316,9 @@ namespace Android.App
 				var existing = stack.LastOrDefault (a => a.GetType () == type);
 				if (existing != null) {
 					while (Top != existing)
-						Finish (Top);
+						FinishNow (Top);
 					if (!singleTop)
-						Finish (existing);
+						FinishNow (existing);
 				}
 			}
 			var top = Top;
@@ -314,7 +346,7 @@ namespace Android.App
 			return activity;
 		}
 
-		internal static void Finish (Activity activity)
+		static void FinishNow (Activity activity)
 		{
 			activity.IsFinishing = true;
 			if (!stack.Remove (activity))
@@ -418,6 +450,9 @@ namespace Android.App
 		public void Cancel (int id) => active.Remove (id);
 
 		public StatusBarNotification [] GetActiveNotifications () => active.Select (e => new StatusBarNotification (e.Key, e.Value)).ToArray ();
+
+		// The device runs Android 11 (no notification permission) and has no settings screen to block the app's.
+		public bool AreNotificationsEnabled () => true;
 	}
 
 	public sealed class PendingIntent : Java.Lang.Object

@@ -12,8 +12,17 @@ namespace Android.Text
 	{
 		Null = 0,
 		ClassText = 1,
+		ClassNumber = 2,
+		ClassPhone = 3,
+		TextVariationEmailAddress = 32,
 		TextVariationPassword = 128,
 		TextVariationVisiblePassword = 144,
+		TextFlagCapCharacters = 4096,
+		TextFlagCapWords = 8192,
+		NumberFlagDecimal = 8192,
+		TextFlagCapSentences = 16384,
+		TextFlagAutoCorrect = 32768,
+		TextFlagNoSuggestions = 524288,
 	}
 
 	[Flags]

@@ -249,6 +249,9 @@ namespace Android.Widget
 
 		public InputTypes InputType { get; set; } = InputTypes.ClassText;
 
+		// The action key the soft keyboard shows (Done, Next...).
+		public ImeAction ImeOptions { get; set; }
+
 		public float TextSize { get; private set; } = 14f;
 
 		public Typeface Typeface { get; private set; }

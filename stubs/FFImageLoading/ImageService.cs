@@ -1,6 +1,6 @@
 // Plain stand-in for FFImageLoading (not served here), the image loader's service as 001 Services/ImageCache.cs calls
 // it. Images are not loaded or cached by this part; each cache invalidation the app asks for is recorded in
-// ImageService.Instance.Invalidations (the image views, which need the Android stand-in, are not part of it).
+// ImageService.Instance.Invalidations (the image view the app binds is in MvxCachedImageView.cs).
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FFImageLoading.Cache;

@@ -15,16 +15,17 @@ namespace Torraria.Core.Extensions
         {
             switch (licensePlateValidity)
             {
-                case LicensePlateValidity.HasInvalidCharacters:
+                case LicensePlateValidity.InvalidCharacters:
                     return AppResources.LicensePlateErrorInvalidCharacters;
 
                 case LicensePlateValidity.Invalid:
+                case LicensePlateValidity.PossibleInvalidFormat:
                     return AppResources.LicensePlateErrorInvalid;
 
-                case LicensePlateValidity.Long:
+                case LicensePlateValidity.TooLong:
                     return AppResources.LicensePlateErrorTooLong;
 
-                case LicensePlateValidity.Short:
+                case LicensePlateValidity.TooShort:
                     return AppResources.LicensePlateErrorTooShort;
 
                 case LicensePlateValidity.Valid:

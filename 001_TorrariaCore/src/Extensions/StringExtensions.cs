@@ -100,6 +100,35 @@ namespace Torraria.Core.Extensions
         }
 
         /// <summary>
+        /// Whole euros unless rounded is false, which shows the cents; a missing value gives an
+        /// empty string.
+        /// </summary>
+        public static string ToDisplayInEuros(this double value, bool rounded = true)
+        {
+            return string.Format(AppResources.Culture, rounded ? AppResources.EuroRoundedPattern : AppResources.EuroPattern, value);
+        }
+
+        public static string ToDisplayInEuros(this int value, bool rounded = true) => ((double)value).ToDisplayInEuros(rounded);
+
+        public static string ToDisplayInEuros(this int? value, bool rounded = true) => value.HasValue ? value.Value.ToDisplayInEuros(rounded) : string.Empty;
+
+        public static string ToDisplayInKilometers(this int value)
+        {
+            return string.Format(AppResources.Culture, AppResources.KilometersPattern, value);
+        }
+
+        public static string ToDisplayInKilometers(this int? value) => value.HasValue ? value.Value.ToDisplayInKilometers() : string.Empty;
+
+        /// <summary>
+        /// Power in kilowatts with the metric horsepower beside it (1 kW is 1.36 hp), e.g. 100 gives
+        /// "100 kW (136 hp)".
+        /// </summary>
+        public static string ToDisplayInKwAndHp(this int? kilowatts)
+        {
+            return kilowatts.HasValue ? $"{kilowatts.Value} kW ({Math.Round(kilowatts.Value * 1.36)} hp)" : string.Empty;
+        }
+
+        /// <summary>
         /// Display names for payment providers; unlisted values throw.
         /// </summary>
         public static string AsString(this PaymentMechanism paymentMechanism)

@@ -4,11 +4,11 @@ using System.Threading.Tasks;
 using Torraria.Core.Extensions;
 using Torraria.Core.ViewModels.ListItemModels;
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
+using Torraria.Domain.Models;
 using Torraria.Domain.Models.CarLists;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Services.Services.Contracts;
-using Torraria.Domain.CarReports;
-using Torraria.Domain.CarReports.Cells;
+using Torraria.Domain.Models.CarReports.Cells;
 using Torraria.Core.ViewModels.CarReports;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
@@ -24,7 +24,7 @@ namespace Torraria.Core.Factories
         public static async Task<IEnumerable<IListItem>> GenerateAddCarToListList(
             ICarListService carListService, IMyCarService myCarService, Car car)
         {
-            var myCars = await myCarService.GetMyCarList(forceRefresh: false, refreshSync: false);
+            var myCars = await myCarService.GetMyCarList(refresh: false, failSilently: false);
 
             if (myCars == null)
             {

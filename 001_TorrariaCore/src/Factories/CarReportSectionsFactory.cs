@@ -6,8 +6,6 @@ using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using Torraria.Domain.Models.CarLists;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Services.Services.Contracts;
-using Torraria.Domain.CarReports;
-using Torraria.Domain.CarReports.Cells;
 using Torraria.Core.ViewModels.CarReports;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
@@ -48,12 +46,12 @@ namespace Torraria.Core.Factories
                 carReportCarReportSection.Car = carReport.Car;
                 
                 // Section types not matched below are skipped and get no position.
-                if (carReportCarReportSection.SectionType == Dto.CarReports.CarReportSectionType.Advert)
+                if (carReportCarReportSection.SectionType == Dto.CarReports.CarReportSectionType.Advertisement)
                 {
                     AddCarReportSection(new ViewModels.ListItemModels.CarReportListItemModels.CarReportAdvertSection(carReportCarReportSection as Domain.Models.CarReports.CarReportAdvertSection));
                 }
-                else if (carReportCarReportSection.SectionType == Dto.CarReports.CarReportSectionType.Default ||
-                         carReportCarReportSection.SectionType == Dto.CarReports.CarReportSectionType.Premium)
+                else if (carReportCarReportSection.SectionType == Dto.CarReports.CarReportSectionType.Standard ||
+                         carReportCarReportSection.SectionType == Dto.CarReports.CarReportSectionType.BuyPremium)
                 {
                     AddCarReportSection(new CarReportExpandableSection(carReportCarReportSection, carService));
                 }

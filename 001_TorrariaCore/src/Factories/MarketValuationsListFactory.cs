@@ -9,6 +9,7 @@ using Torraria.Domain.Models.CarLists;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Domain.Models.MarketValuations;
 using Torraria.Services.Services.Contracts;
+using Torraria.Services.Features.MarketValuation.Service;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 

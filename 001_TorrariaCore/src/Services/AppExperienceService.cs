@@ -34,7 +34,7 @@ namespace Torraria.Core.Services
 
         public int GetPositiveExperienceCount()
         {
-            return _preferencesCache.Getint(Config.PositiveExperienceCountCacheKey);
+            return _preferencesCache.GetInt(Config.PositiveExperienceCountCacheKey);
         }
     }
 }

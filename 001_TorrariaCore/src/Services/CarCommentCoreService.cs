@@ -4,7 +4,6 @@ using Torraria.Core.Localization.Translations;
 using Torraria.Core.Services.Contracts;
 using Torraria.Core.ViewModels;
 using Torraria.Domain.Models.CarReports;
-using Torraria.Services.Features.CarReports.Service;
 using Torraria.Services.Services.Contracts;
 using MvvmCross.Navigation;
 

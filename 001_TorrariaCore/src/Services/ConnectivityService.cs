@@ -36,5 +36,9 @@ namespace Torraria.Core.Services
             _userDialogService.Toast(AppResources.NoInternetConnection, TimeSpan.FromSeconds(2));
             return true;
         }
+
+        public void AlertUserMessage(string message) => _userDialogService.Alert(message);
+
+        public void AlertSomethingWentWrong() => _userDialogService.Alert(AppResources.SomethingWentWrongPleaseRetry);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using System.Threading.Tasks;
 using Torraria.Domain.Contracts;
 using Torraria.Dto.Parking;
 using Torraria.Services.Messages;
@@ -23,7 +24,7 @@ namespace Torraria.Core.Services
         /// Payment-registration callbacks are sent as parking account updates; every other
         /// non-empty url is treated as a payment link. Null or empty urls are ignored.
         /// </summary>
-        public void DeepLinkurl(string url)
+        public Task DeepLinkUrl(string url)
         {
             if (string.IsNullOrEmpty(url))
             {
@@ -33,6 +34,7 @@ namespace Torraria.Core.Services
                 _mvxMessenger.Publish(new ParkingAccountUpdateMessage(this, url));
             }
             else _mvxMessenger.Publish(new PaymentDeepLinkMessage(this, url));
+            return Task.CompletedTask;
         }
     }
 }

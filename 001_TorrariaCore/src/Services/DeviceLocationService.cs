@@ -14,6 +14,7 @@ using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 using Xamarin.Essentials;
 using Location = Torraria.Domain.Models.Location;
+using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
 
 namespace Torraria.Core.Services
 {

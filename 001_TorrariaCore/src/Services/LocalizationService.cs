@@ -1,5 +1,6 @@
 using Torraria.Core.Localization;
 using Torraria.Core.Localization.Translations;
+using Torraria.Core.ViewModels.MarketValuation.Localization;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.EventTracking.UserProperties;
 using Torraria.Services.Services.Contracts;
@@ -92,15 +93,15 @@ namespace Torraria.Core.Services
         /// <summary>
         /// Languages that are not accepted are ignored. The culture is switched before user data is
         /// refetched, so the refreshed data is fetched under the new language. The cache is then
-        /// written again, this time without forceInsert.
+        /// written again, this time notifying the listeners.
         /// </summary>
         public async Task SetNewLanguage(string language)
         {
             if (Config.AcceptedLanguages.Any(al => al == language))
             {
                 SetAppCulture(language);
-                _preferencesCache.Insert(Config.CurrentLanguageCacheKey, language, forceInsert: false);
-                await _userDataService.RefreshAllUserData(forceFetch: true);
+                _preferencesCache.Insert(Config.CurrentLanguageCacheKey, language, updateListeners: false);
+                await _userDataService.RefreshAllUserData();
                 _preferencesCache.Insert(Config.CurrentLanguageCacheKey, language);
             }
         }
@@ -111,10 +112,11 @@ namespace Torraria.Core.Services
             _analyticsService.SetUserProperty(new PreferredLanguageUserProperty(language));
         }
 
-        public string Translate(string key)
+        public string Translate(string key, string resourcesName = nameof(AppResources))
         {
             // Returns null when the key is missing. A null key throws.
-            return AppResources.ResourceManager.GetString(key, AppResources.Culture);
+            var resourceManager = resourcesName == nameof(MarketValuationResources) ? MarketValuationResources.ResourceManager : AppResources.ResourceManager;
+            return resourceManager.GetString(key, AppResources.Culture);
         }
     }
 }

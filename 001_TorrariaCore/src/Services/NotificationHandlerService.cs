@@ -54,7 +54,7 @@ namespace Torraria.Core.Services
             // leaves it in place.
             foreach (var notification in notificationUpdate)
             {
-                var pushNotificationUpdate = new PushNotificationUpdate(notification.Key, notification.Value, fromUser: false, fromNotification: true);
+                var pushNotificationUpdate = new PushNotificationUpdate(notification.Key, notification.Value, appIsInForeground: false, notificationClicked: true);
                 HandleNotificationUpdate(pushNotificationUpdate);
             }
             _cache.Remove(Config.HandleNotificationAfterStartupCacheKey);

@@ -48,7 +48,7 @@ namespace Torraria.Core.Services
 
         public async Task PurchaseProduct(string productCode)
         {
-            var checkoutItem = new CheckoutItem(productCode);
+            var checkoutItem = new CheckoutItem(productCode, null);
 
             switch (_appPlatform.Platform)
             {

@@ -82,11 +82,11 @@ namespace Torraria.Core.Services
         /// </summary>
         public async Task<IList<IListItem>> CreateTorrariaPlusPromotionListItems()
         {
-            _torrariaTierSubscription = await _torrariaTierSubscriptionService.GetTorrariaTierSubscription(useCache: false, forceFetch: false);
-            _torrariaPlusPromotion = await _torrariaTierSubscriptionService.GetTorrariaPlusPromotion(useCache: false);
-            _torrariaPlusProduct = await _productsService.GetProduct("torraria_tier_plus_subscription", useCache: false);
+            _torrariaTierSubscription = await _torrariaTierSubscriptionService.GetTorrariaTierSubscription(refresh: true);
+            _torrariaPlusPromotion = await _torrariaTierSubscriptionService.GetTorrariaPlusPromotion(refreshCache: true);
+            _torrariaPlusProduct = await _productsService.GetProduct("torraria_tier_plus_subscription", refresh: true);
 
-            if (await _torrariaTierSubscriptionService.HasActiveTorrariaTierSubscription(forceFetch:false))
+            if (await _torrariaTierSubscriptionService.HasActiveTorrariaTierSubscription(refreshCache: false))
             {
                 _sectionCells = CreateHasSubscriptionCells();
             }
@@ -246,7 +246,7 @@ namespace Torraria.Core.Services
                     return;
                 }
 
-                if (await _torrariaTierSubscriptionService.HasActiveTorrariaTierSubscription(forceFetch:false))
+                if (await _torrariaTierSubscriptionService.HasActiveTorrariaTierSubscription(refreshCache: false))
                 {
                     await _userDialogService.AlertAsync(AppResources.SubscriptionsRestored);
                 }

@@ -163,8 +163,8 @@ namespace Torraria.Core.ViewModels
             if (cacheUpdateMessage.CacheKey == Config.NewNotificationsCountCacheKey || 
                 cacheUpdateMessage.CacheKey == Config.NewNewsArticlesCountCacheKey)
             {
-                var alerts = _preferencesCache.Getint(Config.NewNotificationsCountCacheKey);
-                var newsFeeds = _preferencesCache.Getint(Config.NewNewsArticlesCountCacheKey);
+                var alerts = _preferencesCache.GetInt(Config.NewNotificationsCountCacheKey);
+                var newsFeeds = _preferencesCache.GetInt(Config.NewNewsArticlesCountCacheKey);
 
                 var total = alerts + newsFeeds;
 

@@ -94,7 +94,7 @@ namespace Torraria.Core.ViewModels
 
             // A null response leaves CarLists null rather than empty; each list is wrapped in a
             // cell for display.
-            CarLists = response?.Select(cl => new MyTorrariaSectionCarListCell(cl)).ToList<IMyTorrariaSectionCarListCell>();
+            CarLists = response?.Select(cl => new MyTorrariaSectionCarListCell(cl, new MvxAsyncCommand(() => ViewList(cl)))).ToList<IMyTorrariaSectionCarListCell>();
         }
 
         /// <summary>

@@ -15,7 +15,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Torraria.Core.ViewModels.ListItemModels.MyCarListItemModels.Contracts;
-using Torraria.Domain.Common;
 using Torraria.Settings;
 using Torraria.Domain.Contracts;
 using Torraria.Services.Messages;

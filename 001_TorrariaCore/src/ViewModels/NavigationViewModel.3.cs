@@ -100,6 +100,11 @@ namespace Torraria.Core.ViewModels
             await NavigationService.Close(this);
         }
 
+        public async Task CloseView(TResult result)
+        {
+            await NavigationService.Close(this, result);
+        }
+
         #endregion
 
         #region Lifecycle

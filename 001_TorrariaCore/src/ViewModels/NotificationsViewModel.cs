@@ -130,7 +130,7 @@ namespace Torraria.Core.ViewModels
         {
             // The cache is bypassed so the list reflects the service, and a null result becomes an
             // empty list so the cell queries never see null.
-            _notifications = await _notificationService.GetNotifications(useCache:false);
+            _notifications = await _notificationService.GetNotifications(refresh: true);
             if (_notifications == null)
             {
                 _notifications = new List<Notification>();
@@ -306,7 +306,7 @@ namespace Torraria.Core.ViewModels
             // Re-notifies the push flag binding, and the uncached fetch can lead to a cache update
             // that rebuilds the list.
             await RaisePropertyChanged("HasEnabledPushNotifications");
-            await _notificationService.GetNotifications(useCache: false);
+            await _notificationService.GetNotifications(refresh: true);
         }
 
         private void OnCacheUpdateMessage(CacheUpdateMessage cacheUpdateMessage)

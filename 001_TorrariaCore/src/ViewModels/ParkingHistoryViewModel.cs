@@ -77,7 +77,7 @@ namespace Torraria.Core.ViewModels
 				_parkingReceipts = await _parkingService.GetParkingHistory(refreshCache);
 				// A null history leaves the cell list null rather than empty.
 				ParkingHistoryCells = _parkingReceipts?
-					.Select(pr => new MyTorrariaSectionParkingHistoryCell(pr)).ToList<IMyTorrariaSectionParkingHistoryCell>();
+					.Select(pr => new MyTorrariaSectionParkingHistoryCell(pr, new MvxAsyncCommand(() => NavigationService.Navigate<ParkingReceiptViewModel, ParkingReceipt>(pr)))).ToList<IMyTorrariaSectionParkingHistoryCell>();
 			}
 			catch (Exception)
 			{

@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
 using Torraria.Core.Localization.Translations;
 using Torraria.Core.Services.Contracts;
-using Torraria.Core.ViewModels.ListItemModels.ParkingDetailsListItemModels;
-using Torraria.Domain.Models.Profiles;
 using Torraria.Services.Services.Contracts;
 using MvvmCross.Commands;
 using MvvmCross.Logging;

@@ -12,7 +12,6 @@ using Torraria.Domain.EventTracking.Contracts;
 using Torraria.Domain.EventTracking.Custom;
 using Torraria.Domain.EventTracking.Helpers;
 using Torraria.Domain.Models;
-using Torraria.Domain.Models.Cost;
 using Torraria.Domain.Models.Parking;
 using Torraria.Services.Services.Contracts;
 using MvvmCross.Commands;
@@ -75,7 +74,7 @@ namespace Torraria.Core.ViewModels
                                                 ? _parkingSummary?.ParkingSpot?.Location?.AsFormattedAddressWithSellingPointId()
                                                 : _parkingSummary?.Location?.AsFormattedAddressWithSellingPointId();
 
-        public string PriceRate => _parkingSpot?.DisplayPrice?.AsFormattedPriceRatePerHour();
+        public string PriceRate => _parkingSpot?.DisplayPrice.AsFormattedPriceRatePerHour();
 
         public string TransactionFee => FormatTransactionFee();
 
@@ -187,7 +186,7 @@ namespace Torraria.Core.ViewModels
         {
             try
             {
-                _analyticsService.TrackEvent(new ParkingSummaryStartParkingEvent(StartParkingEventType.TapStartParking));
+                _analyticsService.TrackEvent(new ParkingSummaryStartParkingEvent(StartParkingEventType.click));
 
                 // Starting is only attempted from Idle; in any other state the tap is tracked but
                 // does nothing.
@@ -203,11 +202,11 @@ namespace Torraria.Core.ViewModels
 
                     if (createParkingResponse.CreateParkingResultStatus == CreateParkingResultStatus.Successfull)
                     {
-                        _analyticsService.TrackEvent(new ParkingSummaryStartParkingEvent(StartParkingEventType.ParkingCreatedSuccessfulStartParking));
+                        _analyticsService.TrackEvent(new ParkingSummaryStartParkingEvent(StartParkingEventType.succeeded));
                     }
                     else
                     {
-                        _analyticsService.TrackEvent(new ParkingSummaryStartParkingEvent(StartParkingEventType.FailedToCreateParkingFromParkingSummaryStartParking, createParkingResponse.CreateParkingResultStatus.ToString()));
+                        _analyticsService.TrackEvent(new ParkingSummaryStartParkingEvent(StartParkingEventType.failed, createParkingResponse.CreateParkingResultStatus.ToString()));
                     }
 
                     // Ask for mandate
@@ -261,7 +260,7 @@ namespace Torraria.Core.ViewModels
 
         private async Task CloseSummary()
         {
-            _analyticsService.TrackEvent(new ParkingSummaryStartParkingEvent(StartParkingEventType.TapCloseParkingSummary));
+            _analyticsService.TrackEvent(new ParkingSummaryStartParkingEvent(StartParkingEventType.cancelled));
 
             await NavigationService.Close(this, new ParkingSummaryViewModelResult());
         }

@@ -501,7 +501,7 @@ namespace Torraria.Core.ViewModels
                 Task.Run(async () =>
                 {
                     IsLoggedIn = await _torrariaAccountService.IsLoggedIn();
-                    await _parkingService.GetOrFetchHasUluAccount(shouldForce: true);
+                    await _parkingService.GetOrFetchHasUluAccount(refresh: true);
                 });
             }
             else if (cacheUpdateMessage.CacheKey == Config.TorrariaUserTokenCacheKey)
@@ -624,6 +624,18 @@ namespace Torraria.Core.ViewModels
             ParkingSpots = new List<ParkingSpot>();
         }
 
+        /// <summary>
+        /// Shows the spots fetched around a new camera position on the map, on the main thread.
+        /// </summary>
+        private Task UpdateMapParkingSpots(List<ParkingSpot> parkingSpots)
+        {
+            return InvokeOnMainThreadAsync(() =>
+            {
+                ParkingSpots = parkingSpots;
+                return Task.CompletedTask;
+            });
+        }
+
         private async Task MapCameraPositionChanged((double Latitude, double Longitude) newCameraPosition)
         {
             if (!_parkingScreenVisible)
@@ -681,7 +693,7 @@ namespace Torraria.Core.ViewModels
         {
             try
             {
-                AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.StartButton));
+                AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.click));
                 _userDialogService.ShowLoading(AppResources.Loading);
 
                 // Pressing start while parked offers to stop the running session instead of
@@ -690,7 +702,7 @@ namespace Torraria.Core.ViewModels
                 {
                     _userDialogService.HideLoading();
                     await RequestStopParking();
-                    AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.StartFailed, CreateParkingResultStatus.ParkingVehicleIsParked.ToString()));
+                    AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.failed, CreateParkingResultStatus.ParkingVehicleIsParked.ToString()));
                     return;
                 }
 
@@ -700,7 +712,7 @@ namespace Torraria.Core.ViewModels
                     await RequestVehicleForParking();
                     if (!HasVehicleSelected)
                     {
-                        AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.StartFailed, CreateParkingResultStatus.ParkingNoCarSelected.ToString()));
+                        AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.failed, CreateParkingResultStatus.ParkingNoCarSelected.ToString()));
                         return;
                     }
                 }
@@ -714,7 +726,7 @@ namespace Torraria.Core.ViewModels
                     // screen, not the local value fetched above.
                     if (!IsLoggedIn)
                     {
-                        AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.StartFailed, CreateParkingResultStatus.ParkingNotLoggedIn.ToString()));
+                        AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.failed, CreateParkingResultStatus.ParkingNotLoggedIn.ToString()));
                         return;
                     }
                     _userDialogService.ShowLoading(AppResources.Loading);
@@ -724,7 +736,7 @@ namespace Torraria.Core.ViewModels
                 {
                     // The cached mandate flag can be stale, so the status is fetched again before
                     // the user is sent to create a mandate.
-                    var refreshedFetchedHasMandate = await _parkingService.GetOrFetchParkingMandatePaymentStatus(shouldForce: true);
+                    var refreshedFetchedHasMandate = await _parkingService.GetOrFetchParkingMandatePaymentStatus(refresh: true);
                     if (!refreshedFetchedHasMandate)
                     {
                         await Task.Delay(500);
@@ -736,7 +748,7 @@ namespace Torraria.Core.ViewModels
                     // parking may go on.
                     if (!HasCachedMandate)
                     {
-                        AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.StartFailed, CreateParkingResultStatus.ParkingNoMandate.ToString()));
+                        AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.failed, CreateParkingResultStatus.ParkingNoMandate.ToString()));
                         return;
                     }
                 }
@@ -756,7 +768,7 @@ namespace Torraria.Core.ViewModels
                 _userDialogService.HideLoading();
 
                 await ViewParkingSummary();
-                AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.StartSucceeded));
+                AnalyticsService.TrackEvent(new ParkingDrawerStartParkingEvent(StartParkingEventType.succeeded));
             }
             catch (Exception)
             {

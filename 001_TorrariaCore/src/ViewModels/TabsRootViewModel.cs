@@ -139,8 +139,8 @@ namespace Torraria.Core.ViewModels
         private void UpdateNotificationsCounter()
         {
             // The badge shows notifications plus news articles, e.g. 3 and 2 give "5".
-            var notificationCount = _preferencesCache.Getint(Config.NewNotificationsCountCacheKey);
-            var newsArticlesCount = _preferencesCache.Getint(Config.NewNewsArticlesCountCacheKey);
+            var notificationCount = _preferencesCache.GetInt(Config.NewNotificationsCountCacheKey);
+            var newsArticlesCount = _preferencesCache.GetInt(Config.NewNewsArticlesCountCacheKey);
 
             var sum = notificationCount + newsArticlesCount;
 

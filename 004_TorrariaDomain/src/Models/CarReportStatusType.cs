@@ -8,5 +8,8 @@ namespace Torraria.Domain.Models
         Free = 0,
         Mycar = 1,
         Premium = 2,
+        Purchased = Premium,
+        Saved = Mycar,
+        NotSaved = Free,
     }
 }

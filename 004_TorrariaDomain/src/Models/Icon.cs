@@ -21,6 +21,22 @@ namespace Torraria.Domain.Models
         RedCross,
         ArrowUpDown,
         EuroGraph,
-        CarMarket
+        CarMarket,
+        FavoritesDefaultIcon,
+        DateRange,
+        CoinStack,
+        Report,
+        Star,
+        KmCheck,
+        MarketValuation,
+        ParkingHistorySections,
+        Account,
+        PurchaseHistory,
+        Settings,
+        Toll,
+        TorrariaTier,
+        GroupedReport,
+        FlatReport,
+        TorrariaPlus = TorrariaTier
     }
 }

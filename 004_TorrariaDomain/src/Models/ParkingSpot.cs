@@ -40,6 +40,8 @@ namespace Torraria.Domain.Models
 
         public string Location { get; set; }
 
+        public int MaxParkingDurationInMinutes { get; set; }
+
         public IList<ParkingSpotRegulationsB> RegulationsB { get; set; }
     }
 }

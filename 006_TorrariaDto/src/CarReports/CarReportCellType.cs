@@ -56,6 +56,14 @@ namespace Torraria.Dto.CarReports
         OdometerCell,
         RatingCell,
         SimpleBorder,
-        SimpleProductButtonCell
+        SimpleProductButtonCell,
+        DataTablePicker,
+        TotalCostOfOwnership,
+        EnvironmentalStickerButton,
+        CustomReport,
+        AddToFavouritesButton,
+        PurchaseNewMarketValuation,
+        TCONew,
+        WriteOff
     }
 }

@@ -8,6 +8,7 @@ namespace Torraria.Dto.CarReports
         Standard = 0,
         Advertisement = 1,
         BuyPremium = 2,
-        TorrariaBanner = 3
+        TorrariaBanner = 3,
+        NoImage = 4
     }
 }

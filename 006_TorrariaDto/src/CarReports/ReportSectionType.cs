@@ -33,6 +33,7 @@ namespace Torraria.Dto.CarReports
         SelvoRaMailForm = 27,
         MarketValuation = 28,
         SelvoRaTcoBanner = 29,
-        Report
+        Report,
+        UserCarReport
     }
 }

@@ -18,6 +18,19 @@ namespace Torraria.Dto.Payments
         LaunchUrlWithStatusDialog,
         Credit,
         AppleInAppPurchase,
-        PlayStoreInAppPurchase
+        PlayStoreInAppPurchase,
+        SOFORT,
+        Any,
+        AppleInAppPurcase = AppleInAppPurchase,
+        GooglePlayInAppPurcase = PlayStoreInAppPurchase,
+        GooglePlay = PlayStoreInAppPurchase,
+        AndroidMollie = Mollie,
+        IDEAL = MollieIdeal,
+        IDeal = MollieIdeal,
+        PayPal = MolliePayPal,
+        None = Unknown,
+        NotSelected = Unknown,
+        Merchant = Mollie,
+        AndroidInAppBilling = PlayStoreInAppPurchase
     }
 }

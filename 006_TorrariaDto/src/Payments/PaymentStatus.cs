@@ -35,6 +35,10 @@ namespace Torraria.Dto.Payments
         ManuallyDebited,
         Authorized,
         MandateValid,
-        MandateNotValidated
+        MandateNotValidated,
+        Aborted,
+        ActionRequired,
+        Purchased = Success,
+        Completed = Paid
     }
 }

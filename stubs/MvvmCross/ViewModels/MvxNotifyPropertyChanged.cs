@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using MvvmCross.Base;
 
 namespace MvvmCross.ViewModels
 {
@@ -33,6 +34,13 @@ namespace MvvmCross.ViewModels
 
         /// <summary>An empty property name tells listeners that every property may have changed.</summary>
         public Task RaiseAllPropertiesChanged() => RaisePropertyChanged(new PropertyChangedEventArgs(string.Empty));
+
+        /// <summary>Runs the work through the registered main-thread dispatcher (inline when none is registered).</summary>
+        protected Task InvokeOnMainThreadAsync(Func<Task> action, bool maskExceptions = true)
+        {
+            var dispatcher = Mvx.IoCProvider.TryResolve(out IMvxMainThreadAsyncDispatcher registered) ? registered : new MvxInlineMainThreadDispatcher();
+            return dispatcher.ExecuteOnMainThreadAsync(action, maskExceptions);
+        }
 
         protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
         {

@@ -33,6 +33,8 @@ namespace Torraria.Core.Services.Contracts
         /// </summary>
         void Toast(string title, TimeSpan? dissmisserTime = null);
 
+        void Toast(ToastConfig toastConfig);
+
         /// <summary>
         /// The buttons come last as params, so the cancellation token must be given by position or
         /// by name before them.
@@ -47,7 +49,7 @@ namespace Torraria.Core.Services.Contracts
         /// <summary>
         /// Each ShowLoading call should be matched by HideLoading, or the overlay stays on screen.
         /// </summary>
-        void ShowLoading(string title);
+        void ShowLoading(string title = null);
 
         void HideLoading();
     }

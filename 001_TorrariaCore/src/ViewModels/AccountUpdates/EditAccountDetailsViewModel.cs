@@ -220,7 +220,7 @@ namespace Torraria.Core.ViewModels.AccountUpdates
 
             // Reloads the cached account before closing so other screens read the saved values
             // rather than the old ones.
-            await _torrariaAccountService.GetTorrariaAccount(forceRefresh: true);
+            await _torrariaAccountService.GetTorrariaAccount(refresh: true);
 
             _userDialogService.HideLoading();
 

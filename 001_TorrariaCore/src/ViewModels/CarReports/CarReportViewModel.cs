@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
-using Torraria.Core.ViewModels.CarReports.ReportSections.Generic;
-using Torraria.Core.ViewModels.CarReports.Sections;
 using Torraria.Domain.Configurations;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.EventTracking.Contracts;
@@ -23,27 +21,18 @@ using MvvmCross.Logging;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Torraria.Core.Features.ProductPurchasePromotions;
-using Torraria.Services.Features.CarReports.CarCustomReports.Extensions;
-using Torraria.Services.Features.CarReports.Service;
 using Torraria.Services.Features.Common.Services;
 using Torraria.Services.Services;
 using Torraria.Services.Services.Contracts;
 using Torraria.Services.Services.Enums;
-using Torraria.Settings.Validators;
 using MvvmCross.Plugin.Messenger;
 using Xamarin.Essentials;
-using Torraria.Core.Exceptions;
 using Torraria.Core.Features.EnvironmentSticker.ViewModels.EnvironmentStickerSelection;
 using Torraria.Core.Features.ProductPurchasePromotions.Services;
-using Torraria.Core.Features.Vignettes.ViewModels.VignetteProductSelection;
 using Torraria.Core.Localization.Translations;
 using Torraria.Core.Services.Contracts;
 using Torraria.Core.ViewModels.AddCarToLists;
-using Torraria.Core.ViewModels.Cars;
 using Torraria.Core.ViewModels.Checkout;
-using Torraria.Core.ViewModels.CustomReports;
-using Torraria.Core.ViewModels.CustomReports.CreateCustomReport;
-using Torraria.Core.ViewModels.Faqs;
 using Torraria.Core.ViewModels.KilometerChecks;
 using Torraria.Core.ViewModels.ListItemModels;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels;
@@ -54,12 +43,9 @@ using Torraria.Core.ViewModels.ReportConfiguration;
 using Torraria.Core.ViewModels.TotalCostOfOwnershipPurchases;
 using Torraria.Core.ViewModels.TotalCostOfOwnerships;
 using Torraria.Core.ViewModels.UserRatings;
-using Torraria.Domain.Models.CarReports.Cars;
-using Torraria.Dto.Messages;
 using Torraria.Services.Messages;
 using Torraria.Core.Factories;
 using Newtonsoft.Json.Linq;
-using Torraria.Core.Ext;
 
 namespace Torraria.Core.ViewModels.CarReports
 {
@@ -307,8 +293,8 @@ namespace Torraria.Core.ViewModels.CarReports
             var buyPremium = await _productPurchasePromotionsModelService.GetPurchasePromotionOrDefaultModel
             (
                 productCode: "premium",
-                command: BuyPremiumReportFromBottomBarCommand,
-                defaultText: _carReport.BuyPremiumButtonText
+                buyCommand: BuyPremiumReportFromBottomBarCommand,
+                buttonText: _carReport.BuyPremiumButtonText
             );
 
             // Without a premium promotion model the screen closes, since the bottom bar and
@@ -335,7 +321,7 @@ namespace Torraria.Core.ViewModels.CarReports
 
         private async Task SetInitialReportConfigurations()
         {
-            _initialReportType = _carService.GetPreferredReportType();
+            _initialReportType = _carService.GetPrefferedReportType();
 
             BuyPremiumBarImage = _carReport.Car.ImageUrl;
             IsPremiumReport = _carReport.IsPremiumReport;
@@ -369,7 +355,7 @@ namespace Torraria.Core.ViewModels.CarReports
             {
                 // Grouped reports get an extra 300 ms before the loading dialog is hidden and
                 // Initialised flips, which happens even when Refresh threw or closed the view.
-                if (_carService.GetPreferredReportType() == "Grouped")
+                if (_carService.GetPrefferedReportType() == "Grouped")
                 {
                     await Task.Delay(300);
                 }
@@ -406,7 +392,7 @@ namespace Torraria.Core.ViewModels.CarReports
             await SetInitialReportConfigurations();
             SetCarReportType();
 
-            var newCarReportList = CarReportSectionsFactory.GenerateCarReportList(_carReport, _carService, _analyticsService, NavigationService);
+            var newCarReportList = CarReportSectionsFactory.GenerateCarReportList(_carReport, _carService, _analyticsService);
             if (_appReviewService.ShouldAskForAppReview())
             {
                 var appReviewSection = GetAppReviewSection();
@@ -429,6 +415,7 @@ namespace Torraria.Core.ViewModels.CarReports
             SetUpMultipleTextValueCommands();
             SetCellCommands();
             SetTorrariaBannerCommands();
+            SetAdvertCommands();
             SetFooterCommand();
 
             _appReviewService.IncreasePositiveExperience(1);
@@ -501,7 +488,7 @@ namespace Torraria.Core.ViewModels.CarReports
             _headerSection.AddCommentCommand = new MvxAsyncCommand(AddCarComment);
             _headerSection.ShareCommand = new MvxAsyncCommand(ShareCar);
             _headerSection.AddToNotificationSubscriptionsCommand = new MvxAsyncCommand(ToggleVehicleNotificationSubscription);
-            _headerSection.IsAddedToCarList = await _carListService.CarIsAddedToFavourites(_carReport?.Car?.LicensePlateNumber);
+            _headerSection.IsAddedToCarList = await _carListService.CarIsAddedToFavourites(_carReport?.Car);
             _headerSection.UserComment = await _carListService.GetCarComment(_carReport?.Car?.LicensePlateNumber);
             _headerSection.EditEditionCommand = new MvxAsyncCommand(EditEdition);
             _headerSection.SearchCarLicensePlateNumberCommand = new MvxAsyncCommand<string>(SearchCarLicensePlateNumber);
@@ -613,7 +600,7 @@ namespace Torraria.Core.ViewModels.CarReports
 
             if (result?.ListChanged ?? false)
             {
-                _headerSection.IsAddedToCarList = await _carListService.CarIsAddedToFavourites(_carReport?.Car?.LicensePlateNumber);
+                _headerSection.IsAddedToCarList = await _carListService.CarIsAddedToFavourites(_carReport?.Car);
             }
         }
 
@@ -671,7 +658,7 @@ namespace Torraria.Core.ViewModels.CarReports
                 {
                     carReportSectionCell.ReportSectionType = textViewSection.ReportSectionType;
                     _sectionCells.Add(carReportSectionCell);
-                    if (carReportSectionCell.CarReportCellType == CarReportCellType.Modal &&
+                    if (carReportSectionCell.CarReportCellType == CarReportCellType.ModalCell &&
                         carReportSectionCell is ICarReportSectionModalCell modalCell)
                     {
                         foreach (var child in modalCell.Children)
@@ -711,7 +698,7 @@ namespace Torraria.Core.ViewModels.CarReports
                 // purchase command.
                 var productCells = _sectionCells
                     ?.Where(sc =>
-                        sc.CarReportCellType == CarReportCellType.ProductButton ||
+                        sc.CarReportCellType == CarReportCellType.ProductButtonCell ||
                         sc.CarReportCellType == CarReportCellType.TotalCostOfOwnership ||
                         sc.CarReportCellType == CarReportCellType.EnvironmentalStickerButton)
                     .OfType<ICarReportSectionProductButtonCell>()
@@ -910,6 +897,19 @@ namespace Torraria.Core.ViewModels.CarReports
             await NavigationService.Navigate<KmCheckViewModel, KmCheckViewModelParameter, KmCheckViewModelResult>(parameter);
         }
         
+        /// <summary>
+        /// A remove-ads tap is tracked and leads to the premium purchase.
+        /// </summary>
+        private void SetAdvertCommands()
+        {
+            CarReportListItemModels?.OfType<ICarReportAdvertSection>().ToList().ForEach(a =>
+                a.RemoveAdButtonCommand = new MvxAsyncCommand(async () =>
+                {
+                    _analyticsService.TrackEvent(new CarReportRemoveAdClickEvent());
+                    await BuyPremiumReport();
+                }));
+        }
+
         private void SetTorrariaBannerCommands()
         {
             var torrariaBannerSections = CarReportListItemModels
@@ -1016,7 +1016,7 @@ namespace Torraria.Core.ViewModels.CarReports
         private void SetUpMultipleTextValueCommands()
         {
             foreach (var cell in _sectionCells
-                .Where(y => y.CarReportCellType == CarReportCellType.MultipleTextPicker ||
+                .Where(y => y.CarReportCellType == CarReportCellType.MultipleTextValuesCell ||
                             y.CarReportCellType == CarReportCellType.DataTablePicker).OfType<ICarReportSectionMultipleTextValuesCell>()
                 .ToList())
             {
@@ -1128,7 +1128,7 @@ namespace Torraria.Core.ViewModels.CarReports
 
         private void SetCarReportType()
         {
-            CarReportType = _carService.GetPreferredReportType();
+            CarReportType = _carService.GetPrefferedReportType();
         }
 
         private async Task DescriptionDialog(string description)
@@ -1185,7 +1185,7 @@ namespace Torraria.Core.ViewModels.CarReports
         private async Task<bool> ReportShouldBeReloaded()
         {
             bool titleChanged = _initialCustomReportTitle != null && _initialCustomReportTitle != await _customReportService.GetDefaultCustomReporTitle();
-            bool customReportTypeChanged = _initialReportType != _carService.GetPreferredReportType();
+            bool customReportTypeChanged = _initialReportType != _carService.GetPrefferedReportType();
             bool reportIsCached = _carService.CarReportIsCached(CarLicensePlateNumber);
 
             // Reloads when the custom report title or preferred report type changed on another

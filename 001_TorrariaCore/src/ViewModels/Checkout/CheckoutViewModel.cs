@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Torraria.Core.Extensions;
-using Torraria.Core.Mvx;
 using Torraria.Core.Services.Contracts;
 using Torraria.Core.ViewModels.Bundles;
 using Torraria.Core.ViewModels.ListItemModels.CheckoutListItemModels;
@@ -19,7 +18,6 @@ using Torraria.Domain.Models.Bundles;
 using Torraria.Domain.Models.Checkout;
 using Torraria.Domain.Models.Payments;
 using Torraria.Dto;
-using Torraria.Dto.Contracts;
 using Torraria.Dto.Payments;
 using Torraria.Services.Messages;
 using Torraria.Services.Services.Contracts;
@@ -29,6 +27,7 @@ using MvvmCross.Commands;
 using MvvmCross.Logging;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
+using Plugin.InAppBilling;
 using Xamarin.Essentials;
 
 namespace Torraria.Core.ViewModels.Checkout
@@ -308,11 +307,11 @@ namespace Torraria.Core.ViewModels.Checkout
             await Reload();
 
             _analyticsService.TrackEvent(new BeginCheckoutEvent(
-                name: _product.Name,
-                code: _product.Code,
+                productName: _product.Name,
+                productCode: _product.Code,
                 productPrice: _product.Price,
-                productPlateNumber: _checkoutItem.LicensePlateNumber,
-                productPromotionFreeUpgradeAmount: CheckoutProductPromotionCells?.Count ?? 0
+                licensePlate: _checkoutItem.LicensePlateNumber,
+                productPromotionsCount: CheckoutProductPromotionCells?.Count ?? 0
             ));
         }
 
@@ -652,7 +651,7 @@ namespace Torraria.Core.ViewModels.Checkout
 
                 if (SelectedPaymentMethod == PaymentMechanism.GooglePlayInAppPurcase)
                 {
-                    await _playStoreInAppPurchaseService.MakeInAppPurchase(checkoutItem);
+                    await _playStoreInAppPurchaseService.MakeInAppPurchase(checkoutItem, ItemType.InAppPurchase);
                     return;
                 }
 
@@ -725,7 +724,7 @@ namespace Torraria.Core.ViewModels.Checkout
 
         private async Task BuyMoreCredits()
         {
-            _analyticsService.TrackEvent(new CheckoutBuyMoreCreditsEvent(CheckoutBuyMoreCreditsEventType.True));
+            _analyticsService.TrackEvent(new CheckoutBuyMoreCreditsEvent(CheckoutBuyMoreCreditsEventType.click));
 
             var parameter = new BundleSelectionViewModelParameter(_checkoutData?.BundlePromotions, ReceiptTitleLabel);
             var bundleSelectionViewModelResponse = await NavigationService.Navigate<BundleSelectionViewModel, BundleSelectionViewModelParameter, BundleSelectionViewModelResponse>(parameter);
@@ -733,23 +732,23 @@ namespace Torraria.Core.ViewModels.Checkout
             // Both a null response and an unselected bundle count as cancel.
             if (bundleSelectionViewModelResponse?.BundleSelected != true)
             {
-                _analyticsService.TrackEvent(new CheckoutBuyMoreCreditsEvent(CheckoutBuyMoreCreditsEventType.Cancel));
+                _analyticsService.TrackEvent(new CheckoutBuyMoreCreditsEvent(CheckoutBuyMoreCreditsEventType.cancelled));
                 return;
             }
 
-            _analyticsService.TrackEvent(new CheckoutBuyMoreCreditsEvent(CheckoutBuyMoreCreditsEventType.Success));
+            _analyticsService.TrackEvent(new CheckoutBuyMoreCreditsEvent(CheckoutBuyMoreCreditsEventType.selected));
             await PurchaseBundle(bundleSelectionViewModelResponse.BundlePromotion);
         }
 
         private async Task BuyWithOneCredit()
         {
-            _analyticsService.TrackEvent(new CheckoutUseCreditEvent(CheckoutUseCreditEventType.OpenDialog));
+            _analyticsService.TrackEvent(new CheckoutUseCreditEvent(CheckoutUseCreditEventType.click));
 
             var confirmConfig = new ConfirmConfig {Message = AppResources.PurchaseThisProductUsingOneCredit};
             var confirmed = await _userDialogService.ConfirmAsync(confirmConfig);
             if (!confirmed)
             {
-                _analyticsService.TrackEvent(new CheckoutUseCreditEvent(CheckoutUseCreditEventType.Cancel));
+                _analyticsService.TrackEvent(new CheckoutUseCreditEvent(CheckoutUseCreditEventType.cancelled));
                 return;
             }
 
@@ -762,7 +761,7 @@ namespace Torraria.Core.ViewModels.Checkout
                 // HasPurchasedCheckoutItem and once more below.
                 if (await HasPurchasedCheckoutItem(_checkoutItem))
                 {
-                    _analyticsService.TrackEvent(new CheckoutUseCreditEvent(CheckoutUseCreditEventType.AlreadyPurchased));
+                    _analyticsService.TrackEvent(new CheckoutUseCreditEvent(CheckoutUseCreditEventType.alreadyPurchased));
                     _userDialogService.HideLoading();
                     await NavigationService.Close(this, new CheckoutViewModelResult(PaymentStatus.Success));
                     return;
@@ -773,13 +772,13 @@ namespace Torraria.Core.ViewModels.Checkout
                 if (await _productBundlesService.ConsumeBundleProduct(_checkoutItem.ProductCode,
                     _checkoutItem.LicensePlateNumber))
                 {
-                    _analyticsService.TrackEvent(new CheckoutUseCreditEvent(CheckoutUseCreditEventType.Success));
+                    _analyticsService.TrackEvent(new CheckoutUseCreditEvent(CheckoutUseCreditEventType.succeeded));
                     _userDialogService.HideLoading();
                     await NavigationService.Close(this, new CheckoutViewModelResult(PaymentStatus.Success));
                 }
                 else
                 {
-                    _analyticsService.TrackEvent(new CheckoutUseCreditEvent(CheckoutUseCreditEventType.NotEnoughCredits));
+                    _analyticsService.TrackEvent(new CheckoutUseCreditEvent(CheckoutUseCreditEventType.failed));
                     _userDialogService.HideLoading();
                     PaymentFailed();
                 }
@@ -792,7 +791,7 @@ namespace Torraria.Core.ViewModels.Checkout
 
         private async Task OpenVouchercodePaymentDialog(CheckoutItem checkoutItem)
         {
-            _analyticsService.TrackEvent(new CheckoutUseVoucherEvent(CheckoutUseVoucherEventType.OpenDialog));
+            _analyticsService.TrackEvent(new CheckoutUseVoucherEvent(CheckoutUseVoucherEventType.click));
             
             var voucherCodePrompt = new PromptConfig
             {
@@ -806,7 +805,7 @@ namespace Torraria.Core.ViewModels.Checkout
             // passed to the voucher service.
             if (promptResult == null || !promptResult.Ok )
             {
-                _analyticsService.TrackEvent(new CheckoutUseVoucherEvent(CheckoutUseVoucherEventType.Cancel));
+                _analyticsService.TrackEvent(new CheckoutUseVoucherEvent(CheckoutUseVoucherEventType.cancelled));
                 return;
             }
 
@@ -817,7 +816,7 @@ namespace Torraria.Core.ViewModels.Checkout
                 // The voucher result is only tracked in analytics. Closing the screen on success
                 // depends on a later payment or order update message.
                 var paid = await _voucherCodePurchaseService.MakeVoucherCodePayment(checkoutItem, promptResult.Text);
-                _analyticsService.TrackEvent(new CheckoutUseVoucherEvent(paid ? CheckoutUseVoucherEventType.Success : CheckoutUseVoucherEventType.Fail));
+                _analyticsService.TrackEvent(new CheckoutUseVoucherEvent(paid ? CheckoutUseVoucherEventType.succeeded : CheckoutUseVoucherEventType.failed));
             }
             finally
             {

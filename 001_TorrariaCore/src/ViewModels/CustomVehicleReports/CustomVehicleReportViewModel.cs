@@ -505,7 +505,7 @@ namespace Torraria.Core.ViewModels.CustomVehicleReports
                 quickCheckCell.Position = quickCheckSectionCell.QuickCheckCells.First(x => x.DataType == quickCheckCell.DataType).Position;
             }
 
-            var overviewQuickCheckCell = _customReport.QuickCheckCells.FirstOrDefault(x => x.DataType == ReportDataType.Overview);
+            var overviewQuickCheckCell = _customReport.QuickCheckCells.FirstOrDefault(x => x.DataType == ReportDataType.OverviewText);
             // The overview cell follows the quick-check section's own switch: position 0 when
             // shown, -1 when hidden.
             overviewQuickCheckCell.Position = quickCheckSectionCell.EnableOverviewText ? 0 : -1;

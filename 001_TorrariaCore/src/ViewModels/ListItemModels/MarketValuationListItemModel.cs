@@ -1,5 +1,4 @@
 using Torraria.Core.Extensions;
-using Torraria.Core.Helpers;
 using Torraria.Core.Localization.Translations;
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using Torraria.Domain.Models.CarReports;
@@ -19,16 +18,16 @@ namespace Torraria.Core.ViewModels.ListItemModels
         /// Neither argument is checked for null. Image and make/model are read-only, while the
         /// valuation values can be set again.
         /// </summary>
-        public MarketValuationListItemModel(MarketValuation marketValuation, Car car)
+        public MarketValuationListItemModel(MarketValuationData marketValuation, Car car)
         {
             Id = marketValuation.Id;
             DateRequestedUtc = marketValuation.DateRequestedUtc;
             LicensePlateNumber = marketValuation.LicensePlateNumber;
-            AggressiveSellingPrice = marketValuation.AggressiveSellingPrice;
+            AggressiveSellingPrice = marketValuation.AggressiveSellingPrice ?? 0;
             // Only the best selling price is stored as formatted text. The aggressive price and
             // turnover rate stay as raw integers.
-            BestSellingPrice = marketValuation.BestSellingPrice.AsPriceString();
-            ExternalTurnoverRate = marketValuation.ExternalTurnoverRate;
+            BestSellingPrice = (marketValuation.BestSellingPrice ?? 0).AsPriceString();
+            ExternalTurnoverRate = marketValuation.ExternalTurnoverRate ?? 0;
             ImageUrl = car.ImageUrl;
             MakeAndModel = car.ModelAndMake;
         }

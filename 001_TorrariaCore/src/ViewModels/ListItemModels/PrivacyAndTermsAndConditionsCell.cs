@@ -1,4 +1,3 @@
-using Torraria.Core.Constants;
 using Torraria.Core.Localization.Translations;
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using Torraria.Domain.Models.Payments;

@@ -2,6 +2,7 @@ using Torraria.Core.Extensions;
 using Torraria.Core.Localization.Translations;
 using Torraria.Core.Services.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 using Torraria.Core.ViewModels.MarketValuation.Localization;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models;
@@ -349,7 +350,7 @@ namespace Torraria.Core.ViewModels.MarketValuation
             marketValuationRequest.AlarmSelection = GetOptionSelectionFor(VehicleOption.Alarm);
             marketValuationRequest.CruiseControlSelection = GetOptionSelectionFor(VehicleOption.CruiseControl);
             marketValuationRequest.ParkingSensorsSelection = GetOptionSelectionFor(VehicleOption.ParkingSensors);
-            marketValuationRequest.NapSelection = GetOptionSelectionFor(VehicleOption.NAP);
+            marketValuationRequest.NapSelection = GetOptionSelectionFor(VehicleOption.Nap);
             marketValuationRequest.MarginCarSelection = GetOptionSelectionFor(VehicleOption.MarginCar);
             marketValuationRequest.MaintenanceBookletSelection = GetOptionSelectionFor(VehicleOption.MaintenanceBooklet);
 
@@ -561,7 +562,7 @@ namespace Torraria.Core.ViewModels.MarketValuation
             {
                 return SafetyOptions.FirstOrDefault(o => o.VehicleOption == vehicleOption);
             }
-            if ((VehicleOption.NAP | VehicleOption.MarginCar | VehicleOption.MaintenanceBooklet).HasFlag(vehicleOption))
+            if ((VehicleOption.Nap | VehicleOption.MarginCar | VehicleOption.MaintenanceBooklet).HasFlag(vehicleOption))
             {
                 return ParticularsOptions.FirstOrDefault(o => o.VehicleOption == vehicleOption);
             }

@@ -14,7 +14,6 @@ using Torraria.Domain.Contracts;
 using Torraria.Domain.EventTracking.Recommended;
 using Torraria.Domain.Models;
 using Torraria.Domain.Models.MarketValuations;
-using Torraria.Services.Features.CarReports.Service;
 using Torraria.Services.Features.Common.Services;
 using Torraria.Services.Features.MarketValuation.Constants;
 using Torraria.Services.Features.MarketValuation.Service;
@@ -436,7 +435,7 @@ namespace Torraria.Core.ViewModels.MarketValuation
             // Only purchased listings get the car list extras (favourites, notifications,
             // comments, plate validity); advert placeholders skip them.
             _carListFactoryService.SetCarListItemsCommands(advertCells);
-            await _carListFactoryService.SetCarListItemsFavoriteState(advertCells);
+            await _carListFactoryService.SetCarListItemsFavouritedState(advertCells);
             await _carListFactoryService.SetCarListItemsNotificationsState(advertCells);
             await _carListFactoryService.SetCarListItemsUserComment(advertCells);
             _carListFactoryService.SetCarListItemsIsValidLicensePlateNumber(advertCells);
@@ -618,7 +617,7 @@ namespace Torraria.Core.ViewModels.MarketValuation
             {
                 case "CustomCarListsCacheKey":
                     Task.Run(async () =>
-                        await _carListFactoryService.SetCarListItemsFavoriteState(VehicleAdverts
+                        await _carListFactoryService.SetCarListItemsFavouritedState(VehicleAdverts
                             ?.OfType<ICarListItem>()));
 
                     break;

@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Torraria.Core.Localization.Translations;
 using Torraria.Domain.Models.MarketValuations;
-using Torraria.Services.Services.Contracts;
+using Torraria.Services.Features.MarketValuation.Service;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Logging;
@@ -49,7 +49,7 @@ namespace Torraria.Core.ViewModels.MarketValuations
             // The odometer and equipment properties read and write the shared request object
             // directly. That object is created in Prepare, so none of them can be touched before
             // Prepare has run.
-            get => _marketValuationRequest.Kilometers;
+            get => _marketValuationRequest.Mileage ?? 0;
             set
             {
                 if (OdometerReading == value)
@@ -57,7 +57,7 @@ namespace Torraria.Core.ViewModels.MarketValuations
                     return;
                 }
 
-                _marketValuationRequest.Kilometers = value;
+                _marketValuationRequest.Mileage = value;
                 RaisePropertyChanged(() => OdometerReading);
             }
         }
@@ -66,7 +66,7 @@ namespace Torraria.Core.ViewModels.MarketValuations
 
         public bool HasAirConditioning
         {
-            get => _marketValuationRequest.EquipmentAirco;
+            get => IsYes(_marketValuationRequest.AirConditioningSelection);
             set
             {
                 if (HasAirConditioning == value)
@@ -74,7 +74,7 @@ namespace Torraria.Core.ViewModels.MarketValuations
                     return;
                 }
 
-                _marketValuationRequest.EquipmentAirco = value;
+                _marketValuationRequest.AirConditioningSelection = YesOrNo(value);
                 RaisePropertyChanged(() => HasAirConditioning);
             }
         }
@@ -84,14 +84,14 @@ namespace Torraria.Core.ViewModels.MarketValuations
             // This command writes straight to the request and raises no change notification, so
             // views bound to HasAirConditioning keep the old value until they read it again. The
             // same holds for the other equipment commands.
-            get => new MvxCommand<bool>(selected => _marketValuationRequest.EquipmentAirco = selected);
+            get => new MvxCommand<bool>(selected => _marketValuationRequest.AirConditioningSelection = YesOrNo(selected));
         }
 
         public string FourDoorsLabel => AppResources.FourDoors;
 
         public bool HasFourDoors
         {
-            get => _marketValuationRequest.EquipmentFourDoors;
+            get => _hasFourDoors;
             set
             {
                 if (HasFourDoors == value)
@@ -99,21 +99,21 @@ namespace Torraria.Core.ViewModels.MarketValuations
                     return;
                 }
 
-                _marketValuationRequest.EquipmentFourDoors = value;
+                _hasFourDoors = value;
                 RaisePropertyChanged(() => HasFourDoors);
             }
         }
 
         public IMvxCommand<bool> HasFourDoorsCommand
         {
-            get => new MvxCommand<bool>(selected => _marketValuationRequest.EquipmentFourDoors = selected);
+            get => new MvxCommand<bool>(selected => _hasFourDoors = selected);
         }
         
         public string AlloyWheelsLabel => AppResources.AlloyWheels;
 
         public bool HasAlloyWheels
         {
-            get => _marketValuationRequest.EquipmentAlloyWheels;
+            get => IsYes(_marketValuationRequest.AlloyWheelsSelection);
             set
             {
                 if (HasAlloyWheels == value)
@@ -121,21 +121,21 @@ namespace Torraria.Core.ViewModels.MarketValuations
                     return;
                 }
 
-                _marketValuationRequest.EquipmentAlloyWheels = value;
+                _marketValuationRequest.AlloyWheelsSelection = YesOrNo(value);
                 RaisePropertyChanged(() => HasAlloyWheels);
             }
         }
 
         public IMvxCommand<bool> HasAlloyWheelsCommand
         {
-            get => new MvxCommand<bool>(selected => _marketValuationRequest.EquipmentAlloyWheels = selected);
+            get => new MvxCommand<bool>(selected => _marketValuationRequest.AlloyWheelsSelection = YesOrNo(selected));
         }
         
         public string NavigationSystemLabel => AppResources.NavigationSystem;
 
         public bool HasNavigationSystem
         {
-            get => _marketValuationRequest.EquipmentNavigation;
+            get => IsYes(_marketValuationRequest.NavigationSelection);
             set
             {
                 if (HasNavigationSystem == value)
@@ -143,21 +143,21 @@ namespace Torraria.Core.ViewModels.MarketValuations
                     return;
                 }
 
-                _marketValuationRequest.EquipmentNavigation = value;
+                _marketValuationRequest.NavigationSelection = YesOrNo(value);
                 RaisePropertyChanged(() => HasNavigationSystem);
             }
         }
 
         public IMvxCommand<bool> HasNavigationSystemCommand
         {
-            get => new MvxCommand<bool>(selected => _marketValuationRequest.EquipmentNavigation = selected);
+            get => new MvxCommand<bool>(selected => _marketValuationRequest.NavigationSelection = YesOrNo(selected));
         }
         
         public string LeatherInteriorLabel => AppResources.LeatherInterior;
 
         public bool HasLeatherInterior
         {
-            get => _marketValuationRequest.EquipmentLeather;
+            get => IsYes(_marketValuationRequest.LeatherUpholsterySelection);
             set
             {
                 if (HasLeatherInterior == value)
@@ -165,21 +165,21 @@ namespace Torraria.Core.ViewModels.MarketValuations
                     return;
                 }
 
-                _marketValuationRequest.EquipmentLeather = value;
+                _marketValuationRequest.LeatherUpholsterySelection = YesOrNo(value);
                 RaisePropertyChanged(() => HasLeatherInterior);
             }
         }
 
         public IMvxCommand<bool> HasLeatherInteriorCommand
         {
-            get => new MvxCommand<bool>(selected => _marketValuationRequest.EquipmentLeather = selected);
+            get => new MvxCommand<bool>(selected => _marketValuationRequest.LeatherUpholsterySelection = YesOrNo(selected));
         }
         
         public string XenonLightsLabel => AppResources.XenonLights;
 
         public bool HasXenonLights
         {
-            get => _marketValuationRequest.EquipmentXenon;
+            get => IsYes(_marketValuationRequest.XenonHeadLightsSelection);
             set
             {
                 if (HasXenonLights == value)
@@ -187,21 +187,21 @@ namespace Torraria.Core.ViewModels.MarketValuations
                     return;
                 }
 
-                _marketValuationRequest.EquipmentXenon = value;
+                _marketValuationRequest.XenonHeadLightsSelection = YesOrNo(value);
                 RaisePropertyChanged(() => HasXenonLights);
             }
         }
 
         public IMvxCommand<bool> HasXenonLightsCommand
         {
-            get => new MvxCommand<bool>(selected => _marketValuationRequest.EquipmentXenon = selected);
+            get => new MvxCommand<bool>(selected => _marketValuationRequest.XenonHeadLightsSelection = YesOrNo(selected));
         }
         
         public string SunRoofLabel => AppResources.SunRoof;
 
         public bool HasSunRoof
         {
-            get => _marketValuationRequest.EquipmentRoof;
+            get => IsYes(_marketValuationRequest.PanoramaRoofSelection);
             set
             {
                 if (HasSunRoof == value)
@@ -209,14 +209,14 @@ namespace Torraria.Core.ViewModels.MarketValuations
                     return;
                 }
 
-                _marketValuationRequest.EquipmentRoof = value;
+                _marketValuationRequest.PanoramaRoofSelection = YesOrNo(value);
                 RaisePropertyChanged(() => HasSunRoof);
             }
         }
 
         public IMvxCommand<bool> HasSunRoofCommand
         {
-            get => new MvxCommand<bool>(selected => _marketValuationRequest.EquipmentRoof = selected);
+            get => new MvxCommand<bool>(selected => _marketValuationRequest.PanoramaRoofSelection = YesOrNo(selected));
         }
         
         public string CreditsRemainingLabel
@@ -269,7 +269,7 @@ namespace Torraria.Core.ViewModels.MarketValuations
 
         public MarketValuationRequestViewModel(IMvxLogProvider mvxLogProvider,
             IMvxNavigationService mvxNavigationService,
-            IMarketValuationService marketValuationService) 
+            IMarketValuationRequestService marketValuationService) 
             : base(mvxLogProvider, mvxNavigationService)
         {
             _marketValuationService = marketValuationService;
@@ -305,8 +305,8 @@ namespace Torraria.Core.ViewModels.MarketValuations
             // new request.
             LicensePlateNumber = parameter;
             // Check for cached request
-            _marketValuationRequest = _marketValuationService.GetCachedMarketValuationRequest(LicensePlateNumber) ??
-                                            new MarketValuationRequest { LicensePlateNumber = LicensePlateNumber };
+            _marketValuationRequest = _marketValuationService.GetMarketValuationRequest(LicensePlateNumber) ??
+                                            new MarketValuationRequest(LicensePlateNumber);
             
             // Must run after the request is resolved, because the form input takes its starting
             // key and answer text from the request's kilometers.
@@ -321,8 +321,8 @@ namespace Torraria.Core.ViewModels.MarketValuations
             {
                 Title = AppResources.CurrentKilometers,
                 SubTitle = AppResources.CurrentKilometersExplanation,                
-                SelectedKey = _marketValuationRequest.Kilometers,
-                Answer = $"{ _marketValuationRequest.Kilometers } km"
+                SelectedKey = _marketValuationRequest.Mileage ?? 0,
+                Answer = $"{ _marketValuationRequest.Mileage ?? 0 } km"
             };
 
             CurrentKilometersFormInput.SetMultipleTextValueCommand = new MvxAsyncCommand(() => SetMultipleTextValue(CurrentKilometersFormInput));
@@ -380,11 +380,17 @@ namespace Torraria.Core.ViewModels.MarketValuations
             }
         }
 
-        private readonly IMarketValuationService _marketValuationService;
+        private readonly IMarketValuationRequestService _marketValuationService;
+        // The request has no four-doors field, so that answer is kept on the form only.
+        private bool _hasFourDoors;
         private MarketValuationRequest _marketValuationRequest;
         private string _licensePlateNumber;
         private string _creditsRemainingLabel;
         private string _buyMarketValuationLabel;
         private IMultiChoiceFormInputListItem _currentKilometersFormInput;
+
+        // The form's checkboxes answer yes or no; the request keeps each answer as a selection.
+        private static bool IsYes(MarketValuationRequestOptionSelection selection) => selection == MarketValuationRequestOptionSelection.Yes;
+        private static MarketValuationRequestOptionSelection YesOrNo(bool value) => value ? MarketValuationRequestOptionSelection.Yes : MarketValuationRequestOptionSelection.No;
     }
 }

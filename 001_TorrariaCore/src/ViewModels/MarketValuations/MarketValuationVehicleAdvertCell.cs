@@ -24,12 +24,12 @@ namespace Torraria.Core.ViewModels.MarketValuations
         public MarketValuationVehicleAdvertCell()
         {
             IsValidLicensePlateNumber = false;
-            PriceValue = string.Empty.HiddenText();
-            OdometerValue = string.Empty.HiddenText();
-            ImportedValue = string.Empty.HiddenText();
-            DaysInStockValue = string.Empty.HiddenText();
-            YearBuiltValue = string.Empty.HiddenText();
-            Title = string.Empty.HiddenText();
+            PriceValue = string.Empty.HiddenText(true);
+            OdometerValue = string.Empty.HiddenText(true);
+            ImportedValue = string.Empty.HiddenText(true);
+            DaysInStockValue = string.Empty.HiddenText(true);
+            YearBuiltValue = string.Empty.HiddenText(true);
+            Title = string.Empty.HiddenText(true);
         }
 
         /// <summary>

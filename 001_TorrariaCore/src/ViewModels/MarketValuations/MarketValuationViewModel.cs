@@ -9,7 +9,6 @@ using Torraria.Core.Extensions;
 using Torraria.Core.Localization.Translations;
 using Torraria.Core.Services.Contracts;
 using Torraria.Core.ViewModels.Checkout;
-using Torraria.Core.ViewModels.Generic;
 using Torraria.Core.ViewModels.ListItemModels;
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using Torraria.Domain.Contracts;
@@ -18,6 +17,7 @@ using Torraria.Domain.Models;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Domain.Models.MarketValuations;
 using Torraria.Services.Messages;
+using Torraria.Services.Features.MarketValuation.Service;
 using Torraria.Services.Services.Contracts;
 using Torraria.Settings;
 using MvvmCross.Commands;
@@ -33,21 +33,21 @@ namespace Torraria.Core.ViewModels.MarketValuations
         : NavigationViewModel<Tuple<string, Guid?>>
     {
         [NotifyPropertyChanges]
-        public string LicensePlateNumber { get; set; }
+        public string LicensePlateNumber { get; set => SetProperty(ref field, value); }
 
         [NotifyPropertyChanges]
-        private Guid? MarketValuationId { get; set; }
+        private Guid? MarketValuationId { get; set => SetProperty(ref field, value); }
 
         [NotifyPropertyChanges]
-        public string VehicleImageUrl { get; set; }
+        public string VehicleImageUrl { get; set => SetProperty(ref field, value); }
 
         [NotifyPropertyChanges]
-        public string VehicleName { get; set; }
+        public string VehicleName { get; set => SetProperty(ref field, value); }
 
         public string DateOfValutionLabel => AppResources.DateOfValuation;
 
         [NotifyPropertyChanges]
-        public string DateOfValuation { get; set; }
+        public string DateOfValuation { get; set => SetProperty(ref field, value); }
 
         /// <summary>
         /// The explanation commands are created anew on each read, so a binding gets a fresh
@@ -58,26 +58,26 @@ namespace Torraria.Core.ViewModels.MarketValuations
         public string AggressiveSellingPriceLabel => AppResources.AggressiveSellingPrice;
 
         [NotifyPropertyChanges]
-        public string AggressiveSellingPrice { get; set; }
+        public string AggressiveSellingPrice { get; set => SetProperty(ref field, value); }
 
         public IMvxAsyncCommand AggressiveSellingPriceCommand => new MvxAsyncCommand(() => DisplayExplanation(AggressiveSellingPriceLabel, AppResources.AggressiveSellingPriceExplanation));
 
         public string BestSellingPriceLabel => AppResources.BestSellingPrice;
 
         [NotifyPropertyChanges]
-        public string BestSellingPrice { get; set; }
+        public string BestSellingPrice { get; set => SetProperty(ref field, value); }
 
         public IMvxAsyncCommand BestSellingPriceCommand => new MvxAsyncCommand(() => DisplayExplanation(BestSellingPriceLabel, AppResources.BestSellingPriceExplanation));
 
         public string MarketDemandLabel => AppResources.MarketDemand;
 
         [NotifyPropertyChanges]
-        public string MarketDemand { get; set; }
+        public string MarketDemand { get; set => SetProperty(ref field, value); }
 
         public IMvxAsyncCommand MarketDemandCommand => new MvxAsyncCommand(() => DisplayExplanation(MarketDemandLabel, AppResources.MarketDemandExplanation));
 
         [NotifyPropertyChanges]
-        public string BuyMarketVauationLabel { get; set; }
+        public string BuyMarketVauationLabel { get; set => SetProperty(ref field, value); }
 
         public string MarketAdvertsLabel => AppResources.MarketAdverts;
 
@@ -88,12 +88,12 @@ namespace Torraria.Core.ViewModels.MarketValuations
         public IMvxAsyncCommand<IMarketValuationVehicleAdvertCell> VehicleAdvertSelectedCommand { get; }
 
         [NotifyPropertyChanges]
-        public List<IListItem> VehicleAdverts { get; set; }
+        public List<IListItem> VehicleAdverts { get; set => SetProperty(ref field, value); }
 
         [NotifyPropertyChanges]
-        public bool Initializing { get; set; }
+        public bool Initializing { get; set => SetProperty(ref field, value); }
 
-        private MarketValuation _marketValuation;
+        private MarketValuationData _marketValuation;
         private CarReport _carReport;
 
         private readonly IMarketValuationService _marketValuationService;
@@ -226,8 +226,8 @@ namespace Torraria.Core.ViewModels.MarketValuations
         private async Task SetMarketValuationData()
         {
             DateOfValuation = _marketValuation.DateRequestedUtc.AsString();
-            BestSellingPrice = _marketValuation.BestSellingPrice.AsPriceString();
-            AggressiveSellingPrice = _marketValuation.AggressiveSellingPrice.AsPriceString();
+            BestSellingPrice = _marketValuation.BestSellingPrice.GetValueOrDefault().AsPriceString();
+            AggressiveSellingPrice = _marketValuation.AggressiveSellingPrice.GetValueOrDefault().AsPriceString();
             // Demand is shown as a score out of 5, such as "3/5".
             MarketDemand = $"{_marketValuation.ExternalTurnoverRate}/5";
             BuyMarketVauationLabel = AppResources.NewValuation;

@@ -1,3 +1,4 @@
+using Torraria.Services.Features.MarketValuation.Service;
 using Torraria.Services.Services.Contracts;
 using MvvmCross;
 using MvvmCross.Commands;

@@ -131,7 +131,7 @@ namespace Torraria.Core.ViewModels.TorrariaPlusPromotions
         /// </summary>
         public void OnPaymentUpdateMessage(PaymentUpdateMessage paymentUpdateMessage)
         {
-            if (paymentUpdateMessage.ProductCode.IsTorrariaTierProduct()
+            if (ProductCodes.IsTorrariaTierProduct(paymentUpdateMessage.ProductCode)
                 && ((_torrariaPlusFactoryService.MollieCheckoutUrl == paymentUpdateMessage.MollieCheckoutUrl)
                     || (_torrariaPlusFactoryService.InAppPurchaseOrderId == paymentUpdateMessage.OrderId))
                 && paymentUpdateMessage.PaymentStatus == PaymentStatus.Paid)

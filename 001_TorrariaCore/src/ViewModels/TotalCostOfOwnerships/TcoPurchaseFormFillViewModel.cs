@@ -10,8 +10,6 @@ using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels;
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
-using Torraria.Core.ViewModels.ListItemModels.ImageListItemModels;
-using Torraria.Domain.CarReports.Cells;
 using Torraria.Domain.Models;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Domain.Models.CarReports.Cells;

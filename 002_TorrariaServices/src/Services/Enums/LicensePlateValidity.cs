@@ -10,6 +10,7 @@ namespace Torraria.Services.Services.Enums
         InvalidCharacters,
         Invalid,
         Valid,
-        PossibleInvalidFormat
+        PossibleInvalidFormat,
+        ValidForSearch = Valid
     }
 }

@@ -11,5 +11,6 @@ namespace Torraria.Domain.Models.FormInputListItem
         Default = 0,
         Enabled = 1,
         Disabled = 2,
+        No = Disabled,
     }
 }

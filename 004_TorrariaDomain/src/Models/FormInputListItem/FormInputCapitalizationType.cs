@@ -13,5 +13,6 @@ namespace Torraria.Domain.Models.FormInputListItem
         Words = 2,
         Sentences = 3,
         None = 4,
+        AllCharacters = All,
     }
 }

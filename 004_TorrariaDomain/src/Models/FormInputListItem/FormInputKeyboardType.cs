@@ -8,6 +8,8 @@ namespace Torraria.Domain.Models.FormInputListItem
         Default = 0,
         NumberPad = 1,
         Email = 2,
-        Phone = 3
+        Phone = 3,
+        EmailAddress = Email,
+        Numeric = NumberPad
     }
 }

@@ -10,5 +10,6 @@ namespace Torraria.Domain.Models.FormInputListItem
         Send = 2,
         Search = 3,
         Go = 4,
+        Default = Done,
     }
 }

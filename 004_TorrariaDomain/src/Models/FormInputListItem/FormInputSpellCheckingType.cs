@@ -11,5 +11,6 @@ namespace Torraria.Domain.Models.FormInputListItem
         Default = 0,
         Disabled = 1,
         Enabled = 2,
+        No = Disabled,
     }
 }

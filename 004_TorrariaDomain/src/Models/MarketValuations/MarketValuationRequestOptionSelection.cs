@@ -10,6 +10,8 @@ namespace Torraria.Domain.Models.MarketValuations
         Installed = 2,
         NotInstalled = 3,
         Yes = Installed,
-        No = NotInstalled
+        No = NotInstalled,
+        Unknown = None,
+        Ignored = Ignore
     }
 }

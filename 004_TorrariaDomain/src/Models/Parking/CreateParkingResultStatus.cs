@@ -38,6 +38,14 @@ namespace Torraria.Domain.Models.Parking
         Success = Started,
         NoUluAccount = NoAccount,
         NoPaymentMandate = NoMandate,
-        AlreadyParked = IsCurrentlyParked
+        AlreadyParked = IsCurrentlyParked,
+        Successfull = Started,
+        Mandate = NoMandate,
+        AlreadyParking = IsCurrentlyParked,
+        UnknownError = Failed,
+        ParkingVehicleIsParked = IsCurrentlyParked,
+        ParkingNoCarSelected = NoVehicle,
+        ParkingNotLoggedIn = NoAccount,
+        ParkingNoMandate = NoMandate
     }
 }

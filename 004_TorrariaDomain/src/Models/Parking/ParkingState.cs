@@ -9,6 +9,9 @@ namespace Torraria.Domain.Models.Parking
 		Unavailable,
 		Parking,
 		Parked,
-		NotParked
+		NotParked,
+		Stopped,
+		Idle = NotParked,
+		Active = Parked
 	}
 }

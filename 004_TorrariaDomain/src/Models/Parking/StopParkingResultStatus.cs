@@ -31,6 +31,9 @@ namespace Torraria.Domain.Models.Parking
         NotParked,
         Error = Failed,
         MandateNotVerified = NoMandate,
-        NoActiveParkingToStop = NotParked
+        NoActiveParkingToStop = NotParked,
+        MandatePaymentPending = NoMandate,
+        Succeeded = Success,
+        NothingToStopFound = NotParked
     }
 }

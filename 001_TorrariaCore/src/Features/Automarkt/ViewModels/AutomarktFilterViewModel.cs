@@ -8,6 +8,7 @@ using Torraria.Core.Extensions;
 using Torraria.Core.Services.Contracts;
 using Torraria.Core.Localization.Translations;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models;
 using Torraria.Domain.Models.Automarkt;
@@ -133,13 +134,13 @@ namespace Torraria.Core.Features.Automarkt.ViewModels
         /// </summary>
         private async Task SetBrandsAndModels()
         {
-              await _automarktService.GetAutomarktAdvertisements(0);
+              await _automarktService.GetAutomarktAdvertisements(0, false);
         }
 
 
         private async Task SetAdvertCount()
         {
-            var count = await _automarktService.GetAutomarktAdvertisementsCount();
+            var count = await _automarktService.GetAutomarktAdvertisementsCount(false);
             // A failed count request shows 0 rather than an error.
             var data = count.Success ? count.Value.Count : 0;
             // "N0" gives whole numbers with the culture's group separator. For example, 12345

@@ -7,6 +7,7 @@ using Torraria.Core.Localization.Translations;
 using Torraria.Core.Services.Contracts;
 using Torraria.Core.ViewModels;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 using Torraria.Core.ViewModels.ViewModels;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models;
@@ -369,7 +370,7 @@ namespace Torraria.Core.Features.Automarkt.ViewModels
             }
         }
 
-        protected override async Task OnTabSelected()
+        public override async Task OnTabSelected()
         {
             // Only the first tab selection triggers the initial load; later selections keep the
             // current list.

@@ -26,21 +26,21 @@ namespace Torraria.Core.Features.EnvironmentSticker.Factories
                 StickerType = EnvironmentStickerType.German,
                 MoreInformationUrl = "https://stickerinfo.example/milieusticker",
                 StickerDisplayName = AppResources.German,
-                StickerIcon = Dto.TorrariaIcon.EnvironmentalStickerGerman
+                StickerIcon = Dto.TorrariaIcon.EnvironmentStickerGermanGreen
             };
             var francEnvironmentStickerType = new EnvironmentStickerTypeListItem
             {
                 StickerType = EnvironmentStickerType.French,
                 MoreInformationUrl = "https://stickerinfo.example/milieusticker",
                 StickerDisplayName = AppResources.French,
-                StickerIcon = Dto.TorrariaIcon.EnvironmentalStickerFrench
+                StickerIcon = Dto.TorrariaIcon.EnvironmentStickerFrenchGreen
             };
             var swissEnvironmentStickerType = new EnvironmentStickerTypeListItem
             {
                 StickerType = EnvironmentStickerType.Swiss,
                 MoreInformationUrl = "https://stickerinfo.example/milieusticker",
                 StickerDisplayName = AppResources.Swiss,
-                StickerIcon = Dto.TorrariaIcon.EnvironmentalStickerSwiss
+                StickerIcon = Dto.TorrariaIcon.VignetteSwitzerland
             };
             // List order is display order: German, French, Swiss.
             return new List<IEnvironmentStickerTypeListItem>

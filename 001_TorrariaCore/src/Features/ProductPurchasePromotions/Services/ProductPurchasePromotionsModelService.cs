@@ -5,7 +5,7 @@ using Torraria.Domain.Contracts;
 using Torraria.Services.Features.Common.Services;
 using Torraria.Services.Features.PurchasePromotions.Dtos;
 using Torraria.Services.Features.PurchasePromotions.Services;
-using Torraria.Services.Services;
+using Torraria.Services.Services.Contracts;
 using MvvmCross.Commands;
 
 namespace Torraria.Core.Features.ProductPurchasePromotions.Services
@@ -80,8 +80,8 @@ namespace Torraria.Core.Features.ProductPurchasePromotions.Services
         }
 
         /// <summary>
-        /// Prices and the sale percentage are always zero with empty labels here. Only the title,
-        /// end text, product code, command and button text carry data.
+        /// Both prices are left empty here. Only the title, end text, product codes, command and
+        /// button text carry data.
         /// </summary>
         private async Task<Result<IProductPurchasePromotionModel>> GetPurchasePromotionModel
         (
@@ -93,29 +93,15 @@ namespace Torraria.Core.Features.ProductPurchasePromotions.Services
             IMvxAsyncCommand buyCommand,
             string        customButtonText)
         {
-                    // The sale product code becomes ProductCode, so on the default path the buy
-                    // target is an empty string, not the requested code.
-                    return Result.Ok(new ProductPurchasePromotionModel
-                {
-                    Title = title,
-
-                        OriginalPriceLabel = string.Empty,
-                        OriginalPriceText = string.Empty,
-                        OriginalPrice = 0,
-
-                        SalePriceLabel = string.Empty,
-                        SalePriceText = string.Empty,
-                        SalePrice = 0,
-
-                        SaleInPercentages = 0,
-                        OfferEndsText = GetOfferEndsText(startDate, endDate),
-
-                        ProductCode = saleProductCode,
-                        BuyCommand = buyCommand,
-
-                        ButtonText = string.IsNullOrEmpty(customButtonText) ? _localizationService.Translate("BuyPremium", "AppResources") : customButtonText
-
-                });
+            return Result.Ok<IProductPurchasePromotionModel>(new ProductPurchasePromotionModel(
+                title,
+                GetOfferEndsText(startDate, endDate),
+                string.Empty,
+                string.Empty,
+                originalProductCode,
+                saleProductCode,
+                buyCommand,
+                string.IsNullOrEmpty(customButtonText) ? _localizationService.Translate("BuyPremium", "AppResources") : customButtonText));
         }
 
         /// <summary>

@@ -16,8 +16,8 @@ using Torraria.Services.Features.Common.Services;
 using Torraria.Services.Features.ProductsPromotion.Configurations;
 using Torraria.Services.Features.ProductsPromotion.Configurations.Dtos;
 using Torraria.Services.Features.PurchasePromotions.Services;
-using Torraria.Services.Features.RemoteConfiguration.Service;
-using Torraria.Services.Services;
+using Torraria.Domain.Contracts;
+using Torraria.Services.Services.Contracts;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 

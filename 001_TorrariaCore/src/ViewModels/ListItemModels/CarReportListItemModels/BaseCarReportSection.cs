@@ -2,7 +2,6 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
 {
     using Torraria.Core.Localization.Translations;
     using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-    using Torraria.Domain.CarReports;
     using Torraria.Domain.Contracts;
     using Torraria.Domain.Models.CarReports;
     using Torraria.Dto.CarReports;

@@ -1,6 +1,7 @@
 namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
 {
     using System.Collections.Generic;
+    using MvvmCross.Commands;
     using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
     using Torraria.Domain.Models.CarReports;
 
@@ -17,6 +18,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
             // The targeting dictionary is assigned by reference, so later changes to the domain
             // object's dictionary show up here too.
             CustomTargets = carReportAdvertSection.CustomTargets;
+            RemoveAdButtonLabel = carReportAdvertSection.RemoveAdText;
         }
 
         public string DFPAdUnitIdIOS { get; }
@@ -24,5 +26,14 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
         public string DFPAdUnitIdAndroid { get;  }
 
         public IDictionary<string, IList<string>> CustomTargets { get;  }
+
+        public string RemoveAdButtonLabel { get; }
+
+        private IMvxAsyncCommand _removeAdButtonCommand;
+        public IMvxAsyncCommand RemoveAdButtonCommand
+        {
+            get => _removeAdButtonCommand;
+            set => SetProperty(ref _removeAdButtonCommand, value);
+        }
     }
 }

@@ -1,4 +1,4 @@
-using Torraria.Domain.CarReports;
+using Torraria.Domain.Models.CarReports;
 using Torraria.Dto.CarReports;
 using System.Collections.Generic;
 using Torraria.Core.Localization.Translations;

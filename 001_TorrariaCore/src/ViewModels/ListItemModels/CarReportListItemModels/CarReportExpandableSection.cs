@@ -5,13 +5,10 @@ using Torraria.Core.Localization.Translations;
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels.Contracts;
-using Torraria.Domain.CarReports;
-using Torraria.Domain.CarReports.Cells;
-using Torraria.Domain.Cars;
+using Torraria.Domain.Models.CarReports;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.EventTracking.Custom;
 using Torraria.Domain.Models.CarReports.Cells;
-using Torraria.Dto.Analytics;
 using Torraria.Dto.CarReports;
 using Torraria.Services.Messages;
 using Torraria.Services.Services.Contracts;
@@ -94,7 +91,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
                 sectionCell.AnalyticsService = _analyticsService;
                 sectionCell.Car = carReportSection.Car;
 
-                if (sectionCell.CarReportCellType == CarReportCellType.CarReportNamedCellCollection)
+                if (sectionCell.CarReportCellType == CarReportCellType.NamedCellCollectionsCell)
                 {
                     reportSectionCells.AddRange(AddNamedCollectionCell(carReportSection, sectionCell));
                     continue;
@@ -132,7 +129,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
         /// Yields nothing unless the cell is a named collection cell and the factory turns it into
         /// a named collection section cell.
         /// </summary>
-        private IEnumerable<ICarReportSectionCell> AddNamedCollectionCell(CarReportSection carReportSection, CarReportSectionCell cell)
+        private IEnumerable<ICarReportSectionCell> AddNamedCollectionCell(CarReportSection carReportSection, Domain.Models.CarReports.Cells.CarReportSectionCell cell)
         {
             var cells = new List<ICarReportSectionCell>();
 
@@ -152,7 +149,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
         /// A null source cell becomes an empty text cell, so the preview cell and each list entry
         /// are never null.
         /// </summary>
-        private ICarReportSectionCell GetSectionCell(CarReportSection carReportSection, CarReportSectionCell carReportSectionCell)
+        private ICarReportSectionCell GetSectionCell(CarReportSection carReportSection, Domain.Models.CarReports.Cells.CarReportSectionCell carReportSectionCell)
         {
             if (carReportSectionCell == null)
                 return new CarReportSectionTextCell(new CarReportTextCell(CarReportCellType.TextCell));

@@ -2,14 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Torraria.Core.Exceptions;
-using Torraria.Core.Models.Api;
-using Torraria.Core.Resources;
 using Torraria.Core.Services.Contracts;
-using Torraria.Core.Services.Contracts.Ads;
-using Torraria.Core.ValueSources;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Core.ViewModels.Platforms;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Domain.Models.CarReports.Cells;
 using Torraria.Services.Services.Contracts;
@@ -369,7 +363,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
                 }
 
                 // Without a service the value is stored as given; with one, only values the
-                // service reports as FinnishLicensePlate are stored, formatted and upper-cased.
+                // service reports as Valid are stored, formatted and upper-cased.
                 var service = LicensePlateService;
                 if (service == null)
                 {
@@ -380,7 +374,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
                     var finnishLicensePlateValidity = service.IsPossibleValidLicensePlate(value);
                     // Any other validity result leaves the previous plate number in place, yet a
                     // change notification is still raised.
-                    if (finnishLicensePlateValidity == Torraria.Services.Services.Enums.LicensePlateValidity.FinnishLicensePlate)
+                    if (finnishLicensePlateValidity == Torraria.Services.Services.Enums.LicensePlateValidity.Valid)
                     {
                         _licensePlateNumber = service.FormatLicensePlate(value)?.ToUpper();
                     }

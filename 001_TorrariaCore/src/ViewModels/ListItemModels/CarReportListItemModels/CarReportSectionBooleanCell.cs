@@ -1,7 +1,7 @@
 using Torraria.Core.Extensions;
 using Torraria.Core.Localization.Translations;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Domain.CarReports.Cells;
+using Torraria.Domain.Models.CarReports.Cells;
 using MvvmCross.Localization;
 using System;
 

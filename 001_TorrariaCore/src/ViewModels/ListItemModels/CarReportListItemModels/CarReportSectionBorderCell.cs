@@ -1,5 +1,5 @@
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Domain.CarReports.Cells;
+using Torraria.Domain.Models.CarReports.Cells;
 
 namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
 {
@@ -8,7 +8,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
     /// </summary>
     class CarReportSectionBorderCell : CarReportSectionCell, ICarReportSectionBorderCell
     {
-        public CarReportSectionBorderCell(Torraria.Domain.CarReports.Cells.CarReportSectionCell carReportSectionCell) : base(carReportSectionCell)
+        public CarReportSectionBorderCell(Torraria.Domain.Models.CarReports.Cells.CarReportSectionCell carReportSectionCell) : base(carReportSectionCell)
         {
         }
 

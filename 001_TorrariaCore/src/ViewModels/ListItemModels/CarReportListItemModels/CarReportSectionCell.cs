@@ -1,7 +1,6 @@
-using Torraria.Core.CustomExceptions;
 using Torraria.Core.Extensions;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Domain.CarReports.Cells;
+using Torraria.Domain.Models.CarReports.Cells;
 using Torraria.Domain.Models;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Dto;
@@ -45,7 +44,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
         /// The constructor copies the domain cell at once, so a subclass constructor runs after the
         /// base properties, including ContentLocked, are already set.
         /// </summary>
-        protected CarReportSectionCell(Torraria.Domain.CarReports.Cells.CarReportSectionCell carReportSectionCell)
+        protected CarReportSectionCell(Torraria.Domain.Models.CarReports.Cells.CarReportSectionCell carReportSectionCell)
         {
             SetProperties(carReportSectionCell);
         }
@@ -53,7 +52,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
         /// A null cell leaves every property at its default, so ContentLocked stays false and
         /// nothing is hidden.
         /// </summary>
-        protected void SetProperties(Torraria.Domain.CarReports.Cells.CarReportSectionCell carReportSectionCell)
+        protected void SetProperties(Torraria.Domain.Models.CarReports.Cells.CarReportSectionCell carReportSectionCell)
         {
             if (carReportSectionCell is null) return;
             LeadingIcon = carReportSectionCell.LeadingIcon;

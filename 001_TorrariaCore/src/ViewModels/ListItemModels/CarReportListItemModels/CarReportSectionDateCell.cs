@@ -1,6 +1,6 @@
 using Torraria.Core.Extensions;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Domain.CarReports.Cells;
+using Torraria.Domain.Models.CarReports.Cells;
 using MvvmCross.ViewModels;
 using System.Diagnostics.CodeAnalysis;
 

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using Torraria.Core.Extensions;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Domain.CarReports.Cells;
+using Torraria.Domain.Models.CarReports.Cells;
 
 namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
 {

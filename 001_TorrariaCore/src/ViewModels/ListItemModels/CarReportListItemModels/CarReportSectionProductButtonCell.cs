@@ -2,11 +2,8 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using Torraria.Core.Extensions;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Core.ViewModels.Products;
 using Torraria.Domain.Extensions;
 using Torraria.Domain.Models.CarReports.Cells;
-using Torraria.Domain.Products;
-using Torraria.Dto.Billing;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 
@@ -16,7 +13,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
     /// Cell for a product purchase button; the text is either fixed or built later from a price
     /// pattern once the price is known.
     /// </summary>
-    internal class CarReportSectionProductButtonCell : CarReportSectionCell, ICarReportSectionProductButtonCell
+    internal class CarReportSectionProductButtonCell : CarReportSectionCell, ICarReportSectionProductButtonCell, ICarReportSectionProductButtonWithLabelCell
     {
         private string _buttonText;
         private IMvxAsyncCommand _buttonClickCommand;
@@ -31,7 +28,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
 
             // The pattern is kept only when no fixed text is given, so a fixed text always wins
             // and SetButtonPrice then leaves it unchanged.
-            if (ButtonText.IsNullOrEmpty())
+            if (string.IsNullOrEmpty(ButtonText))
             {
                 ButtonTextPattern = carReportProductButtonCell.ButtonTextPattern;
             }
@@ -99,7 +96,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
         {
             // Without a pattern there is nothing to format into, so the current button text stays
             // as it is.
-            if (ButtonTextPattern.IsNullOrEmpty())
+            if (string.IsNullOrEmpty(ButtonTextPattern))
                 return;
 
             // The pattern's placeholder takes the price, e.g. "Buy for {0:C}" with 9.95 gives the

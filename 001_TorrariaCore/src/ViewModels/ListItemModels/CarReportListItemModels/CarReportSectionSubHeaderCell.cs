@@ -1,11 +1,8 @@
 using System;
 using Torraria.Core.Extensions;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Core.ViewModels.Premium;
 using Torraria.Domain.Extensions;
 using Torraria.Domain.Models.CarReports.Cells;
-using Torraria.Domain.REST.Premium;
-using Torraria.Resources.Base.LanguageFiles;
 using Torraria.Services.Services.Contracts;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;

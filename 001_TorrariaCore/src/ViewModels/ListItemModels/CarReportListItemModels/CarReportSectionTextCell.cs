@@ -2,12 +2,8 @@ using System;
 using Torraria.Core.Extensions;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
-using Torraria.Core.ViewModels.Premium;
-using Torraria.Domain.CarReports.Cells;
 using Torraria.Domain.Extensions;
 using Torraria.Domain.Models.CarReports.Cells;
-using Torraria.Domain.REST.Premium;
-using Torraria.Resources.Base.LanguageFiles;
 using Torraria.Services.Services.Contracts;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -33,7 +29,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
         /// Builds an empty text cell from an existing cell, copying only what the base constructor
         /// takes.
         /// </summary>
-        public CarReportSectionTextCell(CarReportSectionCell carReportSectionCell) 
+        public CarReportSectionTextCell(Domain.Models.CarReports.Cells.CarReportSectionCell carReportSectionCell) 
             : base(carReportSectionCell)
         {
             Text = string.Empty.NAIfNull();

@@ -1,7 +1,5 @@
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Core.ViewModels.Premium;
 using Torraria.Domain.Models.CarReports.Cells;
-using Torraria.Domain.REST.Premium;
 using Torraria.Services.Services.Contracts;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;

@@ -2,7 +2,6 @@ namespace Torraria.Core.ViewModels.ListItemModels.CheckoutListItemModels
 {
     using System;
     using Torraria.Core.ViewModels.ListItemModels.CheckoutListItemModels.Contracts;
-    using Torraria.Domain.Models.Contracts;
     using MvvmCross.Commands;
     using MvvmCross.ViewModels;
 

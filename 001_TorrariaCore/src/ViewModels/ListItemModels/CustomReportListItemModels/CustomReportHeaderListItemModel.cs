@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using Torraria.Core.Helpers.MvxCommunications;
 using Torraria.Core.ViewModels.ListItemModels.CustomReportListItemModels.Contracts;
 using MvvmCross.Commands;
 

@@ -14,7 +14,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CustomReportListItemModels
     /// <summary>
     /// List item for the quick-check section. Each cell in QuickCheckCells is either one of ten
     /// slots (Position 0–9), unplaced (Position -1 or below), or the overview-text entry, whose
-    /// DataType is Unknown.
+    /// DataType is OverviewText.
     /// </summary>
     internal class CustomReportQuickCheckSectionListItemModel : CustomReportSectionListItemModel, ICustomReportQuickCheckSectionListItemModel
     {
@@ -53,7 +53,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CustomReportListItemModels
             QuickCheckCells = quickCheckCells;
             // Overview entry is excluded; a slot's cells are taken in list order, not by their
             // stored Position.
-            var cells = QuickCheckCells.Where(qcc => qcc.Position > -1 && qcc.DataType != Dto.CarReports.ReportDataType.Unknown).ToList();
+            var cells = QuickCheckCells.Where(qcc => qcc.Position > -1 && qcc.DataType != Dto.CarReports.ReportDataType.OverviewText).ToList();
 
             // Titles are laid into slots 0,1,2… by list order, and SetPositionCell rewrites each
             // cell's Position to match. Example: placed cells with positions 4 and 7 become
@@ -64,9 +64,9 @@ namespace Torraria.Core.ViewModels.ListItemModels.CustomReportListItemModels
                 SetPositionCell(i, cells[i].Title);
             }
 
-            // The list must contain a cell with DataType Unknown, or FirstOrDefault yields null
+            // The list must contain a cell with DataType OverviewText, or FirstOrDefault yields null
             // and this throws. Its Position above -1 is read as overview text being on.
-            EnableOverviewText = QuickCheckCells.FirstOrDefault(x => x.DataType == Dto.CarReports.ReportDataType.Unknown)
+            EnableOverviewText = QuickCheckCells.FirstOrDefault(x => x.DataType == Dto.CarReports.ReportDataType.OverviewText)
                                      .Position > -1;
 
             _mvxNavigationService = mvxNavigationService;
@@ -90,7 +90,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CustomReportListItemModels
         /// </summary>
         Domain.Models.CustomReportConfigurations.CustomReportQuickCheckCell GetCellAtPosition(int position)
         {
-            return QuickCheckCells.FirstOrDefault(qcc => qcc.Position.Equals(position) && qcc.DataType != Dto.CarReports.ReportDataType.Unknown);
+            return QuickCheckCells.FirstOrDefault(qcc => qcc.Position.Equals(position) && qcc.DataType != Dto.CarReports.ReportDataType.OverviewText);
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CustomReportListItemModels
         private IList<string> GetDataOptions(Domain.Models.CustomReportConfigurations.CustomReportQuickCheckCell customReportQuickCheckCell)
         {
             var options =
-                QuickCheckCells.Where(qcc => qcc.Position < 0 && qcc.DataType != Dto.CarReports.ReportDataType.Unknown).Select(qcc=>qcc.Title)
+                QuickCheckCells.Where(qcc => qcc.Position < 0 && qcc.DataType != Dto.CarReports.ReportDataType.OverviewText).Select(qcc=>qcc.Title)
                     .OrderBy(x => x).ToList();
 
             if (customReportQuickCheckCell == null)
@@ -519,7 +519,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CustomReportListItemModels
         /// </summary>
         private Task ResetAll()
         {
-            var cellsToReset = QuickCheckCells.Where(qcc =>  qcc.DataType != Dto.CarReports.ReportDataType.Unknown);
+            var cellsToReset = QuickCheckCells.Where(qcc =>  qcc.DataType != Dto.CarReports.ReportDataType.OverviewText);
 
             foreach (var cell in cellsToReset)
             {

@@ -1,10 +1,6 @@
 using System;
 using System.Diagnostics;
-using Torraria.Core.Helpers.MvxCommunications;
-using Torraria.Core.Resources;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
-using Torraria.Domain.ExtensionMethods;
-using Torraria.Domain.Models.Exceptions;
 using MvvmCross.ViewModels;
 
 namespace Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels
@@ -97,6 +93,20 @@ namespace Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels
                 // Any new answer clears the current error, so it must be raised after the answer
                 // is stored.
                 ErrorMessage = string.Empty;
+            }
+        }
+
+        private bool _isAnswered;
+        public bool IsAnswered
+        {
+            get => _isAnswered;
+            set
+            {
+                if (_isAnswered == value)
+                    return;
+
+                _isAnswered = value;
+                RaisePropertyChanged(() => IsAnswered);
             }
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Enums;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 
 namespace Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels
 {

@@ -1,4 +1,5 @@
 using MvvmCross.Commands;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 
 namespace Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels
 {

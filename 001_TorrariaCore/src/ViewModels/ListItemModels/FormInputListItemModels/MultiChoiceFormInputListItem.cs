@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using Torraria.Core.Helpers.MvxCommunications;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 using MvvmCross.Commands;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using Torraria.Core.Helpers.MvxCommunications;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 using Torraria.Domain.Models.FormInputListItem;
 using MvvmCross.Commands;
@@ -113,6 +112,34 @@ namespace Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels
 
                 _returnKeyCommand = value;
                 RaisePropertyChanged(() => ReturnKeyCommand);
+            }
+        }
+
+        private FormInputSpellCheckingType _spellCheckingType;
+        public FormInputSpellCheckingType SpellCheckingType
+        {
+            get => _spellCheckingType;
+            set
+            {
+                if (_spellCheckingType == value)
+                    return;
+
+                _spellCheckingType = value;
+                RaisePropertyChanged(() => SpellCheckingType);
+            }
+        }
+
+        private FormInputAutoCorrectionType _autoCorrectionType;
+        public FormInputAutoCorrectionType AutoCorrectionType
+        {
+            get => _autoCorrectionType;
+            set
+            {
+                if (_autoCorrectionType == value)
+                    return;
+
+                _autoCorrectionType = value;
+                RaisePropertyChanged(() => AutoCorrectionType);
             }
         }
     }

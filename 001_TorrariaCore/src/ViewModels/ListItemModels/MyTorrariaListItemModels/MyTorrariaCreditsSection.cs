@@ -68,7 +68,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
                 var usersBundles = await _productBundlesService.GetProductBundles(false);
                 // Only these two types get a row, in this order, whatever bundles the user
                 // actually holds.
-                var supportedBundleTypes = new List<ProductBundleType> {ProductBundleType.MultiReport, ProductBundleType.MultiCustomReport};
+                var supportedBundleTypes = new List<ProductBundleType> {ProductBundleType.Premium, ProductBundleType.MarketValuation};
 
                 foreach (var productBundleType in supportedBundleTypes)
                 {
@@ -164,7 +164,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
             var product = await _productsService.GetProduct(bundleSelectionViewModelResponse.BundlePromotion.ProductId);
 
             // track begin checkout event
-            AnalyticsService.TrackEvent(new BeginCheckoutEvent(product.Name, product.Code, product.Price));
+            AnalyticsService.TrackEvent(new BeginCheckoutEvent(product.Name, product.Code, product.Price, null, 0));
 
             // continue with purchase of selected credits
             await _paymentCoreService.PurchaseProduct(bundleSelectionViewModelResponse.BundlePromotion.ProductId);

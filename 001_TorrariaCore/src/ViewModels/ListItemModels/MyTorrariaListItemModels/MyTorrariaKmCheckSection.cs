@@ -73,7 +73,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
 
             IList<IKilometerCheckListItemModel>? kmChecksListItems =
                 await KilometerChecksListFactory.CreateKmCheckListItemModels(_carListService,
-                    _kilometerCheckService);
+                    _kilometerCheckService, false);
 
             // A null and an empty result are handled the same way: the empty state with its own
             // new-check button.

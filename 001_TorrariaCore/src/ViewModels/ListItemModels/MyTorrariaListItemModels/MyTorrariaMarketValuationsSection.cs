@@ -15,6 +15,7 @@ using Torraria.Domain.Models.CarReports.Cells;
 using Torraria.Dto.CarReports;
 using Torraria.Services.Caching;
 using Torraria.Services.Services.Contracts;
+using Torraria.Services.Features.MarketValuation.Service;
 using Torraria.Settings;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;

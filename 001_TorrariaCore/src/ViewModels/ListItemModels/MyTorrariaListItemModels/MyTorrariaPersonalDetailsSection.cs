@@ -290,7 +290,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
 		{
 			ParkingSummary parkingSummary = _parkingService.TryGetParkingSummary();
 			// A null summary counts as no active parking.
-			bool hasActiveParking = parkingSummary?.ParkingState == ParkingState.Active;
+			bool hasActiveParking = parkingSummary?.ParkingState == ParkingState.Parked;
 
 			if (!hasActiveParking)
 			{

@@ -90,7 +90,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
                 var reportTypeCell = new MyTorrariaSectionKeyValueCell(
                     key: preferredReportKey,
                     value: preferredReportValue,
-                    command: new MvxAsyncCommand(SetReportType));
+                    clickCommand: new MvxAsyncCommand(SetReportType));
 
                 sectionCells.Add(reportTypeCell);
 
@@ -98,7 +98,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
                     key: AppResources.Language + ":",
                     value: AppResources.Culture?.NativeName
                            ?? Config.DefaultLanguage,
-                    command: new MvxAsyncCommand(SetLanguage));
+                    clickCommand: new MvxAsyncCommand(SetLanguage));
 
                 sectionCells.Add(languageCell);
 
@@ -165,7 +165,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
                 // The finally block clears the busy state even when the refresh throws, so the
                 // button does not stay stuck.
                 _refreshAllDataButton.IsBusy = true;
-                await _userDataService.RefreshAllUserData(refreshCache: false);
+                await _userDataService.RefreshAllUserData(false);
                 UserDialogService.Toast(AppResources.DataRefreshed, System.TimeSpan.FromSeconds(2));
             }
             finally

@@ -84,7 +84,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
                 return sectionCells;
             }
 
-            IList<ITotalCostOfOwnershipListItemModel> totalCostOfOwnershipListItems = await TotalCostOfOwnershipsListFactory.CreateTcoListItemModels(_carListService, _totalCostOfOwnershipService);
+            IList<ITotalCostOfOwnershipListItemModel> totalCostOfOwnershipListItems = await TotalCostOfOwnershipsListFactory.CreateTcoListItemModels(_carListService, _totalCostOfOwnershipService, false);
 
             // A null result and an empty list both fall back to the empty state, which still
             // offers the new-check command.
@@ -184,7 +184,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
 
                 if (myCarList?.Cars?.Any(c => c.LicensePlateNumber == carReport.Car.LicensePlateNumber) ?? false)
                 {
-                    await NavigationService.Navigate<TcoPurchaseFormFillViewModel, TcoPurchaseFormFillViewModelParameter>(new TcoPurchaseFormFillViewModelParameter(carReport.Car.LicensePlateNumber));
+                    await NavigationService.Navigate<TcoPurchaseFormFillViewModel, TcoPurchaseFormFillViewModelParameter>(new TcoPurchaseFormFillViewModelParameter(carReport.Car.LicensePlateNumber, null));
                 }
                 else
                 {
@@ -202,7 +202,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
                     // The form opens only when the user confirms; on cancel nothing happens.
                     if (navigate)
                     {
-                        await NavigationService.Navigate<TcoPurchaseFormFillViewModel, TcoPurchaseFormFillViewModelParameter>(new TcoPurchaseFormFillViewModelParameter(carReport.Car.LicensePlateNumber));
+                        await NavigationService.Navigate<TcoPurchaseFormFillViewModel, TcoPurchaseFormFillViewModelParameter>(new TcoPurchaseFormFillViewModelParameter(carReport.Car.LicensePlateNumber, null));
                     }
                 }
             }

@@ -1,5 +1,6 @@
 using Torraria.Services.Features.Common.Services;
 using Torraria.Services.Features.Common.Validators.ChassisNumber;
+using Torraria.Services.Validation;
 
 namespace Torraria.Services.Features.Common.Ioc
 {
@@ -15,6 +16,13 @@ namespace Torraria.Services.Features.Common.Ioc
       iocService.LazyConstructAndRegisterSingleton<IHttpService, HttpService>();
       iocService.LazyConstructAndRegisterSingleton<IBrowserService, BrowserService>();
       iocService.LazyConstructAndRegisterSingleton<IChassisNumberValidator, ChassisNumberValidator>();
+      iocService.LazyConstructAndRegisterSingleton<IDateTimeService, DateTimeService>();
+      iocService.LazyConstructAndRegisterSingleton<ILicensePlateValidator, LicensePlateValidator>();
+      iocService.LazyConstructAndRegisterSingleton<IHouseNumberValidator, HouseNumberValidator>();
+      iocService.LazyConstructAndRegisterSingleton<IDutchHouseNumberExtensionValidator, DutchHouseNumberExtensionValidator>();
+      iocService.LazyConstructAndRegisterSingleton<IZipCodeValidator, ZipCodeValidator>();
+      iocService.LazyConstructAndRegisterSingleton<IDutchPhoneNumberValidator, DutchPhoneNumberValidator>();
+      iocService.LazyConstructAndRegisterSingleton<IEmailValidator, EmailValidator>();
     }
   }
 }

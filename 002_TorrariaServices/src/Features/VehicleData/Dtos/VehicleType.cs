@@ -24,6 +24,7 @@ namespace Torraria.Services.Features.VehicleData.Dtos
         LBT,
         MM,
         VBS,
-        T
+        T,
+        PKW = P
     }
 }

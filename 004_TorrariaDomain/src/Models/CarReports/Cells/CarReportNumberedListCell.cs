@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Torraria.Domain.CarReports.Cells;
 using Torraria.Dto.CarReports;
 
 namespace Torraria.Domain.Models.CarReports.Cells

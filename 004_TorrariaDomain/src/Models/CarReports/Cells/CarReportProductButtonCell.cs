@@ -9,14 +9,15 @@ namespace Torraria.Domain.Models.CarReports.Cells
     public class CarReportProductButtonCell : CarReportSectionCell
     {
         /// <summary>
-        /// Accepts SimpleProductButtonCell, DynamicProductButtonCell or CardProductButtonCell;
-        /// other types throw NotSupportedException.
+        /// Accepts SimpleProductButtonCell, DynamicProductButtonCell, CardProductButtonCell or
+        /// AddToFavouritesButton; other types throw NotSupportedException.
         /// </summary>
         public CarReportProductButtonCell(CarReportCellType carReportCellType)
             : base(carReportCellType)
         {
             if (!(carReportCellType == CarReportCellType.SimpleProductButtonCell ||
-                carReportCellType == CarReportCellType.DynamicProductButtonCell || carReportCellType == CarReportCellType.CardProductButtonCell))
+                carReportCellType == CarReportCellType.DynamicProductButtonCell || carReportCellType == CarReportCellType.CardProductButtonCell ||
+                carReportCellType == CarReportCellType.AddToFavouritesButton))
             {
                 throw new NotSupportedException(string.Format("A `{0}` only supports the types `{1}` or `{2}` or `{3}`.",
                     nameof(CarReportProductButtonCell), "ProductButtonCell", CarReportCellType.DynamicProductButtonCell, CarReportCellType.CardProductButtonCell));

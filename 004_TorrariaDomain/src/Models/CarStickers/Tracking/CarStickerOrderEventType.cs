@@ -10,6 +10,11 @@ namespace Torraria.Domain.Models.CarStickers.Tracking
         InvalidLicensePlateNumber,
         VehicleIsNotEligibleForSticker,
         Successful,
-        Unsuccessful
+        Unsuccessful,
+        Started,
+        LicensePlateNotValid,
+        NotEligible,
+        PurchaseFailed,
+        OrderSucceeded
     }
 }

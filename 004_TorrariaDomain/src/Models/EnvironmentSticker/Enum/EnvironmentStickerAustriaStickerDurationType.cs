@@ -9,5 +9,9 @@ namespace Torraria.Domain.Models.EnvironmentSticker.Enum
         TenDays = 10,
         TwoMonths = 20,
         OneYear = 30,
+        Days10 = TenDays,
+        Months2 = TwoMonths,
+        Year1 = OneYear,
+        NotSelected = None,
     }
 }

@@ -8,5 +8,9 @@ namespace Torraria.Domain.Models.EnvironmentSticker.Enum
         AvoidAnyFines,
         OrderBeforeFivePm,
         WithOverOneHundredThousand,
+        OneActiveDevice,
+        UponPayingFine = AvoidAnyFines,
+        OrderBefore5Pm = OrderBeforeFivePm,
+        Over100KDelivered = WithOverOneHundredThousand,
     }
 }

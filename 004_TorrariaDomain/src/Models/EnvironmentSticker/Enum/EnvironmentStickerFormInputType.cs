@@ -19,6 +19,9 @@ namespace Torraria.Domain.Models.EnvironmentSticker.Enum
         RegistrationCertificateBack,
         AustriaStickerDurationType,
         AustriaStickerStartDate,
-        Description
+        Description,
+        CheckmarkPoints,
+        Address = StreetName,
+        AustriaStartDate = AustriaStickerStartDate
     }
 }

@@ -8,6 +8,7 @@ namespace Torraria.Domain.Models.EnvironmentSticker.Enum
         None,
         Android,
         Ios,
-        NotSupported
+        NotSupported,
+        Unspecified = None
     }
 }

@@ -32,6 +32,25 @@ namespace Torraria.Domain.Models.EnvironmentSticker.Enum
         AustriaPerTenDays,
         AustriaPerMonth,
         AustriaPerTwoMonths,
-        AustriaPerYear
+        AustriaPerYear,
+        German = GermanGreen,
+        Germany = GermanGreen,
+        Austrian = Austria,
+        AustrianCar10Days = AustriaCar10Days,
+        AustrianCar2Months = AustriaCar2Months,
+        AustrianCar1Year = AustriaCar1Year,
+        AustrianMotor10Days = AustriaMotor10Days,
+        AustrianMotor2Months = AustriaMotor2Months,
+        AustrianMotor1Year = AustriaMotor1Year,
+        AustrianMoto10Days = AustriaMotor10Days,
+        AustrianMoto2Months = AustriaMotor2Months,
+        AustrianMoto1Year = AustriaMotor1Year,
+        AustriaAnnullierung = Austria,
+        AustriaTenDaysElectric = AustriaCar10Days,
+        AustriaTwoMonthsElectric = AustriaCar2Months,
+        AustriaOneYearElectric = AustriaCar1Year,
+        AustriaTenDaysMotorVehicle = AustriaMotor10Days,
+        AustriaTwoMonthsMotorVehicle = AustriaMotor2Months,
+        AustriaOneYearMotorVehicle = AustriaMotor1Year
     }
 }

@@ -16,6 +16,7 @@ namespace Torraria.Domain.Models.EnvironmentSticker.Tracking
         ValidationFailed,
         FailedToUploadImages,
         FailedToSendOrderToBackend,
-        SuccessfullySentOrderToBackend
+        SuccessfullySentOrderToBackend,
+        PaymentCompleted
     }
 }

@@ -1,4 +1,5 @@
-using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 using Torraria.Domain.Models.EnvironmentSticker.Enum;
 
 namespace Torraria.Core.Features.EnvironmentSticker.ListItemModels.FormInput

@@ -12,7 +12,7 @@ using Torraria.Domain.Contracts;
 using Torraria.Domain.Models.EnvironmentSticker;
 using Torraria.Domain.Models.EnvironmentSticker.Enum;
 using Torraria.Domain.Models.EnvironmentSticker.Tracking;
-using Torraria.Services.Caching.Contracts;
+using Torraria.Services.Caching;
 using Torraria.Services.Features.EnvironmentSticker.Service;
 using Torraria.Services.Messages.EnvironmentSticker;
 using FluentValidation.Results;

@@ -19,7 +19,6 @@ using Torraria.Domain.Models;
 using Torraria.Domain.Models.EnvironmentSticker;
 using Torraria.Domain.Models.EnvironmentSticker.Enum;
 using Torraria.Services.Extensions;
-using Torraria.Services.Features.CarReports.Service;
 using Torraria.Services.Features.Common.Services;
 using Torraria.Services.Features.VehicleData.Dtos;
 using Torraria.Services.Services.Contracts;

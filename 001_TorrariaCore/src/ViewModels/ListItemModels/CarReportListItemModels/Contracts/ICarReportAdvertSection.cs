@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using MvvmCross.Commands;
 
 namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts
 {
@@ -15,5 +16,12 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contra
         /// Each key can carry several targeting values.
         /// </summary>
         IDictionary<string, IList<string>> CustomTargets { get; }
+
+        string RemoveAdButtonLabel { get; }
+
+        /// <summary>
+        /// Assigned by the report screen after the section is built.
+        /// </summary>
+        IMvxAsyncCommand RemoveAdButtonCommand { get; set; }
     }
 }

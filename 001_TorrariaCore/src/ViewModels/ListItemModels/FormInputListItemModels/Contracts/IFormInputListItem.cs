@@ -13,5 +13,6 @@ namespace Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contra
         string Answer { get; set; }
         bool IsRequired { get; set; }
         string ErrorMessage { get; set; }
+        bool IsAnswered { get; set; }
     }
 }

@@ -18,6 +18,8 @@ namespace Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contra
         /// Run when the return key is pressed, for example to move on or submit.
         /// </summary>
         IMvxAsyncCommand ReturnKeyCommand { get; set; }
+        FormInputSpellCheckingType SpellCheckingType { get; set; }
+        FormInputAutoCorrectionType AutoCorrectionType { get; set; }
     }
 
 }

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using MvvmCross.Plugin.Messenger;
+using Torraria.Core.ViewModels;
+using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
+using Torraria.Core.ViewModels.ListItemModels.Contracts;
+using Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels.Contracts;
+using Torraria.Domain.Contracts;
+using Torraria.Domain.Models.CarLists;
+using Torraria.Domain.Models.CarReports;
+using Torraria.Dto.Payments;
+using Torraria.Services.Messages;
+using Torraria.Services.Services.Contracts;
+using Xunit;
+
+namespace Torraria.Tests.Core
+{
+    [Collection(CoreContainerCollection.Name)]
+    public class CoreRulesTests
+    {
+        [Fact]
+        public async Task CarSearchChecksPlateLooselyWhileTypingAndStrictlyOnSearch()
+        {
+            var search = CoreTestHost.Start().Resolve<CarSearchViewModel>();
+
+            search.LicensePlateNumber = "xx123x";
+            Assert.Equal("XX-123-X", search.LicensePlateNumber);
+            Assert.Equal(string.Empty, search.InputErrorText);
+
+            // Input with a character no plate has is refused and the last good plate stays.
+            search.LicensePlateNumber = "xx12!";
+            Assert.Equal("XX-123-X", search.LicensePlateNumber);
+            Assert.Equal("The license plate contains invalid characters", search.InputErrorText);
+
+            search.LicensePlateNumber = "ab12";
+            await search.SearchCarLicensePlateNumberCommand.ExecuteAsync();
+            Assert.Equal("The license plate is too short", search.InputErrorText);
+
+            // Six letters pass while typing but match no Dutch plate pattern.
+            search.LicensePlateNumber = "abcdef";
+            await search.SearchCarLicensePlateNumberCommand.ExecuteAsync();
+            Assert.Equal("Invalid license plate", search.InputErrorText);
+        }
+
+        [Fact]
+        public async Task MyTorrariaFavouritesShowThreeListsAtMostOrTheEmptyState()
+        {
+            var ioc = CoreTestHost.Start();
+            IList<CarList> lists = Enumerable.Range(1, 5).Select(i => new CarList { Title = $"List {i}", Cars = new List<Car>() }).ToList();
+            ioc.RegisterSingleton(Fake<IConnectivityService>.Create(("get_IsConnected", _ => true)));
+            ioc.RegisterSingleton(Fake<ITorrariaAccountService>.Create());
+            ioc.RegisterSingleton(Fake<ICarListService>.Create(("GetCustomCarLists", _ => lists)));
+
+            var section = ioc.Resolve<IMyTorrariaFavouritesSection>();
+            await section.Initialize();
+
+            Assert.Equal(5, section.SectionCells.Count);
+            Assert.All(section.SectionCells.Take(3), cell => Assert.IsAssignableFrom<IMyTorrariaSectionCarListCell>(cell));
+            Assert.IsAssignableFrom<ISecondaryButtonCell>(section.SectionCells[3]);
+            Assert.IsAssignableFrom<ICarReportSectionProductButtonCell>(section.SectionCells[4]);
+
+            lists = new List<CarList>();
+            await section.Refresh();
+
+            Assert.IsAssignableFrom<IMyTorrariaSectionEmptyStateCell>(Assert.Single(section.SectionCells));
+        }
+
+        [Fact]
+        public async Task DeepLinksGoToParkingAccountOrPaymentByTheirUrl()
+        {
+            var ioc = CoreTestHost.Start();
+            var messenger = ioc.Resolve<IMvxMessenger>();
+            ParkingAccountUpdateMessage parkingUpdate = null;
+            PaymentDeepLinkMessage payment = null;
+            using var parkingToken = messenger.Subscribe<ParkingAccountUpdateMessage>(m => parkingUpdate = m, MvxReference.Strong);
+            using var paymentToken = messenger.Subscribe<PaymentDeepLinkMessage>(m => payment = m, MvxReference.Strong);
+            var orderId = Guid.NewGuid();
+
+            await ioc.Resolve<IDeepLinkService>().DeepLinkUrl("torraria://torraria.example/parkingaccount?status=MandateValid");
+            await ioc.Resolve<IDeepLinkService>().DeepLinkUrl($"torraria://www.torraria.example/premium_report?order_id={orderId}&payment_status={(int)PaymentStatus.Paid}");
+
+            Assert.True(parkingUpdate.HasMandate);
+            Assert.Equal("premium_report", payment.ProductCode);
+            Assert.Equal(orderId, payment.OrderId);
+            Assert.Equal(PaymentStatus.Paid, payment.PaymentStatus);
+        }
+    }
+}
