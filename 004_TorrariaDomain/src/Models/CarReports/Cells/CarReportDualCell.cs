@@ -9,13 +9,14 @@ namespace Torraria.Domain.Models.CarReports.Cells
     public class CarReportDualCell : CarReportSectionCell
     {
         /// <summary>
-        /// Accepts only Dual or CardDual; any other type throws NotSupportedException before the
+        /// Accepts Dual, CardDual or the backend's DualMultiLineCell; any other type throws NotSupportedException before the
         /// object is usable.
         /// </summary>
         public CarReportDualCell(CarReportCellType carReportCellType)
             : base(carReportCellType)
         {
-            if (!(carReportCellType == CarReportCellType.Dual || carReportCellType == CarReportCellType.CardDual))
+            if (!(carReportCellType == CarReportCellType.Dual || carReportCellType == CarReportCellType.CardDual ||
+                carReportCellType == CarReportCellType.DualMultiLineCell))
             {
                 throw new NotSupportedException(string.Format("A `{0}` only supports the types `{1}` or `{2}`.",
                     nameof(CarReportDualCell), nameof(CarReportCellType.Dual), CarReportCellType.CardDual));

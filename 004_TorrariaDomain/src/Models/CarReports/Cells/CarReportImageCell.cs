@@ -9,14 +9,16 @@ namespace Torraria.Domain.Models.CarReports.Cells
     public class CarReportImageCell : CarReportSectionCell
     {
         /// <summary>
-        /// Accepts only ImageCell, NoLabelImageCell or CardImageCell; other types throw
-        /// NotSupportedException.
+        /// Accepts ImageCell, NoLabelImageCell, CardImageCell and the backend's ThumbImageAndTextCell
+        /// and TextImageCell; other types throw NotSupportedException.
         /// </summary>
         public CarReportImageCell(CarReportCellType carReportCellType)
             : base(carReportCellType)
         {
             if (!(carReportCellType == CarReportCellType.ImageCell || carReportCellType == CarReportCellType.NoLabelImageCell ||
-            carReportCellType == CarReportCellType.CardImageCell))
+            carReportCellType == CarReportCellType.CardImageCell ||
+                carReportCellType == CarReportCellType.ThumbImageAndTextCell ||
+                carReportCellType == CarReportCellType.TextImageCell))
             {
                 throw new NotSupportedException(string.Format("A `{0}` only supports the types `{1}`, `{2}` or `{3}`.",
                     nameof(CarReportImageCell), nameof(CarReportCellType.ImageCell), CarReportCellType.NoLabelImageCell, CarReportCellType.CardImageCell));

@@ -9,14 +9,18 @@ namespace Torraria.Domain.Models.CarReports.Cells
     public class CarReportLinkButtonCell : CarReportSectionCell
     {
         /// <summary>
-        /// Accepts LinkButtonCell, BookValueCell, ChampionCheckCell or LinkWithImageCell; anything
+        /// Accepts LinkButtonCell, BookValueCell, ChampionCheckCell, LinkWithImageCell and the
+        /// backend's LinkTextButtonCell, ImageAndLinkButtonCell and GreenLinkButtonCell; anything
         /// else throws NotSupportedException.
         /// </summary>
         public CarReportLinkButtonCell(CarReportCellType carReportCellType)
             : base(carReportCellType)
         {
             if (!(carReportCellType == CarReportCellType.LinkButtonCell || carReportCellType == CarReportCellType.BookValueCell ||
-                  carReportCellType == CarReportCellType.ChampionCheckCell || carReportCellType == CarReportCellType.LinkWithImageCell))
+                  carReportCellType == CarReportCellType.ChampionCheckCell || carReportCellType == CarReportCellType.LinkWithImageCell ||
+                carReportCellType == CarReportCellType.LinkTextButtonCell ||
+                carReportCellType == CarReportCellType.ImageAndLinkButtonCell ||
+                carReportCellType == CarReportCellType.GreenLinkButtonCell))
             {
                 throw new NotSupportedException(string.Format("A `{0}` only supports the types `{1}`, `{2}` or `{3}` or `{4}`.",
                     nameof(CarReportLinkButtonCell), nameof(CarReportCellType.LinkButtonCell), CarReportCellType.BookValueCell,

@@ -9,12 +9,15 @@ namespace Torraria.Domain.Models.CarReports.Cells
     public class CarReportRatingCell : CarReportSectionCell
     {
         /// <summary>
-        /// Accepts only RatingCell or CardRatingCell; other types throw NotSupportedException.
+        /// Accepts RatingCell, CardRatingCell and the backend's AppRatingCell and FeatureRatingCell;
+        /// other types throw NotSupportedException.
         /// </summary>
         public CarReportRatingCell(CarReportCellType carReportCellType)
             : base(carReportCellType)
         {
-            if (!(carReportCellType == CarReportCellType.RatingCell || carReportCellType == CarReportCellType.CardRatingCell))
+            if (!(carReportCellType == CarReportCellType.RatingCell || carReportCellType == CarReportCellType.CardRatingCell ||
+                carReportCellType == CarReportCellType.AppRatingCell ||
+                carReportCellType == CarReportCellType.FeatureRatingCell))
             {
                 throw new NotSupportedException(string.Format("A `CarReportRatingCell` only supports the types `{0}` or `{1}`.",
                         CarReportCellType.RatingCell, CarReportCellType.CardRatingCell));
