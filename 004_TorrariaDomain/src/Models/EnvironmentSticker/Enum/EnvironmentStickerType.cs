@@ -17,7 +17,7 @@ namespace Torraria.Domain.Models.EnvironmentSticker.Enum
         AustriaMotor2Months = 45,
         AustriaMotor1Year = 46,
         Switzerland = Swiss,
-        NotSupported,
+        NotSupported = 47,
         FrenchCritAir2,
         Tunnel,
         SimplonPass,
