@@ -10,6 +10,7 @@ using Com.Briritro.Opensdk.Utils;
 using Java.Lang;
 using System;
 using AdView = Com.Briritro.Opensdk.AdView;
+using AdSize = Android.Gms.Ads.AdSize;
 
 namespace Torraria.Droid
 {
@@ -108,9 +109,8 @@ namespace Torraria.Droid
         public void OnAdRequestFailed(AdView p0, ResultCode p1)
         {
             Clog.D(Clog.MediationLogTag, "ANBanner failed to load: " + p1?.ToString());
-            // The BririTro result code is cast straight to an int and passed on as the mediation
-            // error code.
-            _listener?.OnAdFailedToLoad((int)p1);
+            // The BririTro result code's ordinal is passed on as the mediation error code.
+            _listener?.OnAdFailedToLoad(p1.Ordinal());
         }
 
         public void OnDestroy()

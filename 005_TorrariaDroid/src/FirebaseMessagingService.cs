@@ -52,7 +52,7 @@ namespace Torraria.Droid
                     // android_notification entry itself.
                     foreach (var data in message?.Data)
                     {
-                        var update = new PushNotificationUpdate(data.Key, data.Value, isInForeground);
+                        var update = new PushNotificationUpdate(data.Key, data.Value, isInForeground, notificationClicked: false);
                         notificationHandlerService.HandleNotificationUpdate(update);
                     }
                 }

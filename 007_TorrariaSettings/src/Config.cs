@@ -645,13 +645,14 @@ namespace Torraria.Settings
         #endregion
 
         /// <summary>
-        /// These indexes are tab positions and run 0 to 4 without gaps. Reordering the tabs means
-        /// renumbering them together.
+        /// These indexes are the positions in the tab bar: Search 0, Automarkt 1, Profile 2, MyCar 3,
+        /// Notifications 4. Reordering the tabs means renumbering them together. Parking has no tab,
+        /// so its index selects none.
         /// </summary>
         public static readonly int TabIndexSearch = 0;
-        public static readonly int TabIndexProfile = 1;
-        public static readonly int TabIndexMyCar = 2;
-        public static readonly int TabIndexParking = 3;
+        public static readonly int TabIndexProfile = 2;
+        public static readonly int TabIndexMyCar = 3;
+        public static readonly int TabIndexParking = -1;
         public static readonly int TabIndexNotifications = 4;
 
         /// <summary>

@@ -136,6 +136,9 @@ namespace Android.Views
 
 		public Animations.Animation Animation { get; private set; }
 
+		// The layout resource the view was inflated from (API 29); 0 for views made in code.
+		public int SourceLayoutResId { get; internal set; }
+
 		public bool IsAttachedToWindow { get; private set; }
 
 		// No window system: views have no token to pass to the input method.
@@ -530,7 +533,7 @@ namespace Android.Views
 		// No layout files: every layout is an empty FrameLayout; attached, the root is handed back as Android does.
 		public virtual View Inflate (int resource, ViewGroup root, bool attachToRoot)
 		{
-			var view = new FrameLayout (Context);
+			var view = new FrameLayout (Context) { SourceLayoutResId = resource };
 			if (root == null)
 				return view;
 			view.LayoutParameters = new ViewGroup.LayoutParams (ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);

@@ -75,6 +75,9 @@ namespace Java.Lang
 		protected Enum (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
+
+		// A JNI call: with no Java side it answers the default.
+		public int Ordinal () => 0;
 	}
 
 	public sealed class Boolean : Object

@@ -1,3 +1,4 @@
+using Torraria.Core.Features.Automarkt.ViewModels;
 using Torraria.Core.Services.Contracts;
 using Torraria.Domain.Contracts;
 using Torraria.Services.Messages;
@@ -32,7 +33,7 @@ namespace Torraria.Core.ViewModels
             MyTorrariaViewModel myTorrariaViewModel,
             AlertsViewModel alertsViewModel,
             MyCarViewModel myCarViewModel,
-            ParkingViewModel parkingViewModel) : base(mvxLogProvider, mvxNavigationService)
+            AutomarktViewModel automarktViewModel) : base(mvxLogProvider, mvxNavigationService)
         {
             _preferencesCache = preferencesCache;
             _mvxMainThreadDispatcher = mvxMainThreadDispatcher;
@@ -42,7 +43,7 @@ namespace Torraria.Core.ViewModels
             MyTorrariaViewModel = myTorrariaViewModel;
             AlertsViewModel = alertsViewModel;
             MyCarViewModel = myCarViewModel;
-            ParkingViewModel = parkingViewModel;
+            AutomarktViewModel = automarktViewModel;
 
             // Closing this root also finishes the hosting activity.
             FinishActivityOnClose = true;
@@ -96,7 +97,7 @@ namespace Torraria.Core.ViewModels
         public MyTorrariaViewModel MyTorrariaViewModel { get; }
         public AlertsViewModel AlertsViewModel { get; }
         public MyCarViewModel MyCarViewModel { get; }
-        public ParkingViewModel ParkingViewModel { get; }
+        public AutomarktViewModel AutomarktViewModel { get; }
 
         private async Task ShowInitialViewModels()
         {
@@ -106,7 +107,7 @@ namespace Torraria.Core.ViewModels
                 NavigationService.Navigate(CarSearchViewModel),
                 NavigationService.Navigate(MyTorrariaViewModel),
                 NavigationService.Navigate(MyCarViewModel),
-                NavigationService.Navigate(ParkingViewModel),
+                NavigationService.Navigate(AutomarktViewModel),
                 NavigationService.Navigate(AlertsViewModel)
             );
         }
@@ -118,7 +119,7 @@ namespace Torraria.Core.ViewModels
                 MyTorrariaViewModel.Initialize(),
                 MyCarViewModel.Initialize(),
                 AlertsViewModel.Initialize(),
-                ParkingViewModel.Initialize()
+                AutomarktViewModel.Initialize()
             );
         }
 

@@ -11,5 +11,8 @@ namespace Torraria.Domain.Models
         Purchased = Premium,
         Saved = Mycar,
         NotSaved = Free,
+        Fault = 3,
+        Last = 4,
+        PendingFault = 5,
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using Android.Widget;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 using Torraria.Droid.Helpers;
 using MvvmCross.Binding;
 using MvvmCross.Binding.Bindings.Target;

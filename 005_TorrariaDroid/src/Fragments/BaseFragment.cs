@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Views;
 using AndroidX.AppCompat.Widget;
-using Torraria.Core.Services.Messenger;
 using Torraria.Core.ViewModels;
 using Torraria.Core.ViewModels.Contracts;
 using Torraria.Droid.Converters;

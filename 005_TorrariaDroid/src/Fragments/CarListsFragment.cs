@@ -3,7 +3,6 @@ using Android.OS;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using Torraria.Core.ViewModels;
-using Torraria.Droid.Features.MyCars.CarLists.Controls;
 using Torraria.Droid.Views;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Presenters.Attributes;

@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager.Widget;
 using Torraria.Core;
-using Torraria.Core.Enums;
 using Torraria.Core.ViewModels.CarReports;
 using Torraria.Droid.Converters;
 using Torraria.Droid.Extensions;

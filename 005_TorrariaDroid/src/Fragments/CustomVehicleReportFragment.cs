@@ -1,7 +1,6 @@
 using Android.Views;
 using Torraria.Core.ViewModels.CustomVehicleReports;
 using MvvmCross.Commands;
-using Torraria.Droid.Features.MyCars.CustomVehicleReports.Controls;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using Torraria.Core.ViewModels;
 using Torraria.Droid.Views;

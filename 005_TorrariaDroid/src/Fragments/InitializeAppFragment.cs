@@ -4,7 +4,6 @@ using Android.Widget;
 using FFImageLoading.Views;
 using Torraria.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using Torraria.Droid.Services;
 using SkiaSharp.Views.Android;
 
 namespace Torraria.Droid.Fragments

@@ -1,5 +1,4 @@
 using AndroidX.RecyclerView.Widget;
-using Torraria.Droid.Features.MyCars.CustomVehicleReports.ReportConfigurationControls;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using Torraria.Core.ViewModels;
 using Torraria.Core.ViewModels.ReportConfiguration;

@@ -14,7 +14,6 @@ using Torraria.Core.ViewModels.Contracts;
 using Torraria.Droid.Converters;
 using Torraria.Droid.Features.Automarkt.AutomarktAdverts.Fragments;
 using Torraria.Droid.Helpers;
-using Torraria.Droid.Services;
 using Torraria.Droid.Views;
 using Google.Android.Material.BottomNavigation;
 using MvvmCross.Binding.BindingContext;

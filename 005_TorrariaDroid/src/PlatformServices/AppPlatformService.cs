@@ -17,8 +17,8 @@ namespace Torraria.Droid.PlatformServices
     public class AppPlatformService : IAppPlatform
     {
         /// <summary>
-        /// Config numbers the tabs Search, Profile, MyCar, Parking, Notifications; the Android tab
-        /// bar has its own menu ids and no parking tab, so that index selects nothing.
+        /// The tab bar's menu id for each Config tab index; there is no parking tab, so that index
+        /// selects nothing.
         /// </summary>
         private static readonly Dictionary<int, int> TabMenuIds = new Dictionary<int, int>
         {

@@ -512,6 +512,8 @@ namespace Torraria.Droid
             public const int vp_slider = 0x7f09015b;
             public const int widthNoParking = 0x7f09015c;
             public const int widthParking = 0x7f09015d;
+            public const int close_onboarding_button = 0x7f09015e;
+            public const int warningIcon = 0x7f09015f;
         }
 
         public static class Layout
@@ -717,6 +719,9 @@ namespace Torraria.Droid
             public const int view_picker_date_calendar = 0x7f0b00c6;
             public const int view_picker_date_spinner = 0x7f0b00c7;
             public const int view_product_promotion_list_item_cell = 0x7f0b00c8;
+            public const int MainActivity = 0x7f0b00c9;
+            public const int cell_expandable = 0x7f0b00ca;
+            public const int fragment_onboarding = 0x7f0b00cb;
         }
 
         public static class Menu

@@ -1,5 +1,6 @@
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
 
 namespace Torraria.Droid.TemplateSelectors

@@ -1,6 +1,7 @@
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 
 namespace Torraria.Droid.TemplateSelectors
 {

@@ -9,6 +9,11 @@ namespace Torraria.Dto.CarReports
         Advertisement = 1,
         BuyPremium = 2,
         TorrariaBanner = 3,
-        NoImage = 4
+        NoImage = 4,
+        Normal = 5,
+        Danger = 6,
+        Warning = 7,
+        Water = 8,
+        Heating = 9
     }
 }

@@ -19,7 +19,7 @@ namespace MvvmCross.Converters
 
     public abstract class MvxValueConverter<TFrom, TTo> : IMvxValueConverter
     {
-        object IMvxValueConverter.Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
             => Fits<TFrom>(value) ? Convert((TFrom)value, targetType, parameter, culture) : MvxBindingConstant.UnsetValue;
 
         object IMvxValueConverter.ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

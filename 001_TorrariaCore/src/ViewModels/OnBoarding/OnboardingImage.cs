@@ -9,6 +9,10 @@ namespace Torraria.Core.ViewModels.OnBoarding
         Premium,
         MyTorraria,
         Parking,
-        Notifications
+        Notifications,
+        Map,
+        UnicornAndElf,
+        Garages,
+        Skateboarding
     }
 }

@@ -7,7 +7,6 @@ using Android.Widget;
 using Android.Views;
 
 using Torraria.Droid.Views;
-using Torraria.Droid.Views.Attributes;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
 using Torraria.Droid.Views.CarReport.ListCells;
 using Torraria.Droid.Bindings;

@@ -6,7 +6,6 @@ namespace Torraria.Droid.Views.CarReport.Cells
 	using Android.Util;
 	using Android.Widget;
 	using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-	using Torraria.Core.ViewModels.Main;
 	using Torraria.Droid.Converters;
 	using MvvmCross;
 	using MvvmCross.Binding.BindingContext;

@@ -6,7 +6,6 @@ using FFImageLoading.Cross;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
 using Torraria.Droid.Extensions;
 using Torraria.Droid.Helpers;
-using Torraria.Droid.Views.Base;
 using Torraria.Dto;
 using MvvmCross.Binding.BindingContext;
 using Button = Android.Widget.Button;

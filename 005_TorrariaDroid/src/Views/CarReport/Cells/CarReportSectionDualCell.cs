@@ -50,12 +50,12 @@ namespace Torraria.Droid.Views.CarReport.Cells
                 firstLayout.Visibility = Android.Views.ViewStates.Gone;
                 firstIconXml.Visibility = Android.Views.ViewStates.Visible;
 
-                set.Bind(firstIconImage).For(v => v.Image).To(vm => vm.FirstIcon).WithConversion<TorrariaIconValueConverter>();
+                set.Bind(firstIconImage).For("Image").To(vm => vm.FirstIcon).WithConversion<TorrariaIconValueConverter>();
                 set.Bind(firstLabel).To(vm => vm.FirstLabel);
                 set.Bind(firstValue).To(vm => vm.FirstValue);
                 // Tapping the first column opens its description dialog only in this branch; with
                 // an image URL the first column gets no click binding.
-                set.Bind(firstIconXml).For(v => v.Click).To(vm => vm.FirstCell.DescriptionDialogCommand);
+                set.Bind(firstIconXml).For("Click").To(vm => vm.FirstCell.DescriptionDialogCommand);
             }
             else
             {
@@ -67,10 +67,10 @@ namespace Torraria.Droid.Views.CarReport.Cells
                 set.Bind(firstIcon).For(v => v.ImagePath).To(vm => vm.FirstImageUrl);
             }
 
-            set.Bind(secondIcon).For(v => v.Image).To(vm => vm.SecondIcon).WithConversion<TorrariaIconValueConverter>();
+            set.Bind(secondIcon).For("Image").To(vm => vm.SecondIcon).WithConversion<TorrariaIconValueConverter>();
             set.Bind(secondLabel).To(vm => vm.SecondLabel);
             set.Bind(secondValue).To(vm => vm.SecondValue);
-            set.Bind(secondLayout).For(v => v.Click).To(vm => vm.SecondCell.DescriptionDialogCommand);
+            set.Bind(secondLayout).For("Click").To(vm => vm.SecondCell.DescriptionDialogCommand);
 
             // Colours are set after Apply, so they are applied once and do not follow later
             // changes to the section type or premium flag.

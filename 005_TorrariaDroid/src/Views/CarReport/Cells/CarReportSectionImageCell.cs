@@ -4,8 +4,6 @@ using Android.Views;
 using Android.Widget;
 using Torraria.Core;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Domain.Entities.CarReport;
-using Torraria.Domain.Enums;
 using Torraria.Droid.Extensions;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding;

@@ -8,7 +8,6 @@ using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using FFImageLoading.Cross;
 using Torraria.Droid.Extensions;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Enums;
 using Torraria.Droid.Converters;
 
 namespace Torraria.Droid.Views.CarReport.Cells

@@ -5,8 +5,6 @@ namespace Torraria.Droid.Views.CarReport.Cells
 	using Android.Widget;
 	using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
 	using Torraria.Droid.Extensions;
-	using Torraria.Droid.Renderer.Navigation;
-	using Torraria.Droid.Renderer.Page;
 	using Torraria.Dto.CarReports;
 	using MvvmCross;
 	using MvvmCross.Binding.BindingContext;

@@ -6,7 +6,6 @@ using MvvmCross.Binding.BindingContext;
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using Torraria.Droid.Extensions;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
-using Torraria.Enums;
 using Torraria.Droid.Converters;
 
 namespace Torraria.Droid.Views.CarReport.Cells

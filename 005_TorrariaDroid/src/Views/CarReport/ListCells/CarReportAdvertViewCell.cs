@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Android.Content;
 using Android.Gms.Ads;
 using Android.Runtime;
@@ -39,6 +40,14 @@ namespace Torraria.Droid.Views.CarReport.ListCells
             if (string.IsNullOrEmpty(adUnitId)) return;
             SetupAdvert(adUnitId);
         }
+
+        /// <summary>
+        /// Keeps the targeting the report sends with the advert (for example my_car_make); the
+        /// AdRequest this cell builds has no custom targeting to carry it.
+        /// </summary>
+        public IDictionary<string, IList<string>> CustomTargets { get; private set; }
+
+        public void SetAdvertCustomTargets(IDictionary<string, IList<string>> customTargets) => CustomTargets = customTargets;
 
         private void SetupAdvert(string adUnitId)
         {

@@ -55,7 +55,7 @@ namespace Torraria.Droid.Views.CarReport.ListCells
             {
                 // The null-conditional gives a null ad unit id once the listener has been
                 // disposed.
-                analyticsService.TrackEvent(new CarReportAdvertClickEvent(_adView?.AdUnitId));
+                analyticsService.TrackEvent(new CarReportAdvertClickEvent(_adView?.AdUnitId, null));
             }
         }
     }

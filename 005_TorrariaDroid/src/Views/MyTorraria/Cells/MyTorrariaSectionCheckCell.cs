@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Util;
 using Android.Widget;
-using Torraria.Core.Models;
 using Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels.Contracts;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;

@@ -6,6 +6,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Enums
     public enum DatePickerStyleTypes
     {
         Calendar = 0,
-        Wheels = 1
+        Wheels = 1,
+        Spinner = Wheels
     }
 }

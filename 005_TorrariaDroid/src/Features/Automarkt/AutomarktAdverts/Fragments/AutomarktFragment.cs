@@ -65,9 +65,8 @@ namespace Torraria.Droid.Features.Automarkt.AutomarktAdverts.Fragments
 
         private async Task LoadMoreAdvertsAsync()
         {
-            // The new page is appended to the current list and the search is run again instead of
-            // reusing the cached one.
-            await this._viewModel.LoadMoreAdverts(useCachedSearch: false, clearAdverts: false);
+            // The new page is appended to the current list.
+            await this._viewModel.LoadMoreAdverts(startFromPageZero: false, refreshCache: false);
         }
     }
 }

@@ -2,7 +2,6 @@ using Android.Content;
 using AndroidX.RecyclerView.Widget;
 using Torraria.Core.Features.Automarkt.ViewModels;
 using Torraria.Droid.TemplateSelectors;
-using Torraria.Droid.ViewHolders;
 
 
 namespace Torraria.Droid.Features.Automarkt.AutomarktAdverts.TemplateSelectors

@@ -3,6 +3,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels;
+using Torraria.Core.ViewModels.ListItemModels.FormInputListItemModels.Contracts;
 using Torraria.Droid.Features.Common.Views;
 using Torraria.Droid.Helpers;
 using System;

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Views;
+
+using Torraria.Core.Services.Contracts;
+using Torraria.Core.ViewModels;
+
+using MvvmCross;
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+
+using Newtonsoft.Json;
+
+namespace Torraria.Droid.Activities
+{
+    /// <summary>
+    /// The launcher, in which the app start runs, and the host of MainViewModel: every fragment
+    /// presented for MainViewModel goes into its content_frame or flatContentFrameLayout. SingleTop
+    /// keeps the one instance when a tapped notification opens it again.
+    /// </summary>
+    [MvxActivityPresentation]
+    [Activity(
+        MainLauncher = true,
+        Theme = "@style/AppTheme",
+        LaunchMode = LaunchMode.SingleTop,
+        ScreenOrientation = ScreenOrientation.Portrait,
+        WindowSoftInputMode = SoftInput.AdjustPan)]
+    public class MainActivity : BaseActivity<MainViewModel>
+    {
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            // The layout must provide content_frame and flatContentFrameLayout.
+            SetContentView(Resource.Layout.MainActivity);
+            CacheNotificationData(Intent);
+        }
+
+        protected override void OnNewIntent(Intent intent)
+        {
+            base.OnNewIntent(intent);
+            // The app has started already, so the tapped notification is handled at once.
+            if (CacheNotificationData(intent))
+                Mvx.IoCProvider.Resolve<INotificationHandlerService>().HandleCachedNotification();
+        }
+
+        /// <summary>
+        /// A tapped notification opens this activity with its data (see FirebaseMessagingService);
+        /// the data waits until the app start has finished.
+        /// </summary>
+        private static bool CacheNotificationData(Intent intent)
+        {
+            var json = intent?.GetStringExtra("NotificationData");
+            if (json == null) return false;
+            Mvx.IoCProvider.Resolve<INotificationHandlerService>()
+                .CacheNotificationForAfterAppStartup(JsonConvert.DeserializeObject<Dictionary<string, string>>(json));
+            return true;
+        }
+    }
+}
