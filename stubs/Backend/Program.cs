@@ -239,7 +239,8 @@ namespace Torraria.Backend
                 Delete(c, p.Account);
                 return new VerifyDeleteTorrariaAccountResponseDto { IsSuccess = true };
             });
-            On("GET", "/api/GetMyTorrariaAccount", c => AccountDto(c.SignedIn));
+            // The app asks for the account on every start, signed in or not, and reads no account (null) as signed out.
+            On("GET", "/api/GetMyTorrariaAccount", c => c.Account is { } account ? AccountDto(account) : null);
 
             // The older password accounts (IAuthenticationApi).
             On("POST", "/api/CreateMyTorrariaAccount", c =>

@@ -79,7 +79,7 @@ namespace Torraria.Device
                 Instrumentation.CallApplicationOnCreate(application);
                 Instrumentation.StartActivitySync(new Intent(application, launcherType));
                 return null;
-            }, TimeSpan.Zero, TimeSpan.FromSeconds(30));
+            }, TimeSpan.Zero, TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(30));
 
             string line;
             while ((line = Console.In.ReadLine()) != null)
@@ -88,9 +88,9 @@ namespace Torraria.Device
                 if (line.Length == 0 || line.StartsWith("#")) continue;
                 var parts = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
                 var verb = parts[0].ToLowerInvariant();
-                var least = TimeSpan.Zero;
-                if (verb == "wait") least = TimeSpan.FromSeconds(parts.Length > 1 && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var s) ? s : 0);
-                Run(screenOut, line, () => Act(verb, parts.Skip(1).ToArray(), line), least, least + TimeSpan.FromSeconds(verb == "wait" ? 30 : 10));
+                var wait = verb == "wait";
+                var least = TimeSpan.FromSeconds(wait && parts.Length > 1 && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var s) ? s : 0);
+                Run(screenOut, line, () => Act(verb, parts.Skip(1).ToArray(), line), least, least + TimeSpan.FromSeconds(wait ? 10 : 3), least + TimeSpan.FromSeconds(wait ? 30 : 10));
             }
 
             screenOut.Flush();
@@ -99,7 +99,7 @@ namespace Torraria.Device
         }
 
         /// <summary>Does one action on the UI thread, waits until the app is idle and prints the screen.</summary>
-        private static void Run(TextWriter output, string line, Func<string> action, TimeSpan least, TimeSpan most)
+        private static void Run(TextWriter output, string line, Func<string> action, TimeSpan least, TimeSpan settle, TimeSpan most)
         {
             string problem;
             try
@@ -112,7 +112,7 @@ namespace Torraria.Device
                 Console.Error.WriteLine(ex);
             }
 
-            var screen = WaitUntilIdle(least, most);
+            var screen = WaitUntilIdle(least, settle, most);
             output.WriteLine($"> {line}");
             if (problem != null) output.WriteLine($"! {problem}");
             output.Write(screen);
@@ -121,8 +121,11 @@ namespace Torraria.Device
             lock (Events) Events.RemoveRange(0, Math.Min(_eventsShown, Events.Count));
         }
 
-        /// <summary>Idle: no request on the network, no loading indicator, and the screen unchanged for 300 ms.</summary>
-        private static string WaitUntilIdle(TimeSpan least, TimeSpan most)
+        /// <summary>
+        /// Idle: for 300 ms no change on the screen, no loading indicator, and (until settle: work that never ends,
+        /// such as polling, is waited for no longer) no request on the network and no background work.
+        /// </summary>
+        private static string WaitUntilIdle(TimeSpan least, TimeSpan settle, TimeSpan most)
         {
             var clock = Stopwatch.StartNew();
             var last = Read().ToString();
@@ -131,18 +134,28 @@ namespace Torraria.Device
             {
                 Thread.Sleep(50);
                 var now = Read().ToString();
-                if (now != last || Stopwatch.GetTimestamp() - Interlocked.Read(ref _lastChange) < Stopwatch.Frequency * 3 / 10)
+                var working = Volatile.Read(ref _httpInFlight) > 0 || BusyWorkers() > 0 || Stopwatch.GetTimestamp() - Interlocked.Read(ref _lastChange) < Stopwatch.Frequency * 3 / 10;
+                var busy = UserDialogs.IsLoading || (working && clock.Elapsed < settle);
+                if (now != last || busy)
                 {
                     last = now;
                     stableSince = clock.Elapsed;
                 }
-
-                var busy = Volatile.Read(ref _httpInFlight) > 0 || UserDialogs.IsLoading;
-                if (Environment.GetEnvironmentVariable("DEVICE_DEBUG") != null) Console.Error.WriteLine($"{clock.ElapsedMilliseconds} http={_httpInFlight} pending={ThreadPool.PendingWorkItemCount} done={ThreadPool.CompletedWorkItemCount} threads={ThreadPool.ThreadCount} changed={now != last}");
-                if (!busy && clock.Elapsed >= least && clock.Elapsed - stableSince >= TimeSpan.FromMilliseconds(300)) break;
+                else if (clock.Elapsed >= least && clock.Elapsed - stableSince >= TimeSpan.FromMilliseconds(300))
+                {
+                    break;
+                }
             }
 
             return Read().ToString();
+        }
+
+        /// <summary>Thread-pool threads running work now (the app's background work; this program runs none).</summary>
+        private static int BusyWorkers()
+        {
+            ThreadPool.GetMaxThreads(out var max, out _);
+            ThreadPool.GetAvailableThreads(out var available, out _);
+            return max - available;
         }
 
         /// <summary>The screen now; a view the app changes off the UI thread while it is read means reading again.</summary>

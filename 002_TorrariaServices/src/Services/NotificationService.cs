@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
+using Newtonsoft.Json;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models.Notifications;
 using Torraria.Dto.PushNotifications;
@@ -32,14 +33,23 @@ namespace Torraria.Services.Services
         }
 
         /// <summary>
-        /// A failed fetch gives an empty list, which is not cached.
+        /// A failed fetch gives an empty list, which is not cached. A refresh stores (and so
+        /// announces) the fetched list only when it differs from the cached one, so the list
+        /// rebuild a cache update starts, which refreshes again, does not loop.
         /// </summary>
         public async Task<IList<Notification>> GetNotifications(bool refresh = false, bool failSilently = false)
         {
-            var getOrFetch = await _cache.GetOrFetch(Config.NotificationsCacheKey,
-                () => _notificationClient.GetNotifications(failSilently),
-                refresh,
-                Config.HoursNotificationsCached).ConfigureAwait(false);
+            var getOrFetch = refresh
+                ? new GetOrFetchResponse<List<NotificationDto>>(false, await _notificationClient.GetNotifications(failSilently).ConfigureAwait(false))
+                : await _cache.GetOrFetch(Config.NotificationsCacheKey,
+                    () => _notificationClient.GetNotifications(failSilently),
+                    false,
+                    Config.HoursNotificationsCached).ConfigureAwait(false);
+
+            if (refresh && JsonConvert.SerializeObject(getOrFetch.Result) != JsonConvert.SerializeObject(_cache.TryGet<List<NotificationDto>>(Config.NotificationsCacheKey).Value))
+            {
+                _cache.Insert(Config.NotificationsCacheKey, getOrFetch.Result, Config.HoursNotificationsCached);
+            }
 
             var notifications = _mapper.Map<IList<Notification>>(getOrFetch.Result ?? new List<NotificationDto>());
 
