@@ -14,6 +14,7 @@ using Torraria.Droid;
 using Torraria.Droid.Activities;
 using Torraria.Droid.Fragments;
 using Torraria.Tests.Core;
+using Xablu.WebApiClient;
 using Xunit;
 
 namespace Torraria.Tests.Droid
@@ -40,6 +41,9 @@ namespace Torraria.Tests.Droid
             listener.Stop();
             Environment.SetEnvironmentVariable("TORRARIA_API_BASE_URL", $"http://127.0.0.1:{port}/api/");
             Environment.SetEnvironmentVariable("TORRARIA_APP_DATA", Directory.CreateTempSubdirectory("torraria-droid-tests").FullName);
+            // The tabs load their data when shown; without a backend every call fails after its
+            // retries, which the test waits out.
+            WebApiClientFactory.RetryBaseDelay = TimeSpan.FromMilliseconds(10);
 
             var instrumentation = new Instrumentation();
             var application = new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
