@@ -10,7 +10,7 @@
 //   TORRARIA_FUNCTIONS_BASE_URL=http://127.0.0.1:5080/api/      TORRARIA_STICKER_ORDER_BASE_URL=http://127.0.0.1:5080/api/
 //   CLOUDINARY_UPLOAD_URL=http://127.0.0.1:5080/v1_1/YOUR_CLOUD_NAME/image/upload   (read by stubs/CloudinaryDotNet)
 // Verification codes for accounts are printed on this program's console.
-// TEST ONLY: TORRARIA_BACKEND_TEST_FILE, see Store.
+// No voucher is valid and payments stay unpaid (see Store.TestVouchers).
 using System;
 using System.Collections.Generic;
 using System.IO;

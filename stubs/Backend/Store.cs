@@ -100,21 +100,11 @@ namespace Torraria.Backend
         public readonly List<ProductDto> Products = Data.Load<List<ProductDto>>("products.json");
 
         /// <summary>
-        /// TEST ONLY: TORRARIA_BACKEND_TEST_FILE names a JSON file {"vouchers": [...], "paid_parking_mandates": true}
-        /// that a test writes for its own run. Without it no voucher is valid and every payment stays open.
+        /// Empty: no voucher is valid and every parking mandate stays pending. Only a test's own
+        /// call, in the same process, may add a voucher or mark mandates paid.
         /// </summary>
         public readonly HashSet<string> TestVouchers = new(StringComparer.OrdinalIgnoreCase);
-        public readonly bool TestPaidMandates;
-
-        public Store()
-        {
-            var file = Environment.GetEnvironmentVariable("TORRARIA_BACKEND_TEST_FILE");
-            if (string.IsNullOrEmpty(file)) return;
-            var test = JsonConvert.DeserializeAnonymousType(File.ReadAllText(file), new { vouchers = new string[0], paid_parking_mandates = false });
-            TestVouchers.UnionWith(test.vouchers ?? new string[0]);
-            TestPaidMandates = test.paid_parking_mandates;
-            Console.WriteLine($"[backend] TEST FILE {file}: {TestVouchers.Count} voucher(s), paid parking mandates: {TestPaidMandates}");
-        }
+        public bool TestPaidMandates;
 
         public ProductDto Product(Guid id) => Products.FirstOrDefault(p => p.Id == id);
         public ProductDto Product(string code) => Products.FirstOrDefault(p => p.Code == code);
