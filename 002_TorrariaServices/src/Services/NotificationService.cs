@@ -39,21 +39,29 @@ namespace Torraria.Services.Services
         /// </summary>
         public async Task<IList<Notification>> GetNotifications(bool refresh = false, bool failSilently = false)
         {
-            var getOrFetch = refresh
-                ? new GetOrFetchResponse<List<NotificationDto>>(false, await _notificationClient.GetNotifications(failSilently).ConfigureAwait(false))
-                : await _cache.GetOrFetch(Config.NotificationsCacheKey,
+            List<NotificationDto> result;
+            bool fetched = true;
+            if (refresh)
+            {
+                result = await _notificationClient.GetNotifications(failSilently).ConfigureAwait(false);
+                if (JsonConvert.SerializeObject(result) != JsonConvert.SerializeObject(_cache.TryGet<List<NotificationDto>>(Config.NotificationsCacheKey).Value))
+                {
+                    _cache.Insert(Config.NotificationsCacheKey, result, Config.HoursNotificationsCached);
+                }
+            }
+            else
+            {
+                var getOrFetch = await _cache.GetOrFetch(Config.NotificationsCacheKey,
                     () => _notificationClient.GetNotifications(failSilently),
                     false,
                     Config.HoursNotificationsCached).ConfigureAwait(false);
-
-            if (refresh && JsonConvert.SerializeObject(getOrFetch.Result) != JsonConvert.SerializeObject(_cache.TryGet<List<NotificationDto>>(Config.NotificationsCacheKey).Value))
-            {
-                _cache.Insert(Config.NotificationsCacheKey, getOrFetch.Result, Config.HoursNotificationsCached);
+                result = getOrFetch.Result;
+                fetched = !getOrFetch.ReturnedFromCache;
             }
 
-            var notifications = _mapper.Map<IList<Notification>>(getOrFetch.Result ?? new List<NotificationDto>());
+            var notifications = _mapper.Map<IList<Notification>>(result ?? new List<NotificationDto>());
 
-            if (!getOrFetch.ReturnedFromCache)
+            if (fetched)
             {
                 _preferencesCache.Insert(Config.NewNotificationsCountCacheKey, notifications.Count(n => !n.IsRead));
             }
