@@ -94,7 +94,7 @@ namespace Torraria.Backend
         public Vehicle Vehicle(string plate) => Vehicles.Find(plate) ?? throw new Refusal(404, "Kenteken niet gevonden.");
     }
 
-    static class Program
+    static partial class Program
     {
         static readonly object Done = new Dictionary<string, object>();
 
