@@ -286,12 +286,15 @@ namespace Torraria.Core.ViewModels
             _viewAppeared = true;
             RefreshDrawerView();
             UpdateDrawerTimer();
+            // Parking shows over the tabs, not as one: appearing selects it, so its spots load.
+            TabSelected();
         }
 
         public override void ViewDisappeared()
         {
             _viewAppeared = false;
             UpdateDrawerTimer();
+            TabUnSelected();
         }
 
         public override async Task OnTabSelected()

@@ -16,6 +16,7 @@ namespace Torraria.Droid.Fragments
     /// Parking map screen with an address search box and a suggestions panel; it forwards the
     /// fragment lifecycle to the map view, which Android MapView requires.
     /// </summary>
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.content_frame, true, AddToBackStack = true, EnterAnimation = Resource.Animation.abc_fade_in, ExitAnimation = Resource.Animation.abc_fade_out)]
     public class ParkingFragment : BaseFragment<ParkingViewModel>
     {
         public override int FragmentLayoutID => Resource.Layout.fragment_parking;

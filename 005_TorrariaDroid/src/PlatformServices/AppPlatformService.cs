@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.App;
+using MvvmCross;
+using MvvmCross.Navigation;
+using Torraria.Core.ViewModels;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models;
 using Torraria.Droid.Fragments;
@@ -38,6 +41,8 @@ namespace Torraria.Droid.PlatformServices
 
         public Task NavigateToTab(int index)
         {
+            // The bottom bar has no parking tab: parking shows over the tabs instead.
+            if (index == Config.TabIndexParking) return Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<ParkingViewModel>();
             return TabMenuIds.TryGetValue(index, out var menuId) ? TabsRootFragment.SetSelectedTab(menuId) : Task.CompletedTask;
         }
 

@@ -4,8 +4,12 @@
 // awaited, as views show while their view model loads) and hands an MvxViewModelRequest to the IMvxViewPresenter
 // registered in the container (without one, navigation still prepares and initializes, and answers true).
 // Navigate with a result waits until the view model is closed: Close(viewModel, result) gives the result,
-// Close(viewModel) or the view going away gives the default. Navigate(path) knows no routes here and answers false.
+// Close(viewModel) or the view going away gives the default. Navigate(path) goes to the view model whose route
+// (an assembly's [MvxNavigation(typeof(ViewModel), regex)], read from the loaded assemblies) matches the whole path,
+// calling Prepare() only, as a route carries no parameter; no matching route answers false.
 using System;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using MvvmCross.IoC;
 using MvvmCross.Presenters;
@@ -60,6 +64,10 @@ namespace MvvmCross.Navigation
 
         public Task<bool> Navigate(string path)
         {
+            var route = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetCustomAttributes(typeof(MvxNavigationAttribute), false))
+                .Cast<MvxNavigationAttribute>().FirstOrDefault(r => Regex.IsMatch(path ?? "", $"^(?:{r.UriRegex})$", RegexOptions.IgnoreCase));
+            if (route != null)
+                return Show((IMvxViewModel)Load(route.ViewModelOrFacade), null, null, false);
             Console.Error.WriteLine($"[Navigation] no route for '{path}'");
             return Task.FromResult(false);
         }
@@ -87,11 +95,9 @@ namespace MvvmCross.Navigation
             }
         }
 
-        private TViewModel Load<TViewModel>() where TViewModel : IMvxViewModel
-        {
-            var type = typeof(TViewModel);
-            return (TViewModel)(Ioc.CanResolve(type) ? Ioc.Resolve(type) : Ioc.IoCConstruct(type));
-        }
+        private TViewModel Load<TViewModel>() where TViewModel : IMvxViewModel => (TViewModel)Load(typeof(TViewModel));
+
+        private object Load(Type type) => Ioc.CanResolve(type) ? Ioc.Resolve(type) : Ioc.IoCConstruct(type);
 
         private async Task<TResult> ShowForResult<TResult>(IMvxViewModelResult<TResult> viewModel, Action prepareWithParameter, object parameter, bool hasParameter)
         {
@@ -131,5 +137,23 @@ namespace MvvmCross.Navigation
 
         private Task<bool> CloseView(IMvxViewModel viewModel)
             => Ioc.TryResolve<IMvxViewPresenter>(out var presenter) ? presenter.Close(viewModel) : Task.FromResult(true);
+    }
+}
+
+namespace MvvmCross.ViewModels
+{
+    /// <summary>A route: a path matching the regex (whole) navigates to the view model.</summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public class MvxNavigationAttribute : Attribute
+    {
+        public MvxNavigationAttribute(Type viewModelOrFacade, string uriRegex)
+        {
+            ViewModelOrFacade = viewModelOrFacade;
+            UriRegex = uriRegex;
+        }
+
+        public Type ViewModelOrFacade { get; }
+
+        public string UriRegex { get; }
     }
 }
