@@ -722,6 +722,7 @@ namespace Torraria.Droid
             public const int MainActivity = 0x7f0b00c9;
             public const int cell_expandable = 0x7f0b00ca;
             public const int fragment_onboarding = 0x7f0b00cb;
+            public const int cell_newsarticle = 0x7f0b0f16;
         }
 
         public static class Menu
