@@ -162,6 +162,9 @@ namespace Torraria.Droid
 
         public static class Id
         {
+            // IconTitleDisclosureSubtitleView looks these two up by their compiled values.
+            public const int disclosure_title_text = 2131297144;
+            public const int disclosure_subtitle_text = 2131297073;
             public const int BundlePromotionTitleTextView = 0x7f090000;
             public const int BundlePromtionsLayout = 0x7f090001;
             public const int CarReportSectionModal = 0x7f090002;
