@@ -71,11 +71,12 @@ namespace Torraria.Backend
             .Select(s => { var copy = JsonConvert.DeserializeObject<UluParkingSpotDto>(JsonConvert.SerializeObject(s)); copy.DistanceFromVehicle = Math.Round(Distance(lat, lon, Lat(s), Lon(s))); return copy; })
             .Where(s => radius <= 0 || s.DistanceFromVehicle <= radius).OrderBy(s => s.DistanceFromVehicle).ToList();
 
-        /// <summary>Spots whose address or area matches every word of the query.</summary>
+        /// <summary>Spots whose address or area matches every word of the query, or whose selling point (pole) number starts with it.</summary>
         public static List<UluParkingSpotDto> Search(string query)
         {
             var words = (query ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
-            return Spots.Where(s => words.Length > 0 && words.All(w => (s.Location + " " + s.Area?.AreaDesc).Contains(w, StringComparison.OrdinalIgnoreCase))).ToList();
+            return Spots.Where(s => words.Length > 0 && (words.All(w => (s.Location + " " + s.Area?.AreaDesc).Contains(w, StringComparison.OrdinalIgnoreCase))
+                                                         || words.Length == 1 && words[0].All(char.IsDigit) && s.SellingPointId.ToString().StartsWith(words[0]))).ToList();
         }
 
         public static double Lat(UluParkingSpotDto s) => double.Parse(s.Latitude, CultureInfo.InvariantCulture);

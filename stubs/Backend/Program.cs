@@ -97,6 +97,7 @@ namespace Torraria.Backend
     static partial class Program
     {
         static readonly object Done = new Dictionary<string, object>();
+        static readonly List<NewsArticle> News = Data.Load<List<NewsArticle>>("news.json");
 
         static string NewToken() => Convert.ToHexString(RandomNumberGenerator.GetBytes(24)).ToLowerInvariant();
         static string Hash(string password) => Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(password ?? "")));
@@ -135,6 +136,8 @@ namespace Torraria.Backend
             MapParking(On);
             MapMarket(On);
             MapPages(app, store);
+            MapPush(On);
+            MapGeocoder(On);
 
             Console.WriteLine($"Torraria backend stand-in on http://127.0.0.1:{port} (API under /api/, PDF under /kenteken/)");
             app.Run();
@@ -438,6 +441,7 @@ namespace Torraria.Backend
             {
                 var v = c.Vehicle(c.Q("licensePlateNumber"));
                 if (!c.Data.VehicleSubscriptions.Contains(v.Plate)) c.Data.VehicleSubscriptions.Add(v.Plate);
+                SendPush(c.Device, $"{v.Make} {v.Model} ({v.Plate.ToUpperInvariant()})", $"Je volgt dit voertuig. De APK is geldig tot {v.ApkExpiry:d-M-yyyy}.", v.Plate);
                 return Done;
             });
             On("DELETE", "/api/DeleteVehicleSubscription", c => { c.Data.VehicleSubscriptions.Remove(Plates.Normalize(c.Q("licensePlateNumber"))); return Done; });
@@ -449,14 +453,16 @@ namespace Torraria.Backend
             On("PUT", "/api/UpdateNotificationAsRead", c => { var n = Note(c); n.IsRead = n.IsSeen = true; return Done; });
             On("PUT", "/api/UpdateAllNotificationsAsRead", c => { c.Data.Notifications.ForEach(n => n.IsRead = n.IsSeen = true); return Done; });
 
-            On("POST", "/api/GetNewsArticles", c => new GetNewsArticlesResponseDto
+            // The articles of data/news.json in the request's language (its first part) for its platform, newest first.
+            On("POST", "/api/GetNewsArticles", c =>
             {
-                IsSuccessful = true,
-                NewsArticles = new List<NewsArticleDto>
+                var r = c.Body<GetNewsArticlesRequestDto>();
+                return new GetNewsArticlesResponseDto
                 {
-                    new() { Id = new Guid("0e850000-0000-4000-8000-000000000001"), Title = "Nieuw: de kilometercheck", Description = "Controleer of de kilometerstand van een occasion klopt.", Language = "nl-NL", CreatedDate = new DateTime(2025, 5, 1), RequestFeedback = true },
-                    new() { Id = new Guid("0e850000-0000-4000-8000-000000000002"), Title = "Parkeren met de app", Description = "Start en stop je parkeeractie waar je ook bent.", Language = "nl-NL", CreatedDate = new DateTime(2025, 4, 2), AppNavigationUrl = "Parking", AppNavigationText = "Naar parkeren" }
-                }
+                    IsSuccessful = true,
+                    NewsArticles = News.Where(a => a.Language.Split('-')[0] == r.Language?.Split('-')[0] && a.Platforms.Contains(r.Platform, StringComparer.OrdinalIgnoreCase))
+                        .OrderByDescending(a => a.CreatedDate).ToList<NewsArticleDto>()
+                };
             });
             On("POST", "/api/UserRatingFeedback", c =>
             {
@@ -770,8 +776,14 @@ namespace Torraria.Backend
                         ? Results.Content($"<html><body><h1>Betalen (stand-in)</h1><p>{order.Product.Name} {order.Plate}: {Reports.Euro(order.Product.Price)}</p><p>Deze stand-in neemt geen betalingen aan; de bestelling blijft onbetaald ({order.Status}).</p></body></html>", "text/html")
                         : Results.NotFound();
             });
+            // The page links back to the app (CreateUluPaymentRegistrationRequestDto's callback) with the mandate's status.
             app.MapGet("/mandate/{id:guid}", (Guid id) =>
-                Results.Content("<html><body><h1>Betaalmachtiging parkeren (stand-in)</h1><p>Deze stand-in neemt geen machtigingen aan; de machtiging blijft in afwachting.</p></body></html>", "text/html"));
+            {
+                string status;
+                lock (store) status = store.Accounts.FirstOrDefault(a => a.Id == id)?.Data.MandateStatus == "paid" ? "MandateValid" : "pending";
+                return Results.Content("<html><body><h1>Betaalmachtiging parkeren (stand-in)</h1><p>Deze stand-in neemt geen machtigingen aan; de machtiging blijft in afwachting.</p>"
+                                       + $"<p><a href=\"{CreateUluPaymentRegistrationRequestDto.TorrariaCallbackUrl}?status={status}\">Terug naar de app</a></p></body></html>", "text/html");
+            });
 
             // Cloudinary's upload API as stubs/CloudinaryDotNet calls it (multipart: file, public_id, tags, ...); the image is kept and served back.
             var images = new Dictionary<string, (byte[] Bytes, string Type)>();

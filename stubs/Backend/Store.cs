@@ -11,6 +11,7 @@ using Torraria.Dto.CustomReportConfigurations;
 using Torraria.Dto.DeviceRegistration;
 using Torraria.Dto.KilometerCheck;
 using Torraria.Dto.MarketValuation;
+using Torraria.Dto.NewsFeed;
 using Torraria.Dto.Orders;
 using Torraria.Dto.Parking.UluDtos;
 using Torraria.Dto.Parking;
@@ -73,6 +74,7 @@ namespace Torraria.Backend
         public UserData Data = new();
         public AzureNotificationHubRegistrationRequestDto Push;
         public bool PushDisabled;
+        public List<Dictionary<string, string>> Pushes = new();   // pushes the hub sent, waiting for the device (Push.cs)
         public Pending Pending;
     }
 
@@ -142,6 +144,12 @@ namespace Torraria.Backend
             var vehicle = Vehicles.Find(plate);
             if (vehicle != null && data.Premium.All(c => c.LicensePlateNumber != vehicle.Plate)) data.Premium.Insert(0, vehicle.Car(data));
         }
+    }
+
+    /// <summary>A news article of data/news.json with the platforms it is shown on.</summary>
+    sealed class NewsArticle : NewsArticleDto
+    {
+        [JsonProperty("platforms")] public string[] Platforms = Array.Empty<string>();
     }
 
     static class Data

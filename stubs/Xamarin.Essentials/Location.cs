@@ -2,7 +2,8 @@
 // formula, Geolocation, Geocoding and Permissions.
 // The device position comes from Geolocation.LocationSource; by default that reads the environment variable
 // TORRARIA_DEVICE_LOCATION ("lat,lon", invariant decimals) and gives null (no fix) when it is unset.
-// There is no geocoder on this machine: Geocoding answers with no results.
+// There is no geocoding service here: Geocoding asks the geocoder stand-in at TORRARIA_GEOCODER_URL (the backend
+// stand-in's /geocode, answering from its parking spots' addresses); unset, or for a reverse lookup, it finds nothing.
 // Permissions answer from Permissions.StatusSource (permission type -> status); by default a device that grants them.
 using System;
 using System.Collections.Generic;
@@ -102,7 +103,16 @@ namespace Xamarin.Essentials
 
     public static class Geocoding
     {
-        public static Task<IEnumerable<Location>> GetLocationsAsync(string address) => Task.FromResult(Enumerable.Empty<Location>());
+        private static readonly System.Net.Http.HttpClient Http = new System.Net.Http.HttpClient();
+
+        public static async Task<IEnumerable<Location>> GetLocationsAsync(string address)
+        {
+            var geocoder = Environment.GetEnvironmentVariable("TORRARIA_GEOCODER_URL");
+            if (string.IsNullOrEmpty(geocoder)) return Enumerable.Empty<Location>();
+            using var found = System.Text.Json.JsonDocument.Parse(await Http.GetStringAsync($"{geocoder}?address={Uri.EscapeDataString(address ?? "")}"));
+            return found.RootElement.EnumerateArray()
+                .Select(place => new Location(place.GetProperty("latitude").GetDouble(), place.GetProperty("longitude").GetDouble())).ToList();
+        }
 
         public static Task<IEnumerable<Placemark>> GetPlacemarksAsync(double latitude, double longitude) => Task.FromResult(Enumerable.Empty<Placemark>());
     }

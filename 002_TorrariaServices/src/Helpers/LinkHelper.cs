@@ -7,9 +7,9 @@ namespace Torraria.Services.Helpers
     {
         public static string GetCarReportLinkLicensePlateNumber(string link)
         {
-            // Assumes the plate is the first six characters after the prefix; a shorter remainder
+            // Assumes the plate is the first six characters after the web or app link prefix; a shorter remainder
             // throws ArgumentOutOfRangeException.
-            return link.Replace("https://torraria.example/kenteken/", string.Empty).Substring(0, 6);
+            return link.Replace("https://torraria.example/kenteken/", string.Empty).Replace(Config.TorrariaCarReportDeepLinkPrefix, string.Empty).Substring(0, 6);
         }
 
         /// <summary>
