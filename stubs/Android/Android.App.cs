@@ -75,6 +75,11 @@ namespace Android.App
 		}
 
 		public string [] Actions { get; }
+
+		public string [] Categories { get; set; }
+
+		// The scheme of the links that the activity takes.
+		public string DataScheme { get; set; }
 	}
 
 	public class Application : Context

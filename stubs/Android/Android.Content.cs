@@ -73,10 +73,31 @@ namespace Android.Content
 
 	public class Intent : Java.Lang.Object
 	{
+		public const string ActionView = "android.intent.action.VIEW";
+		public const string CategoryDefault = "android.intent.category.DEFAULT";
+		public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
+
 		public Intent (Context packageContext, Type type)
 		{
 			ComponentType = type;
 		}
+
+		public Intent (string action, Android.Net.Uri uri)
+		{
+			Action = action;
+			Data = uri;
+		}
+
+		public Intent (string action, Android.Net.Uri uri, Context packageContext, Type type) : this (action, uri)
+		{
+			ComponentType = type;
+		}
+
+		public string Action { get; }
+
+		public Android.Net.Uri Data { get; }
+
+		public string DataString => Data?.ToString ();
 
 		// The activity class the intent names.
 		internal Type ComponentType { get; }

@@ -16,6 +16,10 @@ namespace Android.Util
 
 	public interface IAttributeSet : IJavaObject, Java.Interop.IJavaPeerable
 	{
+		int AttributeCount { get; }
+		string GetAttributeName (int index);
+		string GetAttributeValue (int index);
+		string GetAttributeValue (string namespaceUri, string attribute);
 	}
 
 	public class AndroidException : Java.Lang.Throwable

@@ -154,6 +154,8 @@ namespace Android.Views
 
 		public event EventHandler Click;
 
+		public event EventHandler<LongClickEventArgs> LongClick;
+
 		public event EventHandler<FocusChangeEventArgs> FocusChange;
 
 		public static View Inflate (Context context, int resource, ViewGroup root)
@@ -167,6 +169,27 @@ namespace Android.Views
 			var handler = Click;
 			handler?.Invoke (this, EventArgs.Empty);
 			return handler != null;
+		}
+
+		// Raises LongClick as a long press does; answers whether a handler took it.
+		public virtual bool PerformLongClick ()
+		{
+			var handler = LongClick;
+			if (handler == null)
+				return false;
+			var args = new LongClickEventArgs (true);
+			handler (this, args);
+			return args.Handled;
+		}
+
+		public class LongClickEventArgs : EventArgs
+		{
+			public LongClickEventArgs (bool handled)
+			{
+				Handled = handled;
+			}
+
+			public bool Handled { get; set; }
 		}
 
 		public bool RequestFocus ()
@@ -213,10 +236,15 @@ namespace Android.Views
 		{
 		}
 
+		// Inside a layout read from its file, only the views it holds are found (null for another id), as on Android;
+		// under a layout with no file, the view is made the first time its id is looked up.
 		public T FindViewById<T> (int id) where T : View
 		{
-			if (Find (id) is T found)
+			var view = Find (id);
+			if (view is T found)
 				return found;
+			if (InLayoutFile)
+				return view == null ? null : throw new InvalidCastException ($"{view.GetType ().Name} cannot be cast to {typeof (T).Name}");
 			if (lookedUp != null && lookedUp.TryGetValue (id, out var kept) && kept is T keptView)
 				return keptView;
 			var created = Create<T> (Context);
@@ -241,18 +269,32 @@ namespace Android.Views
 			return null;
 		}
 
+		// Set on the root of a layout read from its file.
+		internal bool FromLayoutFile { get; set; }
+
+		// Whether the nearest inflated layout around this view was read from a file.
+		bool InLayoutFile {
+			get {
+				for (View v = this; v != null; v = v.Parent)
+					if (v.SourceLayoutResId != 0 || v.FromLayoutFile)
+						return v.FromLayoutFile;
+				return false;
+			}
+		}
+
+		internal static T Create<T> (Context context) where T : View => (T) Create (typeof (T), context, null);
+
 		// Creates a view as layout inflation does, with the (Context, IAttributeSet) constructor, or else (Context).
-		internal static T Create<T> (Context context) where T : View
+		internal static View Create (Type type, Context context, IAttributeSet attrs)
 		{
-			var type = typeof (T);
 			var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 			var withAttrs = type.GetConstructor (flags, null, new [] { typeof (Context), typeof (IAttributeSet) }, null);
 			try {
 				if (withAttrs != null)
-					return (T) withAttrs.Invoke (new object [] { context, null });
+					return (View) withAttrs.Invoke (new object [] { context, attrs });
 				var plain = type.GetConstructor (flags, null, new [] { typeof (Context) }, null)
 					?? throw new InvalidOperationException (type + " has no (Context) or (Context, IAttributeSet) constructor");
-				return (T) plain.Invoke (new object [] { context });
+				return (View) plain.Invoke (new object [] { context });
 			} catch (TargetInvocationException e) {
 				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
 				throw;
@@ -514,12 +556,26 @@ namespace Android.Views
 
 	public class LayoutInflater : Java.Lang.Object
 	{
+		const string AndroidNs = "http://schemas.android.com/apk/res/android";
+
 		protected LayoutInflater (Context context)
 		{
 			Context = context;
 		}
 
 		public virtual Context Context { get; }
+
+		// Makes an element's view instead of the inflater (null: the inflater makes it), as Android's Factory2.
+		public interface IFactory2
+		{
+			View OnCreateView (View parent, string name, Context context, IAttributeSet attrs);
+		}
+
+		public IFactory2 Factory2 { get; private set; }
+
+		public void SetFactory2 (IFactory2 factory) => Factory2 = factory;
+
+		public virtual LayoutInflater CloneInContext (Context newContext) => new LayoutInflater (newContext);
 
 		public static LayoutInflater From (Context context)
 		{
@@ -530,10 +586,25 @@ namespace Android.Views
 
 		public virtual View Inflate (int resource, ViewGroup root) => Inflate (resource, root, root != null);
 
-		// No layout files: every layout is an empty FrameLayout; attached, the root is handed back as Android does.
+		// Reads the layout's file; a layout with no file is an empty FrameLayout. Attached, the root is handed back.
 		public virtual View Inflate (int resource, ViewGroup root, bool attachToRoot)
 		{
-			var view = new FrameLayout (Context) { SourceLayoutResId = resource };
+			var file = ResourceTable.FileOf ("layout", resource);
+			View view;
+			if (file == null) {
+				view = new FrameLayout (Context);
+			} else {
+				var element = System.Xml.Linq.XDocument.Load (file).Root;
+				if (element.Name.LocalName == "merge") {
+					InflateChildren (element, root ?? throw new InflateException ("<merge /> needs a root to attach to"));
+					return root;
+				}
+				view = CreateViewFromTag (root, element);
+				view.FromLayoutFile = true;
+				if (view is ViewGroup group)
+					InflateChildren (element, group);
+			}
+			view.SourceLayoutResId = resource;
 			if (root == null)
 				return view;
 			view.LayoutParameters = new ViewGroup.LayoutParams (ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
@@ -542,17 +613,81 @@ namespace Android.Views
 			root.AddView (view);
 			return root;
 		}
+
+		void InflateChildren (System.Xml.Linq.XElement element, ViewGroup parent)
+		{
+			foreach (var child in element.Elements ()) {
+				if (child.Name.LocalName == "include") {
+					Inflate (ResourceTable.Reference (child.Attribute ("layout")?.Value), parent, true);
+					continue;
+				}
+				var view = CreateViewFromTag (parent, child);
+				parent.AddView (view);
+				if (view is ViewGroup group)
+					InflateChildren (child, group);
+			}
+		}
+
+		View CreateViewFromTag (View parent, System.Xml.Linq.XElement element)
+		{
+			var attrs = new XmlAttributeSet (element);
+			var name = element.Name.LocalName == "view" ? element.Attribute ("class")?.Value : element.Name.LocalName;
+			var view = Factory2?.OnCreateView (parent, name, Context, attrs) ?? CreateView (name, null, attrs);
+			var id = ResourceTable.Reference (attrs.GetAttributeValue (AndroidNs, "id"));
+			if (id != 0)
+				view.Id = id;
+			switch (attrs.GetAttributeValue (AndroidNs, "visibility")) {
+			case "gone": view.Visibility = ViewStates.Gone; break;
+			case "invisible": view.Visibility = ViewStates.Invisible; break;
+			}
+			if (view is TextView text) {
+				if (attrs.GetAttributeValue (AndroidNs, "text") is string value)
+					text.Text = value;
+				if (attrs.GetAttributeValue (AndroidNs, "hint") is string hint)
+					text.Hint = hint;
+			}
+			return view;
+		}
+
+		// Makes the view of an element name through its (Context, IAttributeSet) constructor.
+		public View CreateView (string name, string prefix, IAttributeSet attrs)
+		{
+			var type = ResourceTable.ViewType (prefix + name);
+			if (!typeof (View).IsAssignableFrom (type))
+				throw new InflateException (type + " is no view");
+			return View.Create (type, Context, attrs);
+		}
+	}
+
+	public class InflateException : Java.Lang.RuntimeException
+	{
+		public InflateException (string message) : base (message)
+		{
+		}
 	}
 
 	public class MenuInflater : Java.Lang.Object
 	{
+		readonly Context context;
+
 		public MenuInflater (Context context)
 		{
+			this.context = context;
 		}
 
-		// No menu files: the items appear when they are looked up (IMenu.FindItem).
+		// Adds the items of the menu's file; a menu with no file gets its items as they are looked up (IMenu.FindItem).
 		public virtual void Inflate (int menuRes, IMenu menu)
 		{
+			var file = ResourceTable.FileOf ("menu", menuRes);
+			if (file == null || !(menu is Menu items))
+				return;
+			foreach (var element in System.Xml.Linq.XDocument.Load (file).Root.Descendants ().Where (e => e.Name.LocalName == "item")) {
+				var attrs = new XmlAttributeSet (element);
+				var item = items.Add (ResourceTable.Reference (attrs.GetAttributeValue ("http://schemas.android.com/apk/res/android", "id")),
+					attrs.GetAttributeValue ("http://schemas.android.com/apk/res/android", "title") ?? "");
+				if (attrs.GetAttributeValue ("http://schemas.android.com/apk/res-auto", "actionViewClass") is string actionView)
+					item.SetActionView (View.Create (ResourceTable.ViewType (actionView), context, null));
+			}
 		}
 	}
 
@@ -581,11 +716,21 @@ namespace Android.Views
 	internal sealed class Menu : Java.Lang.Object, IMenu
 	{
 		readonly List<IMenuItem> items = new List<IMenuItem> ();
+		bool fromFile;
+
+		// An item of a menu file; once a file has filled the menu, FindItem finds only its items, as on Android.
+		internal IMenuItem Add (int id, string title)
+		{
+			fromFile = true;
+			var item = new MenuItem (id).SetTitle (title);
+			items.Add (item);
+			return item;
+		}
 
 		public IMenuItem FindItem (int id)
 		{
 			var item = items.FirstOrDefault (i => i.ItemId == id);
-			if (item == null)
+			if (item == null && !fromFile)
 				items.Add (item = new MenuItem (id));
 			return item;
 		}

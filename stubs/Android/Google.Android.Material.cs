@@ -34,7 +34,7 @@ namespace Google.Android.Material.BottomNavigation
 
 		public event EventHandler<NavigationItemSelectedEventArgs> NavigationItemSelected;
 
-		// No menu files: the items appear as the app looks them up by id.
+		// The items of the inflated menu file; with no file, they appear as the app looks them up by id.
 		public IMenu Menu => menu;
 
 		public ColorStateList ItemIconTintList { get; set; }
@@ -43,8 +43,13 @@ namespace Google.Android.Material.BottomNavigation
 
 		public int LabelVisibilityMode { get; set; } = BottomNavigation.LabelVisibilityMode.LabelVisibilityAuto;
 
+		// Adds the menu file's items, each with its item view (found by the item's id), as the bar does on Android.
 		public void InflateMenu (int resId)
 		{
+			var before = menu.Size ();
+			new MenuInflater (Context).Inflate (resId, menu);
+			for (var i = before; i < menu.Size (); i++)
+				AddView (new BottomNavigationItemView (Context) { Id = menu.GetItem (i).ItemId });
 		}
 
 		// Until a tab is picked the first item is the selected one.

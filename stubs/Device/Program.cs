@@ -2,7 +2,9 @@
 // as Android does (the [Application] class of Torraria.Droid, then the activity marked MainLauncher, through the
 // stand-in's Instrumentation), prints the screen as text (see Screen.cs) and then reads one action a line from
 // standard input, acting on the views as a finger would and printing the screen again once the app is idle:
-//   tap <id>               tap a view (or a bottom-bar / toolbar / options menu item) by its Resource.Id name
+//   tap <id>[#n]           tap a view (or a bottom-bar / toolbar / options menu item) by its Resource.Id name; #n: the
+//                          n-th view with that id on the screen (0-based, as printed; without it, the last)
+//   hold <id>[#n]          long-press a view; hold <list> <index>: long-press an item of a list
 //   type <id> <text>       type text into a field (replacing what it holds); on a date field, pick that date (yyyy-mm-dd)
 //   submit <id>            the keyboard's action key (done/search) on a field
 //   pick <id> <index>      pick an item of a list, a page of a pager, a tab or a bottom-bar item
@@ -10,6 +12,7 @@
 //   answer <ok|cancel|index|text...>   answer the open dialog (alert, confirm, prompt, action sheet)
 //   back                   the back key
 //   wait [seconds]         let async work finish (at least that long)
+//   open <url>             open a link: a VIEW intent to the app's activity that takes the link's scheme
 // Lines starting with # are comments. It ends at the end of the input. The app's own console output goes to
 // standard error, so standard output holds only the screens. Nothing of the app's logic is here.
 using System;
@@ -51,6 +54,7 @@ namespace Torraria.Device
         private static readonly Instrumentation Instrumentation = new Instrumentation();
         private static int _httpInFlight;
         private static long _lastChange;
+        private static Type[] _appTypes;
         private static int _eventsShown;
 
         public static int Main()
@@ -59,7 +63,7 @@ namespace Torraria.Device
             Console.SetOut(Console.Error);
 
             var app = Assembly.Load("Torraria.Droid");
-            var types = app.GetTypes();
+            var types = _appTypes = app.GetTypes();
             var applicationType = types.SingleOrDefault(t => t.GetCustomAttribute<ApplicationAttribute>() != null && typeof(Application).IsAssignableFrom(t));
             var launcherType = types.SingleOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             if (applicationType == null || launcherType == null)
@@ -272,8 +276,12 @@ namespace Torraria.Device
             lock (Dialogs)
                 if (Dialogs.Count > 0) return "a dialog is open: answer it (or back) first";
             if (name == null) return $"{verb} needs a view id";
+            var hash = name.IndexOf('#');
+            var nth = hash < 0 ? -1 : int.TryParse(name.Substring(hash + 1), out var n) && n >= 0 ? n : int.MaxValue;
+            if (hash >= 0) name = name.Substring(0, hash);
             var id = Screen.IdOf(name) ?? (int.TryParse(name.Replace("0x", ""), NumberStyles.HexNumber, null, out var hex) ? hex : 0);
-            var view = screen.Views.LastOrDefault(v => v.Id == id && id != 0);
+            var same = screen.Views.Where(v => v.Id == id && id != 0).ToList();
+            var view = nth < 0 ? same.LastOrDefault() : same.ElementAtOrDefault(nth);
             var menuItem = screen.MenuItems.LastOrDefault(m => m.Item.ItemId == id && id != 0);
             switch (verb)
             {
@@ -289,6 +297,21 @@ namespace Torraria.Device
                             ? null : $"no view or menu item {name} on the screen";
                     if (view.Visibility != ViewStates.Visible || !view.Enabled) return $"{name} is not tappable (hidden or disabled)";
                     return view.PerformClick() ? null : $"{name} did nothing (no tap handler)";
+                case "hold":
+                    if (view is RecyclerView heldList && args.Length > 1)
+                        return int.TryParse(args[1], out var held) && heldList.GetChildAt(held) is View cell
+                            ? cell.PerformLongClick() ? null : $"item {held} of {name} did nothing (no long-press handler)"
+                            : $"{name} has no item {args[1]}";
+                    if (view == null) return $"no view {name} on the screen";
+                    return view.PerformLongClick() ? null : $"{name} did nothing (no long-press handler)";
+                case "open":
+                    var url = line.Substring(line.IndexOf(' ') + 1).Trim();
+                    var scheme = url.Split(':')[0];
+                    var opener = _appTypes.FirstOrDefault(t => t.GetCustomAttributes<IntentFilterAttribute>()
+                        .Any(f => f.Actions.Contains(Intent.ActionView) && string.Equals(f.DataScheme, scheme, StringComparison.OrdinalIgnoreCase)));
+                    if (opener == null) return $"no activity of the app opens {scheme} links";
+                    Instrumentation.StartActivitySync(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url), Application.Context, opener));
+                    return null;
                 case "type":
                     var text = args.Length > 1 ? args[1] : "";
                     if (view != null && DateDialogOf(view) is DatePickerDialog picker)
@@ -351,7 +374,7 @@ namespace Torraria.Device
                     }
 
                 default:
-                    return $"unknown action {verb} (tap, type, submit, pick, pull, answer, back, wait)";
+                    return $"unknown action {verb} (tap, hold, type, submit, pick, pull, answer, back, wait, open)";
             }
         }
 

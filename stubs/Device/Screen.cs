@@ -1,13 +1,16 @@
 // The device's part of the Android host stand-in: what is on the screen, as text. It reads the current activity's
-// window (the views the app looked up, by their Resource.Id name), the fragment each frame shows (only the shown page
-// of a pager), open dialog fragments, the items of lists, pagers, tabs and menus, and the dialogs, toasts and
-// browser/share requests the device has caught. Read it while holding MvxAndroidViewPresenter.UiLock.
+// window (the views with an id, by their Resource.Id or layout name, and views showing a text), the fragment each
+// frame shows (only the shown page of a pager), open dialog fragments, the items of lists (each with its texts, then
+// the views with an id inside it), pagers, tabs and menus, and the dialogs, toasts and browser/share requests the
+// device has caught. An id shown more than once is numbered from the second on (name#1, name#2...). Read it while
+// holding MvxAndroidViewPresenter.UiLock.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using Android.Content.Res;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
@@ -28,6 +31,7 @@ namespace Torraria.Device
         private static readonly Dictionary<string, int> Ids = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         private readonly StringBuilder _text = new StringBuilder();
         private Dictionary<View, Fragment> _fragmentViews;
+        private readonly Dictionary<int, int> _shown = new Dictionary<int, int>();
 
         /// <summary>The views shown, in the order printed (an id looked up later on the screen wins).</summary>
         public List<View> Views { get; } = new List<View>();
@@ -54,9 +58,11 @@ namespace Torraria.Device
             Add(typeof(global::Android.Resource.Id), "android:");
         }
 
-        public static string NameOf(int id) => IdNames.TryGetValue(id, out var name) ? name : id == 0 ? "-" : "0x" + id.ToString("x");
+        public static string NameOf(int id)
+            => IdNames.TryGetValue(id, out var name) ? name : ResourceTable.NameOf("id", id) ?? (id == 0 ? "-" : "0x" + id.ToString("x"));
 
-        public static int? IdOf(string name) => Ids.TryGetValue(name, out var id) ? id : null;
+        public static int? IdOf(string name)
+            => Ids.TryGetValue(name, out var id) ? id : ResourceTable.GetId("id", name) is var given && given != 0 ? given : null;
 
         public static Screen Read(MvxAndroidViewPresenter presenter, IEnumerable<string> notes)
         {
@@ -97,7 +103,7 @@ namespace Torraria.Device
 
         private void Line(int depth, string text) => _text.Append(' ', depth * 2).AppendLine(text);
 
-        private void Walk(View view, int depth)
+        private void Walk(View view, int depth, bool inItem = false)
         {
             if (_fragmentViews.TryGetValue(view, out var fragment))
             {
@@ -110,20 +116,47 @@ namespace Torraria.Device
                 // The window's content frame, the same on every screen.
             }
             else if (view.Id != 0 || view is BottomNavigationView || view is TabLayout || view is ViewPager || view is RecyclerView
-                || (view is TextView t && !string.IsNullOrEmpty(t.Text)))
+                || (!inItem && view is TextView t && !string.IsNullOrEmpty(t.Text)))
             {
                 Views.Add(view);
-                Line(depth, Describe(view, depth + 1));
+                Line(depth, Describe(view));
                 depth++;
             }
 
-            if (view.Visibility != ViewStates.Visible || !(view is ViewGroup group) || view is RecyclerView) return;
-            for (var i = 0; i < group.ChildCount; i++) Walk(group.GetChildAt(i), depth);
+            if (view.Visibility != ViewStates.Visible || !(view is ViewGroup group)) return;
+            if (view is RecyclerView recycler)
+            {
+                WalkItems(recycler, depth);
+                return;
+            }
+
+            for (var i = 0; i < group.ChildCount; i++) Walk(group.GetChildAt(i), depth, inItem);
         }
 
-        private string Describe(View view, int itemDepth)
+        /// <summary>Each item (up to 30) with the texts it shows, then the views with an id inside it.</summary>
+        private void WalkItems(RecyclerView recycler, int depth)
         {
-            var line = new StringBuilder($"{NameOf(view.Id)} {view.GetType().Name}");
+            const int Shown = 30;
+            var count = recycler.GetAdapter()?.ItemCount ?? 0;
+            for (var i = 0; i < Math.Min(count, Shown); i++)
+            {
+                var cell = recycler.GetChildAt(i);
+                var texts = Texts(cell).ToList();
+                var item = (recycler.GetAdapter() as IMvxRecyclerAdapter)?.GetItem(i);
+                var description = texts.Count > 0 ? string.Join(" | ", texts.Select(Quote)) : Readable(item);
+                Line(depth, $"[{i}] {(item == null ? "" : item.GetType().Name + ": ")}{Cut(description, 160)}");
+                if (cell is ViewGroup group)
+                    for (var c = 0; c < group.ChildCount; c++) Walk(group.GetChildAt(c), depth + 1, true);
+            }
+
+            if (count > Shown) Line(depth, $"... {count - Shown} more");
+        }
+
+        private string Describe(View view)
+        {
+            var seen = view.Id == 0 ? 0 : _shown.TryGetValue(view.Id, out var before) ? before + 1 : 0;
+            if (view.Id != 0) _shown[view.Id] = seen;
+            var line = new StringBuilder($"{NameOf(view.Id)}{(seen > 0 ? "#" + seen : "")} {view.GetType().Name}");
             var text = Property<string>(view, "Text") ?? Property<string>(view, "Title") ?? Property<string>(view, "Query");
             if (!string.IsNullOrEmpty(text)) line.Append(' ').Append(Quote(text));
             if (view is TextView { Hint: { Length: > 0 } hint } && string.IsNullOrEmpty(text)) line.Append(" hint=").Append(Quote(hint));
@@ -149,7 +182,7 @@ namespace Torraria.Device
                     AppendMenu(line, toolbar, toolbar.Menu, 0);
                     break;
                 case RecyclerView recycler when recycler.GetAdapter() != null:
-                    AppendItems(line, recycler, new string(' ', itemDepth * 2));
+                    line.Append($" items: {recycler.GetAdapter().ItemCount}");
                     break;
             }
 
@@ -165,22 +198,6 @@ namespace Torraria.Device
                 MenuItems.Add((item, owner));
                 line.Append($" {NameOf(item.ItemId)} {Quote(item.TitleFormatted?.ToString() ?? "")}{(item.ItemId == selectedId && selectedId != 0 ? "*" : "")}");
             }
-        }
-
-        private static void AppendItems(StringBuilder line, RecyclerView recycler, string indent)
-        {
-            const int Shown = 30;
-            var count = recycler.GetAdapter().ItemCount;
-            line.Append($" items: {count}");
-            for (var i = 0; i < Math.Min(count, Shown); i++)
-            {
-                var texts = Texts(recycler.GetChildAt(i)).ToList();
-                var item = (recycler.GetAdapter() as IMvxRecyclerAdapter)?.GetItem(i);
-                var description = texts.Count > 0 ? string.Join(" | ", texts.Select(Quote)) : Readable(item);
-                line.AppendLine().Append($"{indent}[{i}] {(item == null ? "" : item.GetType().Name + ": ")}{Cut(description, 160)}");
-            }
-
-            if (count > Shown) line.AppendLine().Append($"{indent}... {count - Shown} more");
         }
 
         /// <summary>The texts shown inside a view (an item's cell), visible ones only.</summary>

@@ -7,6 +7,7 @@ using Android.OS;
 using Android.Views;
 
 using Torraria.Core.Services.Contracts;
+using Torraria.Domain.Contracts;
 using Torraria.Core.ViewModels;
 
 using MvvmCross;
@@ -28,6 +29,7 @@ namespace Torraria.Droid.Activities
         LaunchMode = LaunchMode.SingleTop,
         ScreenOrientation = ScreenOrientation.Portrait,
         WindowSoftInputMode = SoftInput.AdjustPan)]
+    [IntentFilter(new[] { Intent.ActionView }, Categories = new[] { Intent.CategoryDefault, Intent.CategoryBrowsable }, DataScheme = "torraria")]
     public class MainActivity : BaseActivity<MainViewModel>
     {
         protected override void OnCreate(Bundle bundle)
@@ -36,6 +38,7 @@ namespace Torraria.Droid.Activities
             // The layout must provide content_frame and flatContentFrameLayout.
             SetContentView(Resource.Layout.MainActivity);
             CacheNotificationData(Intent);
+            HandleLink(Intent);
         }
 
         protected override void OnNewIntent(Intent intent)
@@ -44,6 +47,14 @@ namespace Torraria.Droid.Activities
             // The app has started already, so the tapped notification is handled at once.
             if (CacheNotificationData(intent))
                 Mvx.IoCProvider.Resolve<INotificationHandlerService>().HandleCachedNotification();
+            HandleLink(intent);
+        }
+
+        /// <summary>A return link into the app (payment, parking account, sticker, car report) goes to the deep link service.</summary>
+        private static void HandleLink(Intent intent)
+        {
+            if (intent?.Action == Intent.ActionView && !string.IsNullOrEmpty(intent.DataString))
+                Mvx.IoCProvider.Resolve<IDeepLinkService>().DeepLinkUrl(intent.DataString);
         }
 
         /// <summary>

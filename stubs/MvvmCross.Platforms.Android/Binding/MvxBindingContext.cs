@@ -101,6 +101,8 @@ namespace MvvmCross.Binding
         public object ConverterParameter;
         public bool HasCommandParameter;
         public object CommandParameter;
+        public bool HasFallbackValue;
+        public object FallbackValue;
     }
 
     internal sealed class MvxFullBinding : IMvxUpdateableBinding
@@ -153,10 +155,13 @@ namespace MvvmCross.Binding
         private void UpdateTarget()
         {
             var source = _source;
-            if (_disposed || source == null || !source.TryGetValue(out var value)) return;
+            if (_disposed || source == null) return;
+            var found = source.TryGetValue(out var value);
+            if (!found && !_description.HasFallbackValue) return;
             try
             {
-                if (_description.Converter != null)
+                if (!found) value = _description.FallbackValue;
+                else if (_description.Converter != null)
                     value = _description.Converter.Convert(value, _target.TargetType, _description.ConverterParameter, CultureInfo.CurrentUICulture);
             }
             catch (Exception ex)

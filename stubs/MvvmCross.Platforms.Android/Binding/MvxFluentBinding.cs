@@ -158,22 +158,8 @@ namespace MvvmCross.Binding.BindingContext
             }
 
             _description.TargetName ??= MvxDefaultBindingNames.For(_target);
-            if (_converterName != null)
-            {
-                _description.Converter = Mvx.IoCProvider.TryResolve<IMvxValueConverterLookup>(out var converters) ? converters.Find(_converterName) : null;
-                if (_description.Converter == null) Console.Error.WriteLine($"[Binding] no value converter named {_converterName}");
-            }
-
-            var registry = Mvx.IoCProvider.TryResolve<IMvxTargetBindingFactoryRegistry>(out var registered) ? registered : MvxTargetBindingFactoryRegistry.Default;
-            var targetBinding = registry.CreateBinding(_target, _description.TargetName);
-            if (targetBinding == null)
-            {
-                Console.Error.WriteLine($"[Binding] {_target.GetType().Name} has no target '{_description.TargetName}'; binding to {string.Join(".", _description.SourceSteps)} left out");
-                return;
-            }
-
             var bindingContext = _owner.BindingContext ?? throw new InvalidOperationException($"{_owner.GetType().Name} has no BindingContext to bind in");
-            bindingContext.RegisterBinding(_target, new MvxFullBinding(_description, targetBinding));
+            MvxBinder.Bind(bindingContext, _target, _description, _converterName);
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for MvvmCross.DroidX (not served here): the bound recycler view, its adapter, view holders and template
 // selectors, and the swipe-refresh layout that runs a command. The adapter makes a view holder per item (the template
 // selector picks the layout), binds it to the item (its DataContext), follows changes of an observable ItemsSource, and a
-// tap on an item's view runs ItemClick with the item. A device stand-in lists a recycler view's items through
+// tap (long press) on an item's view runs ItemClick (ItemLongClick) with the item. A device stand-in lists a recycler view's items through
 // Adapter.ItemCount/GetItem and picks one by tapping the child view at that position (GetChildAt(position).PerformClick()).
 using System;
 using System.Collections;
@@ -58,6 +58,7 @@ namespace MvvmCross.DroidX.RecyclerView
         IEnumerable ItemsSource { get; set; }
         IMvxTemplateSelector ItemTemplateSelector { get; set; }
         ICommand ItemClick { get; set; }
+        ICommand ItemLongClick { get; set; }
         int ItemCount { get; }
         object GetItem(int viewPosition);
     }
@@ -68,6 +69,7 @@ namespace MvvmCross.DroidX.RecyclerView
         {
             BindingContext = context;
             itemView.Click += OnItemViewClick;
+            itemView.LongClick += OnItemViewLongClick;
         }
 
         public IMvxBindingContext BindingContext { get; set; }
@@ -82,6 +84,17 @@ namespace MvvmCross.DroidX.RecyclerView
         public ICommand Click { get; set; }
 
         internal Func<ICommand> ItemClickSource { get; set; }
+
+        internal Func<ICommand> ItemLongClickSource { get; set; }
+
+        /// <summary>A long press runs the adapter's ItemLongClick with the item (handled only where there is one).</summary>
+        private void OnItemViewLongClick(object sender, View.LongClickEventArgs e)
+        {
+            var command = ItemLongClickSource?.Invoke();
+            var item = DataContext;
+            e.Handled = command != null;
+            if (command != null && command.CanExecute(item)) command.Execute(item);
+        }
 
         private void OnItemViewClick(object sender, EventArgs e)
         {
@@ -138,6 +151,8 @@ namespace MvvmCross.DroidX.RecyclerView
 
         public ICommand ItemClick { get; set; }
 
+        public ICommand ItemLongClick { get; set; }
+
         public override int ItemCount => _itemsSource == null ? 0 : _itemsSource is ICollection collection ? collection.Count : _itemsSource.Cast<object>().Count();
 
         public virtual object GetItem(int viewPosition)
@@ -150,7 +165,7 @@ namespace MvvmCross.DroidX.RecyclerView
             var holder = (IMvxLayoutInflaterHolder)BindingContext ?? parent.Context as IMvxLayoutInflaterHolder;
             var itemBindingContext = new MvxAndroidBindingContext(parent.Context, holder);
             var view = itemBindingContext.BindingInflate(_itemTemplateSelector.GetItemLayoutId(viewType), parent, false);
-            return new MvxRecyclerViewHolder(view, itemBindingContext) { ItemClickSource = () => ItemClick };
+            return new MvxRecyclerViewHolder(view, itemBindingContext) { ItemClickSource = () => ItemClick, ItemLongClickSource = () => ItemLongClick };
         }
 
         public override void OnBindViewHolder(RecyclerViewBase.ViewHolder holder, int position)
@@ -187,6 +202,7 @@ namespace MvvmCross.DroidX.RecyclerView
                     if (value.ItemTemplateSelector is MvxDefaultTemplateSelector && !(old.ItemTemplateSelector is MvxDefaultTemplateSelector))
                         value.ItemTemplateSelector = old.ItemTemplateSelector;
                     value.ItemClick ??= old.ItemClick;
+                    value.ItemLongClick ??= old.ItemLongClick;
                     value.ItemsSource ??= old.ItemsSource;
                 }
 
@@ -216,6 +232,12 @@ namespace MvvmCross.DroidX.RecyclerView
         {
             get => Adapter?.ItemClick;
             set => Adapter.ItemClick = value;
+        }
+
+        public ICommand ItemLongClick
+        {
+            get => Adapter?.ItemLongClick;
+            set => Adapter.ItemLongClick = value;
         }
     }
 }

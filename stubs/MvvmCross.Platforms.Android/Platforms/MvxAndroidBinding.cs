@@ -1,13 +1,17 @@
 // Stand-in for MvvmCross.Platforms.Android.Binding (not served here): the Android binding context (which inflates
-// layouts with the activity's inflater), the inflater Mvx activities hand out, the bound frame control, and the
-// BindClick helpers. There are no layout files here, so inflating gives the Android stand-in's empty view group and
-// the views bind in code.
+// layouts with the activity's inflater and binds each view's local:MvxBind to its DataContext), the inflater Mvx
+// activities hand out, the bound frame control, and the BindClick helpers. A list's local:MvxItemTemplate and
+// local:MvxTemplateSelector set its item template and template selector as the view is made.
 using System;
+using System.Collections.Generic;
 using System.Linq.Expressions;
+using System.Reflection;
 using Android.Content;
+using Android.Content.Res;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
+using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 
@@ -96,8 +100,44 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
 
         public LayoutInflater LayoutInflater => _layoutInflaterHolder?.LayoutInflater ?? LayoutInflater.From(_droidContext);
 
+        /// <summary>Inflates the layout, then binds the MvxBind of each view it made, in document order.</summary>
         public virtual View BindingInflate(int resourceId, ViewGroup viewGroup, bool attachToRoot)
-            => LayoutInflater.Inflate(resourceId, viewGroup, attachToRoot);
+        {
+            var inflater = LayoutInflater.CloneInContext(LayoutInflater.Context ?? _droidContext);
+            var factory = new BindingFactory(inflater);
+            inflater.SetFactory2(factory);
+            var view = inflater.Inflate(resourceId, viewGroup, attachToRoot);
+            foreach (var (target, bindText) in factory.Bound) MvxBinder.BindText(this, target, bindText);
+            return view;
+        }
+
+        private sealed class BindingFactory : Java.Lang.Object, LayoutInflater.IFactory2
+        {
+            private const string AppNs = "http://schemas.android.com/apk/res-auto";
+            private readonly LayoutInflater _inflater;
+
+            public BindingFactory(LayoutInflater inflater) => _inflater = inflater;
+
+            public List<(View, string)> Bound { get; } = new List<(View, string)>();
+
+            public View OnCreateView(View parent, string name, Context context, IAttributeSet attrs)
+            {
+                var view = _inflater.CreateView(name, null, attrs);
+                if (attrs.GetAttributeValue(AppNs, "MvxTemplateSelector") is string selector)
+                    Set(view, "ItemTemplateSelector", Activator.CreateInstance(ResourceTable.ViewType(selector.Split(',')[0].Trim()), true));
+                if (attrs.GetAttributeValue(AppNs, "MvxItemTemplate") is string template)
+                    Set(view, "ItemTemplateId", ResourceTable.Reference(template));
+                if (attrs.GetAttributeValue(AppNs, "MvxBind") is string bindText) Bound.Add((view, bindText));
+                return view;
+            }
+
+            private static void Set(View view, string property, object value)
+            {
+                var setter = view.GetType().GetProperty(property, BindingFlags.Public | BindingFlags.Instance);
+                if (setter?.CanWrite == true) setter.SetValue(view, value);
+                else Console.Error.WriteLine($"[Binding] {view.GetType().Name} has no {property} for its layout's item template");
+            }
+        }
     }
 
     public static class MvxBindingContextOwnerExtensions
