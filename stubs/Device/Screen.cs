@@ -184,6 +184,9 @@ namespace Torraria.Device
                 case RecyclerView recycler when recycler.GetAdapter() != null:
                     line.Append($" items: {recycler.GetAdapter().ItemCount}");
                     break;
+                case Android.Gms.Maps.MapView map:
+                    line.Append(Program.Markers(map));
+                    break;
             }
 
             return line.ToString();
