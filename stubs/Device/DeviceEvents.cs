@@ -8,6 +8,7 @@
 //   fix <lat>,<lon>        a location fix: the device's position (GPS provider, Geolocator and Essentials) is there now
 //   maptap <lat>,<lon>     taps the map on the screen at that point
 //   marker <n>             taps the n-th marker of the map on the screen (as the map lists them)
+//   scroll <list>          flings a list to its end (a list that loads more at its end does so)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -83,6 +84,10 @@ namespace Torraria.Device
                     var markers = shownMap.Markers;
                     if (!int.TryParse(arg, out var n) || n < 0 || n >= markers.Count) return $"the map has no marker {arg}";
                     shownMap.PerformMarkerClick(markers[n]);
+                    return null;
+                case "scroll":
+                    if (!(Read().Views.LastOrDefault(v => v.Id != 0 && v.Id == Screen.IdOf(arg)) is AndroidX.RecyclerView.Widget.RecyclerView list)) return $"no list {arg} on the screen";
+                    list.SmoothScrollToPosition(list.GetAdapter()?.ItemCount ?? 0);
                     return null;
                 default:
                     return $"unknown action {verb}";

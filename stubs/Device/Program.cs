@@ -13,7 +13,7 @@
 //   back                   the back key
 //   wait [seconds]         let async work finish (at least that long)
 //   open <url>             open a link: a VIEW intent to the app's activity that takes the link's scheme
-//   token, push, home, tray, fix, maptap, marker: what reaches the app from outside its screens (DeviceEvents.cs)
+//   token, push, home, tray, fix, maptap, marker, scroll: what reaches the app from outside its screens (DeviceEvents.cs)
 // Lines starting with # are comments. It ends at the end of the input. The app's own console output goes to
 // standard error, so standard output holds only the screens. Nothing of the app's logic is here.
 using System;
@@ -272,7 +272,7 @@ namespace Torraria.Device
                     if (dialog == null) return "no dialog is open";
                     Answer(dialog, line.Substring(line.IndexOf(' ') + 1).Trim());
                     return null;
-                case "token": case "push": case "home": case "tray": case "fix": case "maptap": case "marker":
+                case "token": case "push": case "home": case "tray": case "fix": case "maptap": case "marker": case "scroll":
                     return ActOutside(verb, line.Substring(verb.Length).Trim());   // DeviceEvents.cs
             }
 
