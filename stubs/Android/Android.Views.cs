@@ -476,12 +476,15 @@ namespace Android.Views
 
 		public virtual void AddView (View child) => AddView (child, -1, child.LayoutParameters);
 
+		// The parameters a child added without its own gets (a layout's children too): each layout its own kind.
+		protected virtual LayoutParams GenerateDefaultLayoutParams () => new LayoutParams (LayoutParams.WrapContent, LayoutParams.WrapContent);
+
 		public virtual void AddView (View child, LayoutParams @params) => AddView (child, -1, @params);
 
 		public virtual void AddView (View child, int index, LayoutParams @params)
 		{
 			child.Parent?.RemoveView (child);
-			child.LayoutParameters = @params ?? child.LayoutParameters ?? new LayoutParams (LayoutParams.WrapContent, LayoutParams.WrapContent);
+			child.LayoutParameters = @params ?? child.LayoutParameters ?? GenerateDefaultLayoutParams ();
 			if (index < 0 || index > children.Count)
 				children.Add (child);
 			else

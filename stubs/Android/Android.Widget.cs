@@ -164,6 +164,8 @@ namespace Android.Widget
 		{
 		}
 
+		protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams () => new LayoutParams (LayoutParams.WrapContent, LayoutParams.WrapContent);
+
 		public new class LayoutParams : MarginLayoutParams
 		{
 			// -1 is RelativeLayout.TRUE; 0 means the rule is not set.

@@ -174,6 +174,11 @@ namespace Java.Lang
 		IEnumerator IEnumerable.GetEnumerator () => GetEnumerator ();
 
 		public override string ToString () => value;
+
+		// Strings are equal by their characters, as java.lang.String.equals has it (a view's tag, for one).
+		public override bool Equals (object obj) => obj is String other && other.value == value;
+
+		public override int GetHashCode () => value.GetHashCode ();
 	}
 
 	public interface IRunnable : IJavaObject
