@@ -134,6 +134,7 @@ namespace Torraria.Backend
             MapPurchases(On);
             MapParking(On);
             MapMarket(On);
+            MapReportMedia(On);
             MapPages(app, store);
 
             Console.WriteLine($"Torraria backend stand-in on http://127.0.0.1:{port} (API under /api/, PDF under /kenteken/)");
@@ -309,13 +310,13 @@ namespace Torraria.Backend
                 var v = c.Vehicle(c.Q("licensePlateNumber"));
                 var data = c.Data;
                 data.History.RemoveAll(car => car.LicensePlateNumber == v.Plate);
-                data.History.Insert(0, v.Car(data));
-                return Reports.Build(v, data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null);
+                data.History.Insert(0, v.Car(data, c.BaseUrl));
+                return Reports.Build(v, data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null, c.BaseUrl);
             });
             On("GET", "/kenteken/{plate}.pdf", c =>
             {
                 var v = c.Vehicle((string)c.Http.Request.RouteValues["plate"]);
-                return Results.File(Reports.Pdf(Reports.Build(v, c.Data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null)), "application/pdf", $"{v.Plate}.pdf");
+                return Results.File(Reports.Pdf(Reports.Build(v, c.Data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null, c.BaseUrl)), "application/pdf", $"{v.Plate}.pdf");
             });
             On("POST", "/api/UpdateSpotDate", c =>
             {
@@ -374,7 +375,7 @@ namespace Torraria.Backend
                 var r = c.Body<CarListUpdateRequestDto>();
                 var cars = Cars(c.Data, r.Id);
                 var v = c.Vehicle(r.Car?.LicensePlateNumber);
-                if (cars.All(car => car.LicensePlateNumber != v.Plate)) cars.Insert(0, v.Car(c.Data));
+                if (cars.All(car => car.LicensePlateNumber != v.Plate)) cars.Insert(0, v.Car(c.Data, c.BaseUrl));
                 return Done;
             });
             On("PUT", "/api/RemoveFromCarList", c =>
@@ -393,7 +394,7 @@ namespace Torraria.Backend
                 var v = c.Vehicle(c.Body<MyCarDto>().Car?.LicensePlateNumber);
                 var mine = data.MyCars.FirstOrDefault(m => m.Car.LicensePlateNumber == v.Plate);
                 if (mine != null) return mine;
-                mine = new MyCarDto { Id = Guid.NewGuid(), Car = v.Car(data), ApkExpiryDate = v.ApkExpiry };
+                mine = new MyCarDto { Id = Guid.NewGuid(), Car = v.Car(data, c.BaseUrl), ApkExpiryDate = v.ApkExpiry };
                 data.MyCars.Add(mine);
                 if (v.ApkExpiry <= DateTime.UtcNow.AddDays(60))
                     data.Notify(PushNotificationTypes.Apk, "APK verloopt binnenkort", $"De APK van je {v.Make} {v.Model} verloopt op {v.ApkExpiry:d-M-yyyy}.", v.Plate);

@@ -43,9 +43,15 @@ namespace Torraria.Backend
             return (int)Math.Round(NewPrice * Math.Pow(0.88, age) * mileage / 50) * 50;
         }
 
-        public CarDto Car(UserData data) => new()
+        /// <summary>The edition code the car has unless the user picked another: the option its edition name ends with.</summary>
+        public int EditionCode => Editions.FirstOrDefault(e => Edition.EndsWith(e.Value)).Key;
+
+        /// <summary>The car with its pictures (served by this stand-in under /images/) and the code of the edition shown.</summary>
+        public CarDto Car(UserData data, string baseUrl = "", int? edition = null) => new()
         {
             CarId = CarId, ConstructionYear = Year, SpotDate = DateTime.UtcNow, LicensePlateNumber = Plate, Brand = Make, Make = Make, Model = Model,
+            ImageUrl = $"{baseUrl}/images/{Plate}-1.png", ImageUrls = new[] { 1, 2, 3 }.Select(i => $"{baseUrl}/images/{Plate}-{i}.png").ToList(),
+            AutoTelexId = (edition ?? EditionCode).ToString(CultureInfo.InvariantCulture),
             Comment = data.Comments.TryGetValue(Plate, out var c) ? c : string.Empty
         };
     }
@@ -61,6 +67,7 @@ namespace Torraria.Backend
 
     static class Reports
     {
+        public const string AdUnitAndroid = "/21775744923/torraria/android/carreport", AdUnitIos = "/21775744923/torraria/ios/carreport";
         static readonly CultureInfo Nl = new("nl-NL");
         public static string Euro(double amount) => amount.ToString("C", Nl);
         public static string Km(int km) => km.ToString("N0", Nl) + " km";
@@ -69,27 +76,30 @@ namespace Torraria.Backend
         /// Premium content is filled only when this user holds a paid premium report for the plate
         /// (never taken from the request); Torraria+ layouts only for a running subscription.
         /// </summary>
-        public static CarReportDto Build(Vehicle v, UserData data, Store store, string editionCode, Guid? customReportId)
+        public static CarReportDto Build(Vehicle v, UserData data, Store store, string editionCode, Guid? customReportId, string baseUrl = "")
         {
             var premium = data.Premium.Any(c => c.LicensePlateNumber == v.Plate);
             var tco = data.Tcos.LastOrDefault(t => t.LicensePlateNumber == v.Plate && t.TotalCostsIncludingFuel != null);
-            var edition = int.TryParse(editionCode, out var code) && v.Editions.TryGetValue(code, out var e) ? e : v.Edition;
+            var picked = int.TryParse(editionCode, out var code) && v.Editions.ContainsKey(code);
+            var edition = picked ? v.Editions[code] : v.Edition;
 
             T Cell<T>(T cell, string label, ReportDataType type, bool paid = false) where T : CarReportSectionCellDto
             {
                 cell.Label = label; cell.ReportDataType = type; cell.IsPremiumContent = paid; cell.IsInPremiumReport = premium;
                 return cell;
             }
+            // Rows go out in the kinds that both report types render: a value row is a MultilineCell (the grouped
+            // factory has no view for TextCell, DateCell or BooleanCell), so dates and yes/no come as text.
             CarReportSectionCellDto Text(string label, object value, ReportDataType type = ReportDataType.None, bool paid = false) =>
-                Cell(new CarReportTextCellDto(CarReportCellType.TextCell) { Text = paid && !premium ? null : Convert.ToString(value, Nl) }, label, type, paid);
-            CarReportSectionCellDto Date(string label, DateTime date, ReportDataType type, bool paid = false) =>
-                Cell(new CarReportDateCellDto { Date = paid && !premium ? null : date }, label, type, paid);
-            CarReportSectionCellDto Bool(string label, bool value, ReportDataType type, bool paid = false) =>
-                Cell(new CarReportBooleanCellDto { Value = paid && !premium ? null : value }, label, type, paid);
+                Cell(new CarReportTextCellDto(CarReportCellType.MultilineCell) { Text = paid && !premium ? null : Convert.ToString(value, Nl) }, label, type, paid);
+            CarReportSectionCellDto Date(string label, DateTime date, ReportDataType type, bool paid = false) => Text(label, date.ToString("d-M-yyyy"), type, paid);
+            CarReportSectionCellDto Bool(string label, bool value, ReportDataType type, bool paid = false) => Text(label, value ? "Ja" : "Nee", type, paid);
             CarReportSectionCellDto Buy(string label, string product, ReportDataType type = ReportDataType.None) =>
                 Cell(new CarReportProductButtonCellDto(CarReportCellType.ProductButtonCell) { ProductCode = product, ButtonText = $"{label} {Euro(store.Product(product)?.Price ?? 0)}" }, label, type);
+            // The first row is the preview that a collapsed section shows.
             CarReportSectionDto Section(ReportSectionType type, string title, bool paid, params CarReportSectionCellDto[] cells) =>
-                new() { ReportSectionType = type, Title = title, IsPremiumContent = paid, IsInPremiumReport = premium, CarReportCells = cells.ToList() };
+                new() { ReportSectionType = type, Title = title, IsPremiumContent = paid, IsInPremiumReport = premium, CarReportCells = cells.ToList(), PreviewCell = cells.FirstOrDefault(),
+                        SubTitle = $"{cells.Length} {(cells.Length == 1 ? "gegeven" : "gegevens")}" };
 
             var history = v.Odometer.Select(r => (CarReportSectionCellDto)Cell(new CarReportOdometerHistoryCellDto { Date = r.Date, OdometerReading = premium ? r.Km : 0, Text = premium ? Reports.Km(r.Km) : null }, "Kilometerstand", ReportDataType.None, true))
                 .Concat(v.Apk.Select(a => Cell(new CarReportHistoryCellDto { Date = a.Date, Faulted = !a.Passed, Text = premium ? (a.Passed ? "APK goedgekeurd" : $"APK afgekeurd: {a.Remarks}") : null }, "APK", ReportDataType.None, true)))
@@ -126,8 +136,23 @@ namespace Torraria.Backend
                 Section(ReportSectionType.MarketValuation, "Marktwaarde", false, Buy("Vraag de marktwaarde op", ProductCodes.MarketValuation)),
             };
             if (!premium)
+            {
                 sections.Add(new CarReportSectionDto { SectionType = CarReportSectionType.BuyPremium, ReportSectionType = ReportSectionType.BuyPremium, Title = "Premium rapport",
                     CarReportCells = { Buy("Koop het Premium rapport", ProductCodes.Premium) } });
+                // A free report carries an ad slot after the basic data, targeted on the car; Premium removes it.
+                sections.Insert(2, new CarReportAdvertSectionDto
+                {
+                    SectionType = CarReportSectionType.Advertisement, Title = "Advertentie", DFPAdUnitIdAndroid = AdUnitAndroid, DFPAdUnitIdIOS = AdUnitIos,
+                    RemoveAdText = "Advertenties verwijderen met Premium",
+                    CustomTargets = new Dictionary<string, IList<string>> { ["make"] = new[] { v.Make }, ["model"] = new[] { v.Model }, ["fuel"] = new[] { v.Fuel }, ["year"] = new[] { v.Year.ToString() } }
+                });
+            }
+            // The banner leads to the My car tab (its click id names the tab, Config.TabNameIndexMap).
+            sections.Add(new CarReportTorrariaBannerSectionDto
+            {
+                SectionType = CarReportSectionType.TorrariaBanner, Title = "Mijn auto", ClickEventId = "banner_tab_MyCar",
+                ImageUrl = $"{baseUrl}/images/banner-mycar.png"
+            });
 
             // A Torraria+ subscriber's own layout orders the sections and leaves out those it does not list.
             var layout = data.HasPlus ? data.CustomReports.FirstOrDefault(r => r.Id == customReportId) : null;
@@ -139,7 +164,7 @@ namespace Torraria.Backend
             return new CarReportDto
             {
                 IsPremiumReport = premium, ApkExpiryDate = v.ApkExpiry, CacheExpiryDate = DateTime.UtcNow.AddHours(12), IsTcoCheckPossible = true, IsKmCheckPossible = v.Odometer.Count > 0,
-                Car = v.Car(data), CarReportSections = sections, EditionOptions = v.Editions,
+                Car = v.Car(data, baseUrl, picked ? code : null), CarReportSections = sections, EditionOptions = v.Editions,
                 BuyPremiumButtonText = $"Koop Premium voor {Euro(store.Product(ProductCodes.Premium)?.Price ?? 0)}", PremiumBarTitle = premium ? "Premium rapport" : "Gratis rapport"
             };
         }

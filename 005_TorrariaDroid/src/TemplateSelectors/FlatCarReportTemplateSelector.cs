@@ -64,7 +64,16 @@ namespace Torraria.Droid.TemplateSelectors
             {CarReportCellType.Chart, Resource.Layout.cell_carreportsection_chart},
             {CarReportCellType.Unknown, Resource.Layout.cell_carreportsection_unknown},
             {CarReportCellType.PremiumCheckBadge, Resource.Layout.cell_carreportsection_badge},
-            {CarReportCellType.TextImageContainer, Resource.Layout.cell_carreportsection_textimage }
+            {CarReportCellType.TextImageContainer, Resource.Layout.cell_carreportsection_textimage },
+            // The kinds the report's cell DTOs are read as (CarReportSectionCellDtoConverter) and
+            // that a report sends: value rows, history rows, product buttons, the app review stars.
+            {CarReportCellType.TextCell, Resource.Layout.cell_carreportsection_text },
+            {CarReportCellType.MultilineCell, Resource.Layout.cell_carreportsection_text },
+            {CarReportCellType.EnergyLabelCell, Resource.Layout.cell_carreportsection_text },
+            {CarReportCellType.HistoryCell, Resource.Layout.cell_carreportsection_table },
+            {CarReportCellType.OdometerHistory, Resource.Layout.cell_carreportsection_table },
+            {CarReportCellType.ProductButtonCell, Resource.Layout.cell_carreportsection_button },
+            {CarReportCellType.AppReview, Resource.Layout.cell_carreportsection_productrating }
         };
         public override int GetItemLayoutId(int fromViewType)
         {

@@ -12,5 +12,10 @@ namespace Torraria.Dto.CarReports
         public string DFPAdUnitIdAndroid { get; set; }
 
         public IDictionary<string, IList<string>> CustomTargets { get; set; }
+
+        /// <summary>
+        /// The label of the "remove ads" link, which the domain section (RemoveAdText) shows.
+        /// </summary>
+        public string RemoveAdText { get; set; }
     }
 }

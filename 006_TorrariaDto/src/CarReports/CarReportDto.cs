@@ -29,8 +29,8 @@ namespace Torraria.Dto.CarReports
         public CarDto Car { get; set; } = new CarDto();
 
         /// <summary>
-        /// Declared as the base section type; without type handling, subclass fields of derived
-        /// sections are not restored on deserialization.
+        /// Declared as the base section type; each section is read as the subclass its section
+        /// type names (CarReportSectionDtoConverter).
         /// </summary>
         [JsonProperty("car_report_sections")]
         public IList<CarReportSectionDto> CarReportSections { get; set; } = new List<CarReportSectionDto>();

@@ -8,6 +8,7 @@ namespace Torraria.Dto.CarReports
     /// <summary>
     /// Base of every report section; subclasses add type-specific fields.
     /// </summary>
+    [JsonConverter(typeof(CarReportSectionDtoConverter))]
     public class CarReportSectionDto
     {
         [JsonProperty("leading_icon")]
