@@ -788,10 +788,12 @@ namespace Torraria.Backend
                 var path = $"/{cloud}/image/upload/{publicId}" + (format == "" ? "" : "." + format);
                 lock (images) images[path] = (bytes.ToArray(), file.ContentType ?? "application/octet-stream");
                 var url = $"{http.Request.Scheme}://{http.Request.Host}{path}";
+                // ocr=adv_ocr: the image's text, read by tesseract, in the add-on's answer (info.ocr.adv_ocr.data[].textAnnotations).
+                var info = form["ocr"] == "adv_ocr" ? new { ocr = new { adv_ocr = new { status = "complete", data = new[] { new { textAnnotations = Ocr.Read(bytes.ToArray()) } } } } } : null;
                 return Json(new
                 {
                     public_id = publicId, version = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), format, resource_type = "image", type = "upload", bytes = bytes.Length,
-                    tags = form["tags"].ToString().Split(',', StringSplitOptions.RemoveEmptyEntries), created_at = DateTime.UtcNow, url, secure_url = url
+                    tags = form["tags"].ToString().Split(',', StringSplitOptions.RemoveEmptyEntries), created_at = DateTime.UtcNow, url, secure_url = url, info
                 });
             });
             app.MapGet("/{cloud}/image/upload/{**name}", (HttpContext http) =>

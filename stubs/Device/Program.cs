@@ -10,6 +10,7 @@
 //   answer <ok|cancel|index|text...>   answer the open dialog (alert, confirm, prompt, action sheet)
 //   back                   the back key
 //   wait [seconds]         let async work finish (at least that long)
+//   photo [file]           the camera and the gallery give this image file (none: the user cancels them)
 // Lines starting with # are comments. It ends at the end of the input. The app's own console output goes to
 // standard error, so standard output holds only the screens. Nothing of the app's logic is here.
 using System;
@@ -262,6 +263,12 @@ namespace Torraria.Device
                     }
 
                     return presenter == null || !presenter.GoBack() ? "nothing to go back from" : null;
+                case "photo":
+                    // The camera and the gallery give this image file from now on; "photo" alone: the user cancels them.
+                    var photo = name == null ? null : Path.GetFullPath(line.Substring(line.IndexOf(' ') + 1).Trim());
+                    Plugin.Media.CrossMedia.CameraSource = _ => Task.FromResult(photo);
+                    Plugin.Media.CrossMedia.GallerySource = _ => Task.FromResult(photo);
+                    return photo == null || File.Exists(photo) ? null : $"no file {photo}";
                 case "answer":
                     var dialog = TakeDialog();
                     if (dialog == null) return "no dialog is open";
