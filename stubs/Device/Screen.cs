@@ -133,10 +133,10 @@ namespace Torraria.Device
             for (var i = 0; i < group.ChildCount; i++) Walk(group.GetChildAt(i), depth, inItem);
         }
 
-        /// <summary>Each item (up to 30) with the texts it shows, then the views with an id inside it.</summary>
+        /// <summary>Each item (up to 30, or TORRARIA_DEVICE_LIST_ITEMS) with the texts it shows, then the views with an id inside it.</summary>
         private void WalkItems(RecyclerView recycler, int depth)
         {
-            const int Shown = 30;
+            var Shown = int.TryParse(Environment.GetEnvironmentVariable("TORRARIA_DEVICE_LIST_ITEMS"), out var shown) ? shown : 30;
             var count = recycler.GetAdapter()?.ItemCount ?? 0;
             for (var i = 0; i < Math.Min(count, Shown); i++)
             {
