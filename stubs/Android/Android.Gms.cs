@@ -70,7 +70,14 @@ namespace Android.Gms.Ads
 
 		public AdListener AdListener { get; set; }
 
-		public void LoadAd (AdRequest adRequest) => AdListener?.OnAdFailedToLoad (AdRequest.ErrorCodeNoFill);
+		/// <summary>What the last request came to, for the device to show: no request is filled here.</summary>
+		public string LoadState { get; private set; }
+
+		public void LoadAd (AdRequest adRequest)
+		{
+			LoadState = "no fill";
+			AdListener?.OnAdFailedToLoad (AdRequest.ErrorCodeNoFill);
+		}
 	}
 }
 

@@ -115,7 +115,7 @@ namespace Torraria.Device
             {
                 // The window's content frame, the same on every screen.
             }
-            else if (view.Id != 0 || view is BottomNavigationView || view is TabLayout || view is ViewPager || view is RecyclerView
+            else if (view.Id != 0 || view is BottomNavigationView || view is TabLayout || view is ViewPager || view is RecyclerView || view is global::Android.Gms.Ads.AdView
                 || (!inItem && view is TextView t && !string.IsNullOrEmpty(t.Text)))
             {
                 Views.Add(view);
@@ -180,6 +180,9 @@ namespace Torraria.Device
                     break;
                 case Toolbar toolbar when toolbar.Menu != null:
                     AppendMenu(line, toolbar, toolbar.Menu, 0);
+                    break;
+                case global::Android.Gms.Ads.AdView ad:
+                    line.Append($" unit {Quote(ad.AdUnitId ?? "")}: {ad.LoadState ?? "not requested"}");
                     break;
                 case RecyclerView recycler when recycler.GetAdapter() != null:
                     line.Append($" items: {recycler.GetAdapter().ItemCount}");
