@@ -59,6 +59,9 @@ namespace AndroidX.Fragment.App
 		// Set by a pager adapter: true on the page shown.
 		public bool UserVisibleHint { get; set; } = true;
 
+		// The pager container and position of a page fragment (FragmentStatePagerAdapter).
+		internal (int, int)? PagerPage { get; set; }
+
 		public int Id { get; internal set; }
 
 		public string Tag { get; internal set; }
@@ -551,7 +554,13 @@ namespace AndroidX.Fragment.App
 		{
 			if (fragments.TryGetValue (position, out var existing))
 				return existing;
+			// A page that the manager still holds for this pager and position (its view comes back with the pager's new
+			// view) is taken over, as the restored pager state hands it to the new adapter on Android.
+			var kept = manager.Fragments.FirstOrDefault (f => f.PagerPage == (container.Id, position) && !fragments.ContainsValue (f));
+			if (kept != null)
+				return fragments [position] = kept;
 			var fragment = GetItem (position);
+			fragment.PagerPage = (container.Id, position);
 			fragment.UserVisibleHint = false;
 			fragment.MenuVisibility = false;
 			fragments [position] = fragment;

@@ -1,5 +1,6 @@
 // The device's part of the Android host stand-in: what is on the screen, as text. It reads the current activity's
-// window (the views with an id, by their Resource.Id or layout name, and views showing a text), the fragment each
+// window (the views with an id, by their Resource.Id or layout name, and views showing a text; a drawn licence plate
+// shows its plate number), the fragment each
 // frame shows (only the shown page of a pager), open dialog fragments, the items of lists (each with its texts, then
 // the views with an id inside it), pagers, tabs and menus, and the dialogs, toasts and browser/share requests the
 // device has caught. An id shown more than once is numbered from the second on (name#1, name#2...). Read it while
@@ -157,7 +158,7 @@ namespace Torraria.Device
             var seen = view.Id == 0 ? 0 : _shown.TryGetValue(view.Id, out var before) ? before + 1 : 0;
             if (view.Id != 0) _shown[view.Id] = seen;
             var line = new StringBuilder($"{NameOf(view.Id)}{(seen > 0 ? "#" + seen : "")} {view.GetType().Name}");
-            var text = Property<string>(view, "Text") ?? Property<string>(view, "Title") ?? Property<string>(view, "Query");
+            var text = Property<string>(view, "Text") ?? Property<string>(view, "Title") ?? Property<string>(view, "Query") ?? Property<string>(view, "LicensePlateNumber");
             if (!string.IsNullOrEmpty(text)) line.Append(' ').Append(Quote(text));
             if (view is TextView { Hint: { Length: > 0 } hint } && string.IsNullOrEmpty(text)) line.Append(" hint=").Append(Quote(hint));
             if (Property<bool?>(view, "Checked") is bool isChecked) line.Append(isChecked ? " [checked]" : " [unchecked]");
@@ -204,7 +205,7 @@ namespace Torraria.Device
         private static IEnumerable<string> Texts(View view)
         {
             if (view == null || view.Visibility != ViewStates.Visible) yield break;
-            var text = view is TextView t ? t.Text : Property<string>(view, "Text");
+            var text = view is TextView t ? t.Text : Property<string>(view, "Text") ?? Property<string>(view, "LicensePlateNumber");
             if (!string.IsNullOrWhiteSpace(text)) yield return text;
             if (view is ViewGroup group)
                 for (var i = 0; i < group.ChildCount; i++)

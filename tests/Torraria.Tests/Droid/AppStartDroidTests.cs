@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -30,7 +31,8 @@ namespace Torraria.Tests.Droid
         /// First run with no backend (an unused local port): the start still shows onboarding in
         /// MainActivity's content frame; its close button runs the close command (view to view
         /// model), which shows the tabs, whose badge follows the view model's count (view model to
-        /// view).
+        /// view). The search tab's plate field, from its fragment_search layout file, is bound by the
+        /// layout's MvxBind both ways: typed text reaches the view model, formatted, and back.
         /// </summary>
         [Fact]
         public void FirstRunShowsOnBoardingWhoseCloseButtonOpensTheTabs()
@@ -61,6 +63,13 @@ namespace Torraria.Tests.Droid
             {
                 tabs.ViewModel.NewNotificationsCount = "3";
                 Assert.Equal("3", tabs.View.FindViewById<TextView>(Resource.Id.notificationBadgeTextView).Text);
+
+                var search = tabs.ChildFragmentManager.Fragments.OfType<CarSearchFragment>().Single();
+                var plate = search.View.FindViewById<EditText>(Resource.Id.main_search_plate_edittext);
+                plate.Text = "gz123k";
+                Assert.Equal("GZ-123-K", search.ViewModel.LicensePlateNumber);
+                Assert.Equal("GZ-123-K", plate.Text);
+                Assert.Null(search.View.FindViewById<Button>(Resource.Id.close_onboarding_button));
             }
         }
 
