@@ -1,0 +1,162 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using SkiaSharp;
+using Torraria.Core.Skia;
+using Xunit;
+
+namespace Torraria.Tests.Device
+{
+    /// <summary>
+    /// The car report and what leads to it, run from the launcher on the device stand-in against the backend stand-in
+    /// (both their own processes, as stubs/Device/start.sh runs them), with the onboarding already done.
+    /// </summary>
+    public class CarReportDeviceTests
+    {
+        [Fact]
+        public void SearchingAPlateShowsEverySectionOfItsReportWithAnUnfilledAdvert()
+        {
+            var screen = Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\n").Split("> wait 2")[1];
+
+            Assert.Contains("# CarReportFragment (CarReportViewModel)", screen);
+            Assert.Contains("CarReportHeaderSection: \"Volkswagen\" | \"Golf -\" | \"Life\"", screen);
+            Assert.Contains("CarReportSectionMultilineCell: \"APK vervaldatum\" | \"14-3-2027\"", screen);
+            Assert.Contains("CarReportSectionMultilineCell: \"Transmissie\" | \"Handgeschakeld\"", screen);
+            Assert.Contains("CarReportSectionOdomoterHistoryCell: \"05-03-2025\" | \"Kilometerstand\"", screen);
+            Assert.Contains("CarReportSectionProductButtonCell: \"Koop het Premium rapport € 4,99\"", screen);
+            Assert.Contains("- AdView unit \"/21775744923/torraria/android/carreport\": no fill", screen);
+            Assert.Contains("CarReportFooterSection", screen);
+        }
+
+        [Fact]
+        public void ACommentSavedOnTheReportIsShownWhenTheReportIsOpenedAgain()
+        {
+            var screens = Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap commentImageBtn\ntype comment Remschijven nakijken\n"
+                              + "tap saveButton\nwait 1\nback\ntype main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap commentImageBtn\n")
+                .Split("> tap commentImageBtn");
+
+            Assert.Contains("comment EditText\n", screens[1]);
+            Assert.Contains("comment EditText \"Remschijven nakijken\"", screens[2]);
+        }
+
+        [Fact]
+        public void APhotoOfAPlateOpensItsReportAndAPhotoWithoutOneSaysSo()
+        {
+            var folder = Directory.CreateTempSubdirectory("torraria-photos-").FullName;
+            var plate = Path.Combine(folder, "plate.png");
+            var empty = Path.Combine(folder, "empty.png");
+            Photo(plate, "K456RT");
+            Photo(empty, null);
+
+            var screens = Run($"photo {empty}\ntap main_search_photo_button\nanswer 0\nwait 2\nphoto {plate}\ntap main_search_photo_button\nanswer 1\nwait 3\n")
+                .Split("> wait");
+
+            Assert.Contains("textView7 TextView \"No license plate detected\"", screens[1]);
+            Assert.Contains("CarReportHeaderSection: \"Tesla\" | \"Model 3 -\"", screens[2]);
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void HistoryListsBothSearchedPlatesAndALongPressDeletesOne()
+        {
+            var screens = Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\nback\ntype main_search_plate_edittext 1-TVB-23\ntap bt_search\nwait 2\nback\n"
+                              + "hold main_search_recent_history_recyleView 1\nanswer ok\nwait 1\n").Split("> hold");
+
+            Assert.Contains("[0] CarListItem: \"1tvb23\" | \"Toyota - Yaris\"", screens[0]);
+            Assert.Contains("[1] CarListItem: \"gz123k\" | \"Volkswagen - Golf\"", screens[0]);
+            Assert.Contains("Remove gz123k from the list?", screens[1]);
+            var after = screens[1].Split("> wait 1")[1];
+            Assert.Contains("main_search_recent_history_recyleView MvxRecyclerView items: 1", after);
+            Assert.DoesNotContain("Volkswagen - Golf", after);
+        }
+
+        /// <summary>The app's own plate drawing on a PNG; no plate gives a white picture.</summary>
+        private static void Photo(string file, string plate)
+        {
+            using var surface = SKSurface.Create(new SKImageInfo(520, 100));
+            if (plate == null) surface.Canvas.Clear(SKColors.White);
+            else RegistrationPlateSkia.OnPainting(surface.Canvas, 520, 100, plate, "");
+            using var png = surface.Snapshot().Encode(SKEncodedImageFormat.Png, 100);
+            File.WriteAllBytes(file, png.ToArray());
+        }
+
+        /// <summary>Starts the backend, then the app with the onboarding done, and gives it the actions; answers the screens.</summary>
+        private static string Run(string actions)
+        {
+            var appData = Directory.CreateTempSubdirectory("torraria-report-").FullName;
+            File.WriteAllText(Path.Combine(appData, "preferences.json"), "{ \"OnBoardingCompleteCacheKey2\": \"True\" }");
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var url = $"http://127.0.0.1:{port}";
+
+            using var backend = Start("Torraria.Backend.dll", port.ToString());
+            try
+            {
+                for (var i = 0; ; i++)
+                    try
+                    {
+                        using var probe = new TcpClient("127.0.0.1", port);
+                        break;
+                    }
+                    catch (SocketException) when (i < 100)
+                    {
+                        Thread.Sleep(100);
+                    }
+
+                using var device = Start("Torraria.Device.dll", null, start =>
+                {
+                    start.Environment["TORRARIA_APP_DATA"] = appData;
+                    start.Environment["TORRARIA_DEVICE_LIST_ITEMS"] = "100";
+                    start.Environment["TORRARIA_API_BASE_URL"] = url + "/api/";
+                    start.Environment["TORRARIA_FUNCTIONS_BASE_URL"] = url + "/api/";
+                    start.Environment["TORRARIA_STICKER_ORDER_BASE_URL"] = url + "/api/";
+                    start.Environment["TORRARIA_PDF_BASE_URL"] = url;
+                    start.Environment["CLOUDINARY_UPLOAD_URL"] = url + "/v1_1/test/image/upload";
+                });
+                device.StandardInput.Write(actions);
+                device.StandardInput.Close();
+                var output = device.StandardOutput.ReadToEndAsync();
+                if (!device.WaitForExit(120_000))
+                {
+                    device.Kill(true);
+                    throw new TimeoutException("The device stand-in did not end: " + output.Result);
+                }
+
+                return output.Result.Replace("\r\n", "\n");
+            }
+            finally
+            {
+                backend.Kill(true);
+                backend.WaitForExit();
+                Directory.Delete(appData, true);
+            }
+        }
+
+        private static Process Start(string dll, string arguments, Action<ProcessStartInfo> setUp = null)
+        {
+            var start = new ProcessStartInfo("dotnet", $"{Path.Combine(AppContext.BaseDirectory, dll)} {arguments}".Trim())
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            setUp?.Invoke(start);
+            var process = Process.Start(start);
+            process.ErrorDataReceived += (sender, e) => { };
+            process.BeginErrorReadLine();
+            if (setUp == null)
+            {
+                process.OutputDataReceived += (sender, e) => { };
+                process.BeginOutputReadLine();
+            }
+
+            return process;
+        }
+    }
+}
