@@ -158,7 +158,7 @@ namespace Torraria.Backend
             // Two-step account changes: the first call prints a code on the console, the Verify call takes it.
             Pending Ask(Call c, string kind, string email, Account account = null)
             {
-                var pending = new Pending { Kind = kind, Email = email, Account = account, Code = RandomNumberGenerator.GetInt32(100000, 1000000).ToString() };
+                var pending = new Pending { Kind = kind, Email = email, Account = account, Code = RandomNumberGenerator.GetInt32(1000, 10000).ToString() };
                 c.Device.Pending = pending;
                 Console.WriteLine($"[backend] verification code for {kind} of {email}: {pending.Code}");
                 return pending;

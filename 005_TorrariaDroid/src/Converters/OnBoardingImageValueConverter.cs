@@ -13,6 +13,11 @@ namespace Torraria.Droid.Converters
             // a case whenever OnboardingImage grows.
             return value switch
             {
+                OnboardingImage.Auto => Resource.Drawable.onboarding_car_report,
+                OnboardingImage.Premium => Resource.Drawable.onboarding_premium,
+                OnboardingImage.MyTorraria => Resource.Drawable.onboarding_my_torraria,
+                OnboardingImage.Parking => Resource.Drawable.onboarding_parking,
+                OnboardingImage.Notifications => Resource.Drawable.onboarding_notifications,
                 OnboardingImage.Map => Resource.Drawable.technical_illustrations_map,
                 OnboardingImage.UnicornAndElf => Resource.Drawable.technical_illustrations_unicorn_and_elf,
                 OnboardingImage.Garages => Resource.Drawable.technical_illustrations_scooter_repair,

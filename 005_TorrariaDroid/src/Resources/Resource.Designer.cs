@@ -158,6 +158,11 @@ namespace Torraria.Droid
             public const int toolbar_back_icon = 0x7f070060;
             public const int toolbar_searchback_icon = 0x7f070061;
             public const int yellow_bg_selector = 0x7f070062;
+            public const int onboarding_car_report = 0x7f070063;
+            public const int onboarding_premium = 0x7f070064;
+            public const int onboarding_my_torraria = 0x7f070065;
+            public const int onboarding_parking = 0x7f070066;
+            public const int onboarding_notifications = 0x7f070067;
         }
 
         public static class Id

@@ -149,11 +149,10 @@ namespace Torraria.Core.ViewModels.AccountUpdates
         {
             _userDialogService.ShowLoading(AppResources.Loading);
 
-            // Equals is called on the bound strings, so FirstName, LastName and EmailAddress must
-            // not be null here; they are only as non-null as the loaded account values.
-            var firstNameHasNotBeenChanged = FirstName.Equals(_firstName);
-            var lastNameHasNotBeenChanged = LastName.Equals(_lastName);
-            var emailAddressHasNotBeenChanged = EmailAddress.Equals(_emailAddress);
+            // A name left empty at sign-up is null in the account; string.Equals takes nulls.
+            var firstNameHasNotBeenChanged = string.Equals(FirstName, _firstName);
+            var lastNameHasNotBeenChanged = string.Equals(LastName, _lastName);
+            var emailAddressHasNotBeenChanged = string.Equals(EmailAddress, _emailAddress);
             var optNewsletterHasNotBeenChanged = SubscribeToNewsletter == _subscribeToNewsletter;
 
             // Only when all four values match the snapshot is saving refused; changing the
@@ -237,9 +236,9 @@ namespace Torraria.Core.ViewModels.AccountUpdates
             // Values are trimmed when sent, but the snapshot and bound properties keep the
             // untrimmed text.
             var updateTorrariaAccountResponse = await _torrariaAccountService.UpdateTorrariaAccount(
-                EmailAddress.Trim(),
-                FirstName.Trim(),
-                LastName.Trim(),
+                EmailAddress?.Trim(),
+                FirstName?.Trim(),
+                LastName?.Trim(),
                 SubscribeToNewsletter);
 
             _updateTorrariaAccountResponse = updateTorrariaAccountResponse;

@@ -30,6 +30,17 @@ namespace Torraria.Core.ViewModels.OnBoarding
             ShowInitialViewModelsCommand = new MvxAsyncCommand(ShowInitialViewModels);
         }
 
+        /// <summary>
+        /// The pager shows the page view models this one holds, so their Initialize runs here.
+        /// </summary>
+        public override Task Initialize()
+        {
+            var pages = OnBoardingPageViewModel;
+            return Task.WhenAll(pages.CarReportOnBoardingViewModel.Initialize(), pages.PremiumOnBoardingViewModel.Initialize(),
+                pages.MyTorrariaOnBoardingViewModel.Initialize(), pages.NotificationsOnBoardingViewModel.Initialize(),
+                pages.ParkingOnBoardingViewModel.Initialize());
+        }
+
         public IMvxAsyncCommand CloseOnBoardingCommand { get; }
 
         private async Task CloseOnBoarding()

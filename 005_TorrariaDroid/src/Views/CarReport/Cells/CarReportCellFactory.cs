@@ -52,8 +52,13 @@ namespace Torraria.Droid.Views.CarReport.Cells
                 case CarReportCellType.ProductButton:
                     return new CarReportSectionProductButtonCell(context, attrs, carReportSectionCell as ICarReportSectionProductButtonCell);
 
-                // The bottom product button reuses the same cell as the ordinary product button.
+                // The bottom product button reuses the same cell as the ordinary product button, as
+                // do My Torraria's buttons (new list, km check, market valuation, TCO, custom report).
                 case CarReportCellType.ProductButtonBottom:
+                case CarReportCellType.AddToFavouritesButton:
+                case CarReportCellType.PurchaseNewMarketValuation:
+                case CarReportCellType.TCONew:
+                case CarReportCellType.CustomReport:
                     return new CarReportSectionProductButtonCell(context, attrs, carReportSectionCell as ICarReportSectionProductButtonCell);
 
                 case CarReportCellType.ProductWithLabelButton:

@@ -88,6 +88,9 @@ namespace Torraria.Droid.Views.MyTorraria.Cells
             if (listItem is IMarketValuationListItemModel marketValuationListItemModel)
                 return new MyTorrariaSectionMarketValuationCell(context, attrs, marketValuationListItemModel);
 
+            if (listItem is IMyTorrariaSectionParkingHistoryCell parkingHistoryCell)
+                return new MyTorrariaSectionParkingHistoryCell(context, attrs, parkingHistoryCell);
+
             // An item that matches none of the interfaces throws. Every new list item type must
             // get a branch here before it can appear in a section.
             throw new NotSupportedException();
