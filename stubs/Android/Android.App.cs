@@ -309,6 +309,10 @@ namespace Android.App
 
 		static Activity StartNow (Intent intent)
 		{
+			if (intent.ComponentType == null && intent.Action == Android.Provider.Settings.ActionAppNotificationSettings) {
+				NotificationManager.Instance.ShowSettings (intent.GetStringExtra (Android.Provider.Settings.ExtraAppPackage));
+				return null;
+			}
 			var type = intent.ComponentType ?? throw new InvalidOperationException ("The intent names no activity class.");
 			var singleTop = intent.Flags.HasFlag (ActivityFlags.SingleTop)
 				|| type.GetCustomAttribute<ActivityAttribute> ()?.LaunchMode == LaunchMode.SingleTop;
@@ -451,8 +455,20 @@ namespace Android.App
 
 		public StatusBarNotification [] GetActiveNotifications () => active.Select (e => new StatusBarNotification (e.Key, e.Value)).ToArray ();
 
-		// The device runs Android 11 (no notification permission) and has no settings screen to block the app's.
-		public bool AreNotificationsEnabled () => true;
+		// The device runs Android 11 (no notification permission). The app's notifications are on unless the device
+		// starts with TORRARIA_DEVICE_NOTIFICATIONS=off; the system's notification settings screen for the app
+		// (ACTION_APP_NOTIFICATION_SETTINGS) asks the device's user through SettingsSource, whose yes turns them on.
+		bool enabled = Environment.GetEnvironmentVariable ("TORRARIA_DEVICE_NOTIFICATIONS") != "off";
+
+		public bool AreNotificationsEnabled () => enabled;
+
+		public static Func<string, System.Threading.Tasks.Task<bool>> SettingsSource { get; set; }
+
+		internal void ShowSettings (string package)
+		{
+			SettingsSource?.Invoke (package)?.ContinueWith (answer => enabled |= answer.Result,
+				System.Threading.Tasks.TaskContinuationOptions.OnlyOnRanToCompletion);
+		}
 	}
 
 	public sealed class PendingIntent : Java.Lang.Object

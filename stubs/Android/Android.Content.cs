@@ -78,6 +78,14 @@ namespace Android.Content
 			ComponentType = type;
 		}
 
+		// An intent for a system screen, named by its action (see Android.Provider.Settings).
+		public Intent (string action)
+		{
+			Action = action;
+		}
+
+		public string Action { get; }
+
 		// The activity class the intent names.
 		internal Type ComponentType { get; }
 

@@ -203,6 +203,13 @@ namespace Torraria.Device
                 if (shown.Kind == "Toast") Note($"Toast: {Screen.Quote(shown.Message ?? "")}");
                 Changed();
             };
+            NotificationManager.SettingsSource = package =>
+            {
+                var dialog = new OpenDialog { Config = $"Settings \"Notifications of {package}\": off [answer ok \"Turn on\" | cancel]" };
+                lock (Dialogs) Dialogs.Add(dialog);
+                Changed();
+                return dialog.Answer.Task.ContinueWith(answer => answer.Result is true);
+            };
             DeviceRequests.Requested += request =>
             {
                 Note($"{request.Kind}: {Screen.Quote(request.Text ?? "")}{(request.Detail == null ? "" : " (" + request.Detail + ")")}");
@@ -241,6 +248,7 @@ namespace Torraria.Device
             PromptConfig p => $"!! Prompt {Screen.Quote(p.Title ?? "")}: {Screen.Quote(p.Message ?? "")} hint={Screen.Quote(p.Placeholder ?? "")} [answer <text> | cancel]",
             ActionSheetConfig s => $"!! ActionSheet {Screen.Quote(s.Title ?? "")}:{string.Concat(s.Buttons.Select((b, i) => $" [{i}] {Screen.Quote(b)}"))}"
                 + $"{(s.Destructive == null ? "" : " [destructive] " + Screen.Quote(s.Destructive))}{(s.Cancel == null ? "" : " [cancel] " + Screen.Quote(s.Cancel))}",
+            string systemScreen => $"!! {systemScreen}",
             _ => $"!! {config?.GetType().Name}",
         };
 
@@ -377,6 +385,7 @@ namespace Torraria.Device
             object result = dialog.Config switch
             {
                 ConfirmConfig _ => !cancel && answer.ToLowerInvariant() is "ok" or "yes" or "true",
+                string _ => !cancel && answer.ToLowerInvariant() is "ok" or "yes" or "true",
                 PromptConfig _ => new PromptResult(!cancel, cancel ? "" : answer),
                 ActionSheetConfig s => cancel ? s.Cancel
                     : int.TryParse(answer, out var i) && i >= 0 && i < s.Buttons.Count ? s.Buttons[i]

@@ -92,7 +92,15 @@ namespace Torraria.Droid.PlatformServices
         {
         }
 
-        public Task EnablePushNotifications() => Task.CompletedTask;
+        /// <summary>
+        /// Android before 13 has no prompt: the system's notification settings for the app open.
+        /// </summary>
+        public Task EnablePushNotifications()
+        {
+            Application.Context.StartActivity(new Android.Content.Intent(Android.Provider.Settings.ActionAppNotificationSettings)
+                .PutExtra(Android.Provider.Settings.ExtraAppPackage, PackageName).AddFlags(Android.Content.ActivityFlags.NewTask));
+            return Task.CompletedTask;
+        }
 
         /// <summary>
         /// Store transactions to finish exist on iOS only.
