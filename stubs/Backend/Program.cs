@@ -461,6 +461,7 @@ namespace Torraria.Backend
             On("POST", "/api/UserRatingFeedback", c =>
             {
                 var r = c.Body<Torraria.Dto.Account.UserRatingFeedbackDto>();
+                lock (c.S.Feedback) c.S.Feedback.Add(r);
                 Console.WriteLine($"[backend] feedback: {r.Rating} stars, {r.Feedback}");
                 return Done;
             });

@@ -98,6 +98,7 @@ namespace Torraria.Backend
         public readonly Dictionary<string, Account> Sessions = new();
         public readonly Dictionary<Guid, Order> Orders = new();
         public readonly List<ProductDto> Products = Data.Load<List<ProductDto>>("products.json");
+        public readonly List<Torraria.Dto.Account.UserRatingFeedbackDto> Feedback = new();
 
         /// <summary>
         /// Empty: no voucher is valid and every parking mandate stays pending. Only a test's own
