@@ -304,7 +304,10 @@ namespace Torraria.Device
                         return presenter?.CurrentActivity is Android.App.Activity activity && id != 0 && Instrumentation.InvokeMenuActionSync(activity, id, 0)
                             ? null : $"no view or menu item {name} on the screen";
                     if (view.Visibility != ViewStates.Visible || !view.Enabled) return $"{name} is not tappable (hidden or disabled)";
-                    return view.PerformClick() ? null : $"{name} did nothing (no tap handler)";
+                    // As Android's touch dispatch: a view that takes no tap passes it to the nearest ancestor that does.
+                    for (View target = view; target != null; target = target.Parent)
+                        if (target.PerformClick()) return null;
+                    return $"{name} did nothing (no tap handler)";
                 case "hold":
                     if (view is RecyclerView heldList && args.Length > 1)
                         return int.TryParse(args[1], out var held) && heldList.GetChildAt(held) is View cell
