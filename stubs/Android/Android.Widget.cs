@@ -408,11 +408,12 @@ namespace Android.Widget
 
 		public virtual void Toggle () => Checked = !Checked;
 
-		// A tap toggles the button before the click handlers run, as on Android.
+		// A tap toggles the button before the click handlers run, as on Android; the button takes the tap itself.
 		public override bool PerformClick ()
 		{
 			Toggle ();
-			return base.PerformClick ();
+			base.PerformClick ();
+			return true;
 		}
 
 		public class CheckedChangeEventArgs : EventArgs

@@ -1,5 +1,5 @@
 // Stand-in for MvvmCross (not served here): property change notification for view models and list items.
-// Changes are raised at once on the calling thread (there is no UI thread here); the returned Task is complete.
+// Changes are raised at once through the main-thread dispatcher (on Android, a lock; inline when none is registered).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -26,10 +26,14 @@ namespace MvvmCross.ViewModels
 
         public Task RaisePropertyChanged([CallerMemberName] string whichProperty = "") => RaisePropertyChanged(new PropertyChangedEventArgs(whichProperty));
 
+        /// <summary>As MvvmCross (its AlwaysRaiseInpcOnUserInterfaceThread default): listeners run on the main thread.</summary>
         public virtual Task RaisePropertyChanged(PropertyChangedEventArgs changedArgs)
         {
-            PropertyChanged?.Invoke(this, changedArgs);
-            return Task.CompletedTask;
+            return InvokeOnMainThreadAsync(() =>
+            {
+                PropertyChanged?.Invoke(this, changedArgs);
+                return Task.CompletedTask;
+            });
         }
 
         /// <summary>An empty property name tells listeners that every property may have changed.</summary>
