@@ -208,6 +208,13 @@ namespace Torraria.Device
                 if (shown.Kind == "Toast") Note($"Toast: {Screen.Quote(shown.Message ?? "")}");
                 Changed();
             };
+            NotificationManager.SettingsSource = package =>
+            {
+                var dialog = new OpenDialog { Config = $"Settings \"Notifications of {package}\": off [answer ok \"Turn on\" | cancel]" };
+                lock (Dialogs) Dialogs.Add(dialog);
+                Changed();
+                return dialog.Answer.Task.ContinueWith(answer => answer.Result is true);
+            };
             DeviceRequests.Requested += request =>
             {
                 Note($"{request.Kind}: {Screen.Quote(request.Text ?? "")}{(request.Detail == null ? "" : " (" + request.Detail + ")")}");
@@ -246,6 +253,7 @@ namespace Torraria.Device
             PromptConfig p => $"!! Prompt {Screen.Quote(p.Title ?? "")}: {Screen.Quote(p.Message ?? "")} hint={Screen.Quote(p.Placeholder ?? "")} [answer <text> | cancel]",
             ActionSheetConfig s => $"!! ActionSheet {Screen.Quote(s.Title ?? "")}:{string.Concat(s.Buttons.Select((b, i) => $" [{i}] {Screen.Quote(b)}"))}"
                 + $"{(s.Destructive == null ? "" : " [destructive] " + Screen.Quote(s.Destructive))}{(s.Cancel == null ? "" : " [cancel] " + Screen.Quote(s.Cancel))}",
+            string systemScreen => $"!! {systemScreen}",
             _ => $"!! {config?.GetType().Name}",
         };
 
@@ -303,7 +311,10 @@ namespace Torraria.Device
                         return presenter?.CurrentActivity is Android.App.Activity activity && id != 0 && Instrumentation.InvokeMenuActionSync(activity, id, 0)
                             ? null : $"no view or menu item {name} on the screen";
                     if (view.Visibility != ViewStates.Visible || !view.Enabled) return $"{name} is not tappable (hidden or disabled)";
-                    return view.PerformClick() ? null : $"{name} did nothing (no tap handler)";
+                    // As Android's touch dispatch: a view that takes no tap passes it to the nearest ancestor that does.
+                    for (View target = view; target != null; target = target.Parent)
+                        if (target.PerformClick()) return null;
+                    return $"{name} did nothing (no tap handler)";
                 case "hold":
                     if (view is RecyclerView heldList && args.Length > 1)
                         return int.TryParse(args[1], out var held) && heldList.GetChildAt(held) is View cell
@@ -407,6 +418,7 @@ namespace Torraria.Device
             object result = dialog.Config switch
             {
                 ConfirmConfig _ => !cancel && answer.ToLowerInvariant() is "ok" or "yes" or "true",
+                string _ => !cancel && answer.ToLowerInvariant() is "ok" or "yes" or "true",
                 PromptConfig _ => new PromptResult(!cancel, cancel ? "" : answer),
                 ActionSheetConfig s => cancel ? s.Cancel
                     : int.TryParse(answer, out var i) && i >= 0 && i < s.Buttons.Count ? s.Buttons[i]
