@@ -167,6 +167,9 @@ namespace Torraria.Droid
 
         public static class Id
         {
+            // IconTitleDisclosureSubtitleView looks these two up by their compiled values.
+            public const int disclosure_title_text = 2131297144;
+            public const int disclosure_subtitle_text = 2131297073;
             public const int BundlePromotionTitleTextView = 0x7f090000;
             public const int BundlePromtionsLayout = 0x7f090001;
             public const int CarReportSectionModal = 0x7f090002;
@@ -727,6 +730,7 @@ namespace Torraria.Droid
             public const int MainActivity = 0x7f0b00c9;
             public const int cell_expandable = 0x7f0b00ca;
             public const int fragment_onboarding = 0x7f0b00cb;
+            public const int cell_newsarticle = 0x7f0b0f16;
         }
 
         public static class Menu
