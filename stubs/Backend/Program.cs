@@ -134,6 +134,7 @@ namespace Torraria.Backend
             MapPurchases(On);
             MapParking(On);
             MapMarket(On);
+            MapRemoteConfig(On);
             MapPages(app, store);
 
             Console.WriteLine($"Torraria backend stand-in on http://127.0.0.1:{port} (API under /api/, PDF under /kenteken/)");
@@ -468,12 +469,18 @@ namespace Torraria.Backend
 
         // ---- products, orders and payments (they stay unpaid), checks bought with them ----
 
+        static ProductBundleType BundleType(string code) => ProductCodes.IsBundleMarketValuationProduct(code) || ProductCodes.IsMarketValuationProduct(code) ? ProductBundleType.MarketValuation
+            : ProductCodes.IsBundleKilometerCheckProduct(code) || ProductCodes.IsKilometerCheckProduct(code) ? ProductBundleType.Kilometer : ProductBundleType.Premium;
+
+        /// <summary>The number of checks in a bundle: the app's map, else the code's last number (kilometer_bundle_3).</summary>
+        internal static int Quantity(string code) => ProductCodes.BundleQuantityMap.TryGetValue(code, out var q) ? q : int.TryParse(code.Split('_').Last(), out var n) ? n : 1;
+
         static List<BundlePromotionDto> Promotions(Store s, ProductBundleType type) => s.Products
-            .Where(p => ProductCodes.IsBundleProduct(p.Code) && (type == ProductBundleType.MarketValuation) == ProductCodes.IsBundleMarketValuationProduct(p.Code))
+            .Where(p => ProductCodes.IsBundleProduct(p.Code) && BundleType(p.Code) == type)
             .Select(p => new BundlePromotionDto
             {
                 Title = p.Name, NewPrice = Reports.Euro(p.Price), ProductId = p.Id,
-                OldPrice = Reports.Euro((s.Product(type == ProductBundleType.MarketValuation ? ProductCodes.MarketValuation : ProductCodes.Premium)?.Price ?? 0) * ProductCodes.BundleQuantityMap.GetValueOrDefault(p.Code, 1))
+                OldPrice = Reports.Euro((s.Product(type switch { ProductBundleType.MarketValuation => ProductCodes.MarketValuation, ProductBundleType.Kilometer => ProductCodes.Kilometer, _ => ProductCodes.Premium })?.Price ?? 0) * Quantity(p.Code))
             }).ToList();
 
         /// <summary>App Store and Play Store purchases are paid in the store; every other way gets a checkout page.</summary>
@@ -511,11 +518,13 @@ namespace Torraria.Backend
             {
                 var product = Product(c, Guid.TryParse(c.Q("productId"), out var id) ? id : Guid.Empty);
                 var premium = ProductCodes.IsSinglePremiumReportProduct(product.Code);
+                var bundled = premium || ProductCodes.IsMarketValuationProduct(product.Code) || ProductCodes.IsKilometerCheckProduct(product.Code);
                 return new CheckoutDataResponseDto
                 {
                     Product = product, BuyNowButtonText = $"Betaal {Reports.Euro(product.Price)}", CanPayWithVoucher = true,
                     DiscountProduct = premium && c.Data.HasPlus ? c.S.Product(ProductCodes.TorrariaPlusPremiumDiscount) : null,
-                    BundlePromotions = premium ? Promotions(c.S, ProductBundleType.Premium) : ProductCodes.IsMarketValuationProduct(product.Code) ? Promotions(c.S, ProductBundleType.MarketValuation) : new List<BundlePromotionDto>()
+                    BundlePromotions = bundled ? Promotions(c.S, BundleType(product.Code)) : new List<BundlePromotionDto>(),
+                    CheckoutProductPromotions = CheckoutPromotions(product, c.Data.HasPlus)
                 };
             });
             On("POST", "/api/GetBundlePromotions", c => new GetBundlePromotionsResponseDto { IsSuccess = true, BundlePromotions = Promotions(c.S, c.Body<GetBundlePromotionsRequestDto>().ProductBundleType) });
@@ -528,6 +537,7 @@ namespace Torraria.Backend
                 var v = c.Vehicle(r.LicensePlateNumber);
                 bundle.QuantityConsumed++;
                 if (bundle.ProductBundleType == ProductBundleType.MarketValuation) data.Valuations.Add(new MarketValuationDto { Id = Guid.NewGuid(), DateRequestedUtc = DateTime.UtcNow });
+                else if (bundle.ProductBundleType == ProductBundleType.Kilometer) data.KmChecks.Add(new KilometerCheckDto { Id = Guid.NewGuid(), DateRequested = DateTime.UtcNow, LicensePlateNumber = v.Plate });
                 else Store.AddPremium(data, v.Plate);
                 return new ConsumeProductResponseDto(true);
             });
@@ -761,13 +771,18 @@ namespace Torraria.Backend
 
         // ---- pages the app opens in the browser, and the image host ----
 
+        /// <summary>The app's payment return link (PaymentDeepLinkMessage): the product code as path, the order id and the numeric status.</summary>
+        static string ReturnLink(Order order) =>
+            $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (order.Plate == null ? "" : $"&license_plate_number={order.Plate}");
+
         static void MapPages(WebApplication app, Store store)
         {
             app.MapGet("/checkout/{id:guid}", (Guid id) =>
             {
                 lock (store)
                     return store.Orders.TryGetValue(id, out var order)
-                        ? Results.Content($"<html><body><h1>Betalen (stand-in)</h1><p>{order.Product.Name} {order.Plate}: {Reports.Euro(order.Product.Price)}</p><p>Deze stand-in neemt geen betalingen aan; de bestelling blijft onbetaald ({order.Status}).</p></body></html>", "text/html")
+                        ? Results.Content($"<html><body><h1>Betalen (stand-in)</h1><p>{order.Product.Name} {order.Plate}: {Reports.Euro(order.Product.Price)}</p><p>Deze stand-in neemt geen betalingen aan; de bestelling blijft onbetaald ({order.Status}).</p>"
+                            + $"<p><a href=\"{ReturnLink(order)}\">Terug naar de app</a></p></body></html>", "text/html")
                         : Results.NotFound();
             });
             app.MapGet("/mandate/{id:guid}", (Guid id) =>

@@ -125,7 +125,7 @@ namespace Torraria.Backend
             var code = order.Product.Code;
             var now = DateTime.UtcNow;
             if (ProductCodes.IsBundleProduct(code))
-                data.Bundles.Add(new ProductBundleDto { Id = Guid.NewGuid(), Quantity = ProductCodes.BundleQuantityMap.TryGetValue(code, out var q) ? q : 1,
+                data.Bundles.Add(new ProductBundleDto { Id = Guid.NewGuid(), Quantity = Program.Quantity(code),
                     ProductBundleType = ProductCodes.IsBundleMarketValuationProduct(code) ? ProductBundleType.MarketValuation : ProductCodes.IsBundleKilometerCheckProduct(code) ? ProductBundleType.Kilometer : ProductBundleType.Premium });
             else if (ProductCodes.IsSinglePremiumReportProduct(code)) AddPremium(data, order.Plate);
             else if (ProductCodes.IsKilometerCheckProduct(code)) data.KmChecks.Add(new KilometerCheckDto { Id = Guid.NewGuid(), DateRequested = now, LicensePlateNumber = order.Plate });

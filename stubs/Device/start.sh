@@ -49,5 +49,6 @@ export TORRARIA_FUNCTIONS_BASE_URL="http://127.0.0.1:$port/api/"
 export TORRARIA_STICKER_ORDER_BASE_URL="http://127.0.0.1:$port/api/"
 export TORRARIA_PDF_BASE_URL="http://127.0.0.1:$port"
 export CLOUDINARY_UPLOAD_URL="http://127.0.0.1:$port/v1_1/YOUR_CLOUD_NAME/image/upload"
+export FIREBASE_REMOTE_CONFIG_URL="http://127.0.0.1:$port"
 
 dotnet "$device_dll"
