@@ -782,7 +782,7 @@ namespace Torraria.Backend
                 lock (store)
                     return store.Orders.TryGetValue(id, out var order)
                         ? Results.Content($"<html><body><h1>Betalen (stand-in)</h1><p>{order.Product.Name} {order.Plate}: {Reports.Euro(order.Product.Price)}</p><p>Deze stand-in neemt geen betalingen aan; de bestelling blijft onbetaald ({order.Status}).</p>"
-                            + $"<p><a href=\"{ReturnLink(order)}\">Terug naar de app</a></p></body></html>", "text/html")
+                            + $"<p><a href=\"{System.Net.WebUtility.HtmlEncode(ReturnLink(order))}\">Terug naar de app</a></p></body></html>", "text/html")
                         : Results.NotFound();
             });
             app.MapGet("/mandate/{id:guid}", (Guid id) =>

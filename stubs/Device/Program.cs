@@ -210,6 +210,7 @@ namespace Torraria.Device
             DeviceRequests.Requested += request =>
             {
                 Note($"{request.Kind}: {Screen.Quote(request.Text ?? "")}{(request.Detail == null ? "" : " (" + request.Detail + ")")}");
+                if (request.Kind == "Browser") foreach (var link in PageLinks(request.Text)) Note($"  link: {link}");
                 Changed();
             };
             DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
@@ -221,6 +222,22 @@ namespace Torraria.Device
                         else if (e.Key == "System.Net.Http.HttpRequestOut.Stop") Interlocked.Decrement(ref _httpInFlight);
                     }));
             }));
+        }
+
+        /// <summary>The links of a page the browser opened (fetched when it is a web page), for `open` to follow.</summary>
+        private static IEnumerable<string> PageLinks(string url)
+        {
+            if (url == null || !url.StartsWith("http")) return Array.Empty<string>();
+            try
+            {
+                using var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(5) };
+                var page = Task.Run(() => http.GetStringAsync(url)).GetAwaiter().GetResult();
+                return System.Text.RegularExpressions.Regex.Matches(page, "href=\"([^\"]+)\"").Select(m => System.Net.WebUtility.HtmlDecode(m.Groups[1].Value)).ToList();
+            }
+            catch (Exception)
+            {
+                return Array.Empty<string>();
+            }
         }
 
         /// <summary>Adds what the app showed or asked for; the same one again counts up (x2, x3...).</summary>
