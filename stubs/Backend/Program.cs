@@ -135,6 +135,8 @@ namespace Torraria.Backend
             MapPurchases(On);
             MapParking(On);
             MapMarket(On);
+            MapReportMedia(On);
+            MapRemoteConfig(On);
             MapPages(app, store);
             MapPush(On);
             MapGeocoder(On);
@@ -161,7 +163,7 @@ namespace Torraria.Backend
             // Two-step account changes: the first call prints a code on the console, the Verify call takes it.
             Pending Ask(Call c, string kind, string email, Account account = null)
             {
-                var pending = new Pending { Kind = kind, Email = email, Account = account, Code = RandomNumberGenerator.GetInt32(100000, 1000000).ToString() };
+                var pending = new Pending { Kind = kind, Email = email, Account = account, Code = RandomNumberGenerator.GetInt32(1000, 10000).ToString() };
                 c.Device.Pending = pending;
                 Console.WriteLine($"[backend] verification code for {kind} of {email}: {pending.Code}");
                 return pending;
@@ -312,13 +314,13 @@ namespace Torraria.Backend
                 var v = c.Vehicle(c.Q("licensePlateNumber"));
                 var data = c.Data;
                 data.History.RemoveAll(car => car.LicensePlateNumber == v.Plate);
-                data.History.Insert(0, v.Car(data));
-                return Reports.Build(v, data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null);
+                data.History.Insert(0, v.Car(data, c.BaseUrl));
+                return Reports.Build(v, data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null, c.BaseUrl);
             });
             On("GET", "/kenteken/{plate}.pdf", c =>
             {
                 var v = c.Vehicle((string)c.Http.Request.RouteValues["plate"]);
-                return Results.File(Reports.Pdf(Reports.Build(v, c.Data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null)), "application/pdf", $"{v.Plate}.pdf");
+                return Results.File(Reports.Pdf(Reports.Build(v, c.Data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null, c.BaseUrl)), "application/pdf", $"{v.Plate}.pdf");
             });
             On("POST", "/api/UpdateSpotDate", c =>
             {
@@ -377,7 +379,7 @@ namespace Torraria.Backend
                 var r = c.Body<CarListUpdateRequestDto>();
                 var cars = Cars(c.Data, r.Id);
                 var v = c.Vehicle(r.Car?.LicensePlateNumber);
-                if (cars.All(car => car.LicensePlateNumber != v.Plate)) cars.Insert(0, v.Car(c.Data));
+                if (cars.All(car => car.LicensePlateNumber != v.Plate)) cars.Insert(0, v.Car(c.Data, c.BaseUrl));
                 return Done;
             });
             On("PUT", "/api/RemoveFromCarList", c =>
@@ -396,7 +398,7 @@ namespace Torraria.Backend
                 var v = c.Vehicle(c.Body<MyCarDto>().Car?.LicensePlateNumber);
                 var mine = data.MyCars.FirstOrDefault(m => m.Car.LicensePlateNumber == v.Plate);
                 if (mine != null) return mine;
-                mine = new MyCarDto { Id = Guid.NewGuid(), Car = v.Car(data), ApkExpiryDate = v.ApkExpiry };
+                mine = new MyCarDto { Id = Guid.NewGuid(), Car = v.Car(data, c.BaseUrl), ApkExpiryDate = v.ApkExpiry };
                 data.MyCars.Add(mine);
                 if (v.ApkExpiry <= DateTime.UtcNow.AddDays(60))
                     data.Notify(PushNotificationTypes.Apk, "APK verloopt binnenkort", $"De APK van je {v.Make} {v.Model} verloopt op {v.ApkExpiry:d-M-yyyy}.", v.Plate);
@@ -467,6 +469,7 @@ namespace Torraria.Backend
             On("POST", "/api/UserRatingFeedback", c =>
             {
                 var r = c.Body<Torraria.Dto.Account.UserRatingFeedbackDto>();
+                lock (c.S.Feedback) c.S.Feedback.Add(r);
                 Console.WriteLine($"[backend] feedback: {r.Rating} stars, {r.Feedback}");
                 return Done;
             });
@@ -474,12 +477,18 @@ namespace Torraria.Backend
 
         // ---- products, orders and payments (they stay unpaid), checks bought with them ----
 
+        static ProductBundleType BundleType(string code) => ProductCodes.IsBundleMarketValuationProduct(code) || ProductCodes.IsMarketValuationProduct(code) ? ProductBundleType.MarketValuation
+            : ProductCodes.IsBundleKilometerCheckProduct(code) || ProductCodes.IsKilometerCheckProduct(code) ? ProductBundleType.Kilometer : ProductBundleType.Premium;
+
+        /// <summary>The number of checks in a bundle: the app's map, else the code's last number (kilometer_bundle_3).</summary>
+        internal static int Quantity(string code) => ProductCodes.BundleQuantityMap.TryGetValue(code, out var q) ? q : int.TryParse(code.Split('_').Last(), out var n) ? n : 1;
+
         static List<BundlePromotionDto> Promotions(Store s, ProductBundleType type) => s.Products
-            .Where(p => ProductCodes.IsBundleProduct(p.Code) && (type == ProductBundleType.MarketValuation) == ProductCodes.IsBundleMarketValuationProduct(p.Code))
+            .Where(p => ProductCodes.IsBundleProduct(p.Code) && BundleType(p.Code) == type)
             .Select(p => new BundlePromotionDto
             {
                 Title = p.Name, NewPrice = Reports.Euro(p.Price), ProductId = p.Id,
-                OldPrice = Reports.Euro((s.Product(type == ProductBundleType.MarketValuation ? ProductCodes.MarketValuation : ProductCodes.Premium)?.Price ?? 0) * ProductCodes.BundleQuantityMap.GetValueOrDefault(p.Code, 1))
+                OldPrice = Reports.Euro((s.Product(type switch { ProductBundleType.MarketValuation => ProductCodes.MarketValuation, ProductBundleType.Kilometer => ProductCodes.Kilometer, _ => ProductCodes.Premium })?.Price ?? 0) * Quantity(p.Code))
             }).ToList();
 
         /// <summary>App Store and Play Store purchases are paid in the store; every other way gets a checkout page.</summary>
@@ -517,11 +526,13 @@ namespace Torraria.Backend
             {
                 var product = Product(c, Guid.TryParse(c.Q("productId"), out var id) ? id : Guid.Empty);
                 var premium = ProductCodes.IsSinglePremiumReportProduct(product.Code);
+                var bundled = premium || ProductCodes.IsMarketValuationProduct(product.Code) || ProductCodes.IsKilometerCheckProduct(product.Code);
                 return new CheckoutDataResponseDto
                 {
                     Product = product, BuyNowButtonText = $"Betaal {Reports.Euro(product.Price)}", CanPayWithVoucher = true,
                     DiscountProduct = premium && c.Data.HasPlus ? c.S.Product(ProductCodes.TorrariaPlusPremiumDiscount) : null,
-                    BundlePromotions = premium ? Promotions(c.S, ProductBundleType.Premium) : ProductCodes.IsMarketValuationProduct(product.Code) ? Promotions(c.S, ProductBundleType.MarketValuation) : new List<BundlePromotionDto>()
+                    BundlePromotions = bundled ? Promotions(c.S, BundleType(product.Code)) : new List<BundlePromotionDto>(),
+                    CheckoutProductPromotions = CheckoutPromotions(product, c.Data.HasPlus)
                 };
             });
             On("POST", "/api/GetBundlePromotions", c => new GetBundlePromotionsResponseDto { IsSuccess = true, BundlePromotions = Promotions(c.S, c.Body<GetBundlePromotionsRequestDto>().ProductBundleType) });
@@ -534,6 +545,7 @@ namespace Torraria.Backend
                 var v = c.Vehicle(r.LicensePlateNumber);
                 bundle.QuantityConsumed++;
                 if (bundle.ProductBundleType == ProductBundleType.MarketValuation) data.Valuations.Add(new MarketValuationDto { Id = Guid.NewGuid(), DateRequestedUtc = DateTime.UtcNow });
+                else if (bundle.ProductBundleType == ProductBundleType.Kilometer) data.KmChecks.Add(new KilometerCheckDto { Id = Guid.NewGuid(), DateRequested = DateTime.UtcNow, LicensePlateNumber = v.Plate });
                 else Store.AddPremium(data, v.Plate);
                 return new ConsumeProductResponseDto(true);
             });
@@ -767,13 +779,18 @@ namespace Torraria.Backend
 
         // ---- pages the app opens in the browser, and the image host ----
 
+        /// <summary>The app's payment return link (PaymentDeepLinkMessage): the product code as path, the order id and the numeric status.</summary>
+        static string ReturnLink(Order order) =>
+            $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (order.Plate == null ? "" : $"&license_plate_number={order.Plate}");
+
         static void MapPages(WebApplication app, Store store)
         {
             app.MapGet("/checkout/{id:guid}", (Guid id) =>
             {
                 lock (store)
                     return store.Orders.TryGetValue(id, out var order)
-                        ? Results.Content($"<html><body><h1>Betalen (stand-in)</h1><p>{order.Product.Name} {order.Plate}: {Reports.Euro(order.Product.Price)}</p><p>Deze stand-in neemt geen betalingen aan; de bestelling blijft onbetaald ({order.Status}).</p></body></html>", "text/html")
+                        ? Results.Content($"<html><body><h1>Betalen (stand-in)</h1><p>{order.Product.Name} {order.Plate}: {Reports.Euro(order.Product.Price)}</p><p>Deze stand-in neemt geen betalingen aan; de bestelling blijft onbetaald ({order.Status}).</p>"
+                            + $"<p><a href=\"{System.Net.WebUtility.HtmlEncode(ReturnLink(order))}\">Terug naar de app</a></p></body></html>", "text/html")
                         : Results.NotFound();
             });
             // The page links back to the app (CreateUluPaymentRegistrationRequestDto's callback) with the mandate's status.
@@ -799,10 +816,12 @@ namespace Torraria.Backend
                 var path = $"/{cloud}/image/upload/{publicId}" + (format == "" ? "" : "." + format);
                 lock (images) images[path] = (bytes.ToArray(), file.ContentType ?? "application/octet-stream");
                 var url = $"{http.Request.Scheme}://{http.Request.Host}{path}";
+                // ocr=adv_ocr: the image's text, read by tesseract, in the add-on's answer (info.ocr.adv_ocr.data[].textAnnotations).
+                var info = form["ocr"] == "adv_ocr" ? new { ocr = new { adv_ocr = new { status = "complete", data = new[] { new { textAnnotations = Ocr.Read(bytes.ToArray()) } } } } } : null;
                 return Json(new
                 {
                     public_id = publicId, version = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), format, resource_type = "image", type = "upload", bytes = bytes.Length,
-                    tags = form["tags"].ToString().Split(',', StringSplitOptions.RemoveEmptyEntries), created_at = DateTime.UtcNow, url, secure_url = url
+                    tags = form["tags"].ToString().Split(',', StringSplitOptions.RemoveEmptyEntries), created_at = DateTime.UtcNow, url, secure_url = url, info
                 });
             });
             app.MapGet("/{cloud}/image/upload/{**name}", (HttpContext http) =>

@@ -100,6 +100,7 @@ namespace Torraria.Backend
         public readonly Dictionary<string, Account> Sessions = new();
         public readonly Dictionary<Guid, Order> Orders = new();
         public readonly List<ProductDto> Products = Data.Load<List<ProductDto>>("products.json");
+        public readonly List<Torraria.Dto.Account.UserRatingFeedbackDto> Feedback = new();
 
         /// <summary>
         /// Empty: no voucher is valid and every parking mandate stays pending. Only a test's own
@@ -127,7 +128,7 @@ namespace Torraria.Backend
             var code = order.Product.Code;
             var now = DateTime.UtcNow;
             if (ProductCodes.IsBundleProduct(code))
-                data.Bundles.Add(new ProductBundleDto { Id = Guid.NewGuid(), Quantity = ProductCodes.BundleQuantityMap.TryGetValue(code, out var q) ? q : 1,
+                data.Bundles.Add(new ProductBundleDto { Id = Guid.NewGuid(), Quantity = Program.Quantity(code),
                     ProductBundleType = ProductCodes.IsBundleMarketValuationProduct(code) ? ProductBundleType.MarketValuation : ProductCodes.IsBundleKilometerCheckProduct(code) ? ProductBundleType.Kilometer : ProductBundleType.Premium });
             else if (ProductCodes.IsSinglePremiumReportProduct(code)) AddPremium(data, order.Plate);
             else if (ProductCodes.IsKilometerCheckProduct(code)) data.KmChecks.Add(new KilometerCheckDto { Id = Guid.NewGuid(), DateRequested = now, LicensePlateNumber = order.Plate });

@@ -1,5 +1,6 @@
 // The device's part of the Android host stand-in: what is on the screen, as text. It reads the current activity's
-// window (the views with an id, by their Resource.Id or layout name, and views showing a text), the fragment each
+// window (the views with an id, by their Resource.Id or layout name, and views showing a text; a drawn licence plate
+// shows its plate number), the fragment each
 // frame shows (only the shown page of a pager), open dialog fragments, the items of lists (each with its texts, then
 // the views with an id inside it), pagers, tabs and menus, and the dialogs, toasts and browser/share requests the
 // device has caught. An id shown more than once is numbered from the second on (name#1, name#2...). Read it while
@@ -115,7 +116,7 @@ namespace Torraria.Device
             {
                 // The window's content frame, the same on every screen.
             }
-            else if (view.Id != 0 || view is BottomNavigationView || view is TabLayout || view is ViewPager || view is RecyclerView
+            else if (view.Id != 0 || view is BottomNavigationView || view is TabLayout || view is ViewPager || view is RecyclerView || view is global::Android.Gms.Ads.AdView
                 || (!inItem && view is TextView t && !string.IsNullOrEmpty(t.Text)))
             {
                 Views.Add(view);
@@ -133,10 +134,10 @@ namespace Torraria.Device
             for (var i = 0; i < group.ChildCount; i++) Walk(group.GetChildAt(i), depth, inItem);
         }
 
-        /// <summary>Each item (up to 30) with the texts it shows, then the views with an id inside it.</summary>
+        /// <summary>Each item (up to 30, or TORRARIA_DEVICE_LIST_ITEMS) with the texts it shows, then the views with an id inside it.</summary>
         private void WalkItems(RecyclerView recycler, int depth)
         {
-            const int Shown = 30;
+            var Shown = int.TryParse(Environment.GetEnvironmentVariable("TORRARIA_DEVICE_LIST_ITEMS"), out var shown) ? shown : 30;
             var count = recycler.GetAdapter()?.ItemCount ?? 0;
             for (var i = 0; i < Math.Min(count, Shown); i++)
             {
@@ -157,7 +158,7 @@ namespace Torraria.Device
             var seen = view.Id == 0 ? 0 : _shown.TryGetValue(view.Id, out var before) ? before + 1 : 0;
             if (view.Id != 0) _shown[view.Id] = seen;
             var line = new StringBuilder($"{NameOf(view.Id)}{(seen > 0 ? "#" + seen : "")} {view.GetType().Name}");
-            var text = Property<string>(view, "Text") ?? Property<string>(view, "Title") ?? Property<string>(view, "Query");
+            var text = Property<string>(view, "Text") ?? Property<string>(view, "Title") ?? Property<string>(view, "Query") ?? Property<string>(view, "LicensePlateNumber");
             if (!string.IsNullOrEmpty(text)) line.Append(' ').Append(Quote(text));
             if (view is TextView { Hint: { Length: > 0 } hint } && string.IsNullOrEmpty(text)) line.Append(" hint=").Append(Quote(hint));
             if (Property<bool?>(view, "Checked") is bool isChecked) line.Append(isChecked ? " [checked]" : " [unchecked]");
@@ -180,6 +181,9 @@ namespace Torraria.Device
                     break;
                 case Toolbar toolbar when toolbar.Menu != null:
                     AppendMenu(line, toolbar, toolbar.Menu, 0);
+                    break;
+                case global::Android.Gms.Ads.AdView ad:
+                    line.Append($" unit {Quote(ad.AdUnitId ?? "")}: {ad.LoadState ?? "not requested"}");
                     break;
                 case RecyclerView recycler when recycler.GetAdapter() != null:
                     line.Append($" items: {recycler.GetAdapter().ItemCount}");
@@ -207,7 +211,7 @@ namespace Torraria.Device
         private static IEnumerable<string> Texts(View view)
         {
             if (view == null || view.Visibility != ViewStates.Visible) yield break;
-            var text = view is TextView t ? t.Text : Property<string>(view, "Text");
+            var text = view is TextView t ? t.Text : Property<string>(view, "Text") ?? Property<string>(view, "LicensePlateNumber");
             if (!string.IsNullOrWhiteSpace(text)) yield return text;
             if (view is ViewGroup group)
                 for (var i = 0; i < group.ChildCount; i++)
