@@ -85,7 +85,7 @@ namespace Torraria.Tests.Device
         }
 
         /// <summary>Starts the backend, then the app with the onboarding done, and gives it the actions; answers the screens.</summary>
-        private static string Run(string actions)
+        internal static string Run(string actions)
         {
             var appData = Directory.CreateTempSubdirectory("torraria-report-").FullName;
             File.WriteAllText(Path.Combine(appData, "preferences.json"), "{ \"OnBoardingCompleteCacheKey2\": \"True\" }");
@@ -118,6 +118,8 @@ namespace Torraria.Tests.Device
                     start.Environment["TORRARIA_STICKER_ORDER_BASE_URL"] = url + "/api/";
                     start.Environment["TORRARIA_PDF_BASE_URL"] = url;
                     start.Environment["CLOUDINARY_UPLOAD_URL"] = url + "/v1_1/test/image/upload";
+                    start.Environment["TORRARIA_GEOCODER_URL"] = url + "/geocode";
+                    start.Environment["TORRARIA_FCM_URL"] = url + "/fcm/messages";
                 });
                 device.StandardInput.Write(actions);
                 device.StandardInput.Close();

@@ -1,0 +1,85 @@
+using Xunit;
+
+namespace Torraria.Tests.Device
+{
+    /// <summary>
+    /// Notifications, news, push, parking, Automarkt and links into the app, from the launcher on the device stand-in
+    /// against the backend stand-in (CarReportDeviceTests.Run: onboarding done, both their own processes).
+    /// </summary>
+    public class AlertsParkingMarketDeviceTests
+    {
+        [Fact]
+        public void AnApkCarInMyCarsMakesANotificationThatOpensItsReportAndIsMarkedRead()
+        {
+            var screens = CarReportDeviceTests.Run("tap tab_my_cars\ntype main_search_plate_edittext HN-47-ZV\ntap bt_search\nwait 2\ntap tab_alerts\nwait 1\n"
+                                                   + "pick notifications_list 0\nwait 2\nback\ntap tab_alerts\nwait 1\n").Split("> pick notifications_list 0");
+
+            Assert.Contains("[0] NotificationCell: \"APK verloopt binnenkort\" | \"De APK van je Renault Clio verloopt op 1-6-2025.\"", screens[0]);
+            Assert.Contains("notification_unread_dot View\n", screens[0]);
+            Assert.Contains("# CarReportFragment (CarReportViewModel)", screens[1]);
+            var after = screens[1].Split("> tap tab_alerts")[1];
+            Assert.Contains("notification_unread_dot View [gone]", after);
+            Assert.Contains("notificationBadgeTextView TextView \"3\"", after);
+        }
+
+        [Fact]
+        public void TheNewsShowsTheArticlesForTheLanguageAndPlatformAndAnAppLinkOpensItsView()
+        {
+            var screens = CarReportDeviceTests.Run("tap tab_alerts\npick alerts_tabs 1\nwait 1\ntap news_website_button#0\ntap news_app_button#2\n").Split("> tap");
+
+            Assert.Contains("news_list MvxRecyclerView items: 3", screens[1]);
+            Assert.Contains("[0] NewsArticleListItem: \"NIEUW\" | \"Nieuw: de kilometercheck\"", screens[1]);
+            Assert.DoesNotContain("widgets", screens[1]);
+            Assert.Contains("Browser: \"https://www.torraria.example/kilometercheck\"", screens[2]);
+            Assert.Contains("## dialog SetLanguageFragment (SetLanguageViewModel)", screens[3]);
+        }
+
+        [Fact]
+        public void FollowingAVehicleSendsItsAlertAsAPushAndItsTrayEntryOpensTheReport()
+        {
+            var screens = CarReportDeviceTests.Run("token fcm-token-1\nwait 1\ntap tab_automarkt\nwait 2\ntap advert_follow_button#9\nwait 1\nhome\npush\ntray 0\nwait 2\n")
+                .Split("> tray 0");
+
+            Assert.Contains("Tray [0]: \"Volkswagen Golf (GZ123K)\" \"Je volgt dit voertuig.", screens[1]);
+            Assert.Contains("# CarReportFragment (CarReportViewModel)", screens[1]);
+        }
+
+        [Fact]
+        public void GoToParkingShowsTheSpotsAroundTheDefaultLocationAndAnAddressSearchFindsOne()
+        {
+            var screens = CarReportDeviceTests.Run("tap tab_my_profile\nanswer ok\nwait 1\ntap headerContainerLayout#8\ntap button#0\nwait 1\nanswer cancel\nwait 1\nanswer ok\n"
+                                                   + "type parking_autocomplete_address_fragment Neude Utrecht\ntap parking_search_address_button\nwait 1\nmarker 2\n")
+                .Split("> type parking_autocomplete_address_fragment");
+
+            Assert.Contains("# ParkingFragment (ParkingViewModel)", screens[0]);
+            Assert.Contains("parking_map ParkingMapView markers: [0] (52.3781, 4.9003) [1] (52.3773, 4.8972)\n", screens[0]);
+            Assert.Contains("[2] (52.0907, 5.1214)", screens[1]);
+            Assert.Contains("addressLabel TextView \"Neude - 11, Utrecht\"", screens[1].Split("> marker 2")[1]);
+        }
+
+        [Fact]
+        public void AutomarktPagesFiltersByFuelAndAnAdvertEmailsItsSeller()
+        {
+            var screens = CarReportDeviceTests.Run("tap tab_automarkt\nwait 2\nscroll recyclerView\nwait 1\npick recyclerView 9\nwait 1\ntap advert_email_button\n"
+                                                   + "type input_field#0 jan@example.nl\ntap send_email_button\nwait 1\nback\nback\ntap automarkt_filter_button\nwait 1\n"
+                                                   + "tap layoutFilterOption#4\nwait 1\ntap filter_search_button\nwait 1\n").Split("> ");
+
+            Assert.Contains("recyclerView MvxRecyclerView items: 10", screens[2]);
+            Assert.Contains("recyclerView MvxRecyclerView items: 14", screens[3]);
+            Assert.Contains("advert_make_model TextView \"Volkswagen Golf\"", screens[6]);
+            Assert.Contains("emailHighlightInputTextFieldView", screens[7]);
+            Assert.DoesNotContain("AutomarktAdvertEmailSellerFragment", screens[10]);
+            Assert.Contains("filter_results_count TextView \"3\"", screens[15]);
+            Assert.Contains("automarkt_adverts_count TextView \"3\"", screens[17]);
+        }
+
+        [Fact]
+        public void ACarReportLinkOpensThatReport()
+        {
+            var screen = CarReportDeviceTests.Run("open torraria://torraria.example/kenteken/hn47zv\nwait 2\n").Split("> wait 2")[1];
+
+            Assert.Contains("# CarReportFragment (CarReportViewModel)", screen);
+            Assert.Contains("\"Renault\"", screen);
+        }
+    }
+}
