@@ -61,16 +61,16 @@ namespace Torraria.Tests.Device
         public void AutomarktPagesFiltersByFuelAndAnAdvertEmailsItsSeller()
         {
             var screens = CarReportDeviceTests.Run("tap tab_automarkt\nwait 2\nscroll recyclerView\nwait 1\npick recyclerView 9\nwait 1\ntap advert_email_button\n"
-                                                   + "type input_field#0 jan@example.nl\ntap send_email_button\nwait 1\nback\nback\ntap automarkt_filter_button\nwait 1\n"
-                                                   + "tap layoutFilterOption#4\nwait 1\ntap filter_search_button\nwait 1\n").Split("> ");
+                                                   + "type input_field#0 jan@example.nl\ntap send_email_button\nwait 1\nback\ntap tab_automarkt\ntap automarkt_filter_button\nwait 1\n"
+                                                   + "tap layoutFilterOption#4\nwait 1\ntap filter_search_button\nwait 1\ntap tab_automarkt\n").Split("> ");
 
             Assert.Contains("recyclerView MvxRecyclerView items: 10", screens[2]);
-            Assert.Contains("recyclerView MvxRecyclerView items: 14", screens[3]);
+            Assert.Contains("recyclerView MvxRecyclerView items: 14", screens[4]);
             Assert.Contains("advert_make_model TextView \"Volkswagen Golf\"", screens[6]);
-            Assert.Contains("emailHighlightInputTextFieldView", screens[7]);
-            Assert.DoesNotContain("AutomarktAdvertEmailSellerFragment", screens[10]);
-            Assert.Contains("filter_results_count TextView \"3\"", screens[15]);
-            Assert.Contains("automarkt_adverts_count TextView \"3\"", screens[17]);
+            Assert.Contains("emailHighlightInputTextFieldView", screens[8]);
+            Assert.Contains("Toast: \"Email has been sent\"", screens[10]);
+            Assert.Contains("filter_results_count TextView \"3\"", screens[17]);
+            Assert.Contains("automarkt_adverts_count TextView \"3\"", screens[20]);
         }
 
         [Fact]
