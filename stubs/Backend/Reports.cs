@@ -173,7 +173,7 @@ namespace Torraria.Backend
         public static byte[] Pdf(CarReportDto report)
         {
             var lines = new List<string> { $"Autorapport {report.Car.LicensePlateNumber.ToUpperInvariant()} - {report.Car.Make} {report.Car.Model}", "" };
-            foreach (var s in report.CarReportSections)
+            foreach (var s in report.CarReportSections.Where(s => s.CarReportCells.Count > 0))
             {
                 lines.Add(s.Title);
                 lines.AddRange(s.CarReportCells.Select(c => "    " + c.Label + ": " + c switch
