@@ -47,9 +47,18 @@ namespace Torraria.Services.Services
 
 	    private async Task<TorrariaTierSubscription> GetOrFetchTorrariaTierSubscription(bool refresh = false, bool failSilently = false)
 	    {
-		    var getOrFetch = await _cache.GetOrFetch(Config.TorrariaTierSubscriptionCacheKey, async () =>
-				    await _subscriptionClient.GetTorrariaTierSubscription(failSilently),
-			    refresh, Config.HoursTorrariaTierSubscriptionCached).ConfigureAwait(false);
+		    // A refresh stores (and so announces) the fetched subscription only when it differs from
+		    // the cached one, so a section that rebuilds on that announcement, refreshing again, does
+		    // not loop (as NotificationService does).
+		    var getOrFetch = refresh
+			    ? new GetOrFetchResponse<TorrariaTierSubscriptionDto>(false, await _subscriptionClient.GetTorrariaTierSubscription(failSilently).ConfigureAwait(false))
+			    : await _cache.GetOrFetch(Config.TorrariaTierSubscriptionCacheKey, async () =>
+					    await _subscriptionClient.GetTorrariaTierSubscription(failSilently),
+				    false, Config.HoursTorrariaTierSubscriptionCached).ConfigureAwait(false);
+
+		    if (refresh && getOrFetch.Result != null && Newtonsoft.Json.JsonConvert.SerializeObject(getOrFetch.Result)
+			        != Newtonsoft.Json.JsonConvert.SerializeObject(_cache.TryGet<TorrariaTierSubscriptionDto>(Config.TorrariaTierSubscriptionCacheKey).Value))
+			    _cache.Insert(Config.TorrariaTierSubscriptionCacheKey, getOrFetch.Result, Config.HoursTorrariaTierSubscriptionCached);
 
 		    // The analytics property is updated only after a real fetch, so repeated cache hits do
 		    // not report the same status again.
