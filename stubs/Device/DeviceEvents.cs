@@ -9,6 +9,7 @@
 //   maptap <lat>,<lon>     taps the map on the screen at that point
 //   marker <n>             taps the n-th marker of the map on the screen (as the map lists them)
 //   scroll <list>          flings a list to its end (a list that loads more at its end does so)
+//   toast                  taps the action of the last toast shown (a push's "View")
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -84,6 +85,10 @@ namespace Torraria.Device
                     var markers = shownMap.Markers;
                     if (!int.TryParse(arg, out var n) || n < 0 || n >= markers.Count) return $"the map has no marker {arg}";
                     shownMap.PerformMarkerClick(markers[n]);
+                    return null;
+                case "toast":
+                    if (!(Acr.UserDialogs.UserDialogs.Shown.LastOrDefault(d => d.Kind == "Toast")?.Config is Acr.UserDialogs.ToastConfig { Action: { Action: { } act } })) return "no toast with an action";
+                    act();
                     return null;
                 case "scroll":
                     if (!(Read().Views.LastOrDefault(v => v.Id != 0 && v.Id == Screen.IdOf(arg)) is AndroidX.RecyclerView.Widget.RecyclerView list)) return $"no list {arg} on the screen";

@@ -14,7 +14,7 @@
 //   wait [seconds]         let async work finish (at least that long)
 //   open <url>             open a link: a VIEW intent to the app's activity that takes the link's scheme
 //   photo [file]           the camera and the gallery give this image file (none: the user cancels them)
-//   token, push, home, tray, fix, maptap, marker, scroll: what reaches the app from outside its screens (DeviceEvents.cs)
+//   token, push, home, tray, fix, maptap, marker, scroll, toast: what reaches the app from outside its screens (DeviceEvents.cs)
 // Lines starting with # are comments. It ends at the end of the input. The app's own console output goes to
 // standard error, so standard output holds only the screens. Nothing of the app's logic is here.
 using System;
@@ -206,7 +206,7 @@ namespace Torraria.Device
             };
             UserDialogs.Showing += shown =>
             {
-                if (shown.Kind == "Toast") Note($"Toast: {Screen.Quote(shown.Message ?? "")}");
+                if (shown.Kind == "Toast") Note($"Toast: {Screen.Quote(shown.Message ?? "")}{((shown.Config as ToastConfig)?.Action?.Text is string act ? " [" + act + "]" : "")}");
                 Changed();
             };
             NotificationManager.SettingsSource = package =>
@@ -304,7 +304,7 @@ namespace Torraria.Device
                     if (dialog == null) return "no dialog is open";
                     Answer(dialog, line.Substring(line.IndexOf(' ') + 1).Trim());
                     return null;
-                case "token": case "push": case "home": case "tray": case "fix": case "maptap": case "marker": case "scroll":
+                case "token": case "push": case "home": case "tray": case "fix": case "maptap": case "marker": case "scroll": case "toast":
                     return ActOutside(verb, line.Substring(verb.Length).Trim());   // DeviceEvents.cs
             }
 
