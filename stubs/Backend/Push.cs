@@ -29,8 +29,9 @@ namespace Torraria.Backend
         {
             On("GET", "/fcm/messages", c =>
             {
-                var messages = c.S.Devices.Values.Where(d => d.Push?.PushChannel == c.Q("to")).SelectMany(d => d.Pushes).ToList();
-                foreach (var device in c.S.Devices.Values.Where(d => d.Push?.PushChannel == c.Q("to"))) device.Pushes.Clear();
+                var devices = c.S.Devices.Values.Where(d => d.Push?.PushChannel == c.Q("to")).ToList();
+                var messages = devices.SelectMany(d => d.Pushes).ToList();
+                devices.ForEach(d => d.Pushes.Clear());
                 return messages;
             });
         }
