@@ -272,6 +272,10 @@ namespace Torraria.Services
 
             cfg.CreateMap<VerifyLoginTorrariaAccountRequest, VerifyLoginTorrariaAccountRequestDto>();
             cfg.CreateMap<VerifyLoginTorrariaAccountResponseDto, VerifyLoginTorrariaAccountResponse>();
+
+            cfg.CreateMap<Dto.EnvironmentStickers.VehicleEligibleForEnvironmentStickerResponseDto, Domain.Models.EnvironmentSticker.VehicleEligibleForEnvironmentStickerResponse>();
+            cfg.CreateMap<Domain.Models.EnvironmentSticker.OrderEnvironmentStickerRequest, Dto.EnvironmentStickers.OrderEnvironmentStickerRequestDto>();
+            cfg.CreateMap<Dto.EnvironmentStickers.OrderEnvironmentStickerResponseDto, Domain.Models.EnvironmentSticker.OrderEnvironmentStickerResponse>();
         }
     }
 }

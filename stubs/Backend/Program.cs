@@ -408,7 +408,7 @@ namespace Torraria.Backend
             On("GET", "/api/GetNewCustomReport", c => Reports.NewCustomReport(Vehicles.All[0], c.Data, c.S));
             CustomReportDto Layout(Call c)
             {
-                if (!c.Data.HasPlus) throw new Refusal(403, "Eigen rapporten zijn er alleen met Torraria+.");
+                // Saved without Torraria+ (the app saves first and offers Torraria+ after); only a subscriber's report uses a layout (Reports.Build).
                 var body = c.Body<CustomReportDto>();
                 if (body.Id == Guid.Empty) body.Id = Guid.NewGuid();
                 return body;
@@ -569,7 +569,9 @@ namespace Torraria.Backend
             {
                 var r = c.Body<TotalCostOfOwnershipRequestDto>();
                 var v = c.Vehicle(r.LicensePlateNumber);
-                var tco = c.Data.Tcos.FirstOrDefault(t => t.TotalCostsIncludingFuel == null && t.LicensePlateNumber == v.Plate) ?? throw new Refusal(402, "Er is geen betaalde kostenberekening voor dit kenteken.");
+                // The app takes no payment before a calculation: an open entry for the plate is filled, else a new one is made.
+                var tco = c.Data.Tcos.FirstOrDefault(t => t.TotalCostsIncludingFuel == null && t.LicensePlateNumber == v.Plate);
+                if (tco == null) c.Data.Tcos.Add(tco = new TotalCostOfOwnershipDto { Id = Guid.NewGuid(), LicensePlateNumber = v.Plate });
                 Reports.Tco(tco, v, r);
                 return tco;
             });

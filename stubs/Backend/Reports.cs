@@ -245,7 +245,9 @@ namespace Torraria.Backend
                 ReportSections = report.CarReportSections.Where(s => s.SectionType == CarReportSectionType.Standard)
                     .Select(s => new CustomReportSectionDto { SectionType = s.ReportSectionType, Title = s.Title, IsPremium = s.IsPremiumContent, Position = s.PositionInReport }).ToList(),
                 QuickCheckCells = report.CarReportSections[0].CarReportCells
-                    .Select((c, i) => new CustomReportQuickCheckCellDto { DataType = c.ReportDataType, Title = c.Label, IsPremium = c.IsPremiumContent, Position = i }).ToList()
+                    .Select((c, i) => new CustomReportQuickCheckCellDto { DataType = c.ReportDataType, Title = c.Label, IsPremium = c.IsPremiumContent, Position = i })
+                    // The overview text switch of the quick check, which the app reads as one more cell (on when placed).
+                    .Append(new CustomReportQuickCheckCellDto { DataType = ReportDataType.OverviewText, Title = "Overzichtstekst", Position = 0 }).ToList()
             };
         }
     }

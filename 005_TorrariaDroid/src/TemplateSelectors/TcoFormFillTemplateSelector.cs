@@ -27,6 +27,16 @@ namespace Torraria.Droid.TemplateSelectors
                 return Resource.Layout.cell_formdescriptioninput;
             }
 
+            // The result's sub-headers and cost rows (WriteOff text cells) are not in the flat report map.
+            if (forItemObject is ICarReportSectionSubHeaderCell)
+            {
+                return Resource.Layout.item_header;
+            }
+            if (forItemObject is ICarReportSectionTextCell)
+            {
+                return Resource.Layout.cell_carreportsection_text;
+            }
+
             // A cell type absent from CarReportCellTypeMap throws KeyNotFoundException.
             if (forItemObject is ICarReportSectionCell cell)
             {

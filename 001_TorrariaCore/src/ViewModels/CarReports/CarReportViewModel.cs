@@ -38,7 +38,7 @@ using Torraria.Core.ViewModels.ListItemModels;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.Contracts;
-using Torraria.Core.ViewModels.MarketValuation;
+using Torraria.Core.ViewModels.MarketValuations;
 using Torraria.Core.ViewModels.ReportConfiguration;
 using Torraria.Core.ViewModels.TotalCostOfOwnershipPurchases;
 using Torraria.Core.ViewModels.TotalCostOfOwnerships;
