@@ -106,11 +106,18 @@ namespace Torraria.Backend
         public static void Main(string[] args)
         {
             var port = args.Length > 0 && int.TryParse(args[0], out var p) ? p : 5080;
+            var app = Build(port, new Store());
+            Console.WriteLine($"Torraria backend stand-in on http://127.0.0.1:{port} (API under /api/, PDF under /kenteken/)");
+            app.Run();
+        }
+
+        /// <summary>The stand-in on 127.0.0.1:port over the given state: Main's, or a test's own (Tests start it in their process).</summary>
+        internal static WebApplication Build(int port, Store store)
+        {
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
             builder.Logging.ClearProviders();
             var app = builder.Build();
-            var store = new Store();
             app.Use(async (http, next) => { await next(); Console.WriteLine($"{http.Request.Method} {http.Request.Path}{http.Request.QueryString} -> {http.Response.StatusCode}"); });
 
             void On(string verb, string path, Func<Call, object> handler) => app.MapMethods(path, new[] { verb }, async (HttpContext http) =>
@@ -135,9 +142,7 @@ namespace Torraria.Backend
             MapParking(On);
             MapMarket(On);
             MapPages(app, store);
-
-            Console.WriteLine($"Torraria backend stand-in on http://127.0.0.1:{port} (API under /api/, PDF under /kenteken/)");
-            app.Run();
+            return app;
         }
 
         // ---- devices and accounts ----
@@ -602,7 +607,7 @@ namespace Torraria.Backend
             {
                 var v = Vehicles.Find(c.Body<VehicleEligibleForEnvironmentStickerRequestDto>().LicensePlateNumber);
                 if (v == null) return new VehicleEligibleForEnvironmentStickerResponseDto { Errors = "Kenteken niet gevonden.", UserAlertMessage = "Kenteken niet gevonden." };
-                return new VehicleEligibleForEnvironmentStickerResponseDto { Success = true, IsEligible = v.Fuel switch { "Diesel" => v.Year >= 2006, "Benzine" => v.Year >= 1993, _ => true } };
+                return new VehicleEligibleForEnvironmentStickerResponseDto { Success = true, IsEligible = Reports.StickerEligible(v) };
             });
             On("POST", "/api/OrderEnvironmentSticker", c =>
             {

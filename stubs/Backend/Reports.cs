@@ -129,6 +129,9 @@ namespace Torraria.Backend
                 sections.Add(new CarReportSectionDto { SectionType = CarReportSectionType.BuyPremium, ReportSectionType = ReportSectionType.BuyPremium, Title = "Premium rapport",
                     CarReportCells = { Buy("Koop het Premium rapport", ProductCodes.Premium) } });
 
+            // A car that qualifies for an environment sticker gets the sticker product, which leads to the sticker choice.
+            if (StickerEligible(v)) sections.Add(Section(ReportSectionType.Environment, "Milieusticker", false, Buy("Bestel een milieusticker", ProductCodes.EnvironmentalStickerGerman)));
+
             // A Torraria+ subscriber's own layout orders the sections and leaves out those it does not list.
             var layout = data.HasPlus ? data.CustomReports.FirstOrDefault(r => r.Id == customReportId) : null;
             if (layout?.ReportSections != null)
@@ -143,6 +146,9 @@ namespace Torraria.Backend
                 BuyPremiumButtonText = $"Koop Premium voor {Euro(store.Product(ProductCodes.Premium)?.Price ?? 0)}", PremiumBarTitle = premium ? "Premium rapport" : "Gratis rapport"
             };
         }
+
+        /// <summary>Diesels from 2006 and petrol cars from 1993 on qualify for an environment sticker, other fuels always.</summary>
+        public static bool StickerEligible(Vehicle v) => v.Fuel switch { "Diesel" => v.Year >= 2006, "Benzine" => v.Year >= 1993, _ => true };
 
         /// <summary>The report as a one-page PDF: title, then every section with its labels and values.</summary>
         public static byte[] Pdf(CarReportDto report)

@@ -722,6 +722,14 @@ namespace Torraria.Droid
             public const int MainActivity = 0x7f0b00c9;
             public const int cell_expandable = 0x7f0b00ca;
             public const int fragment_onboarding = 0x7f0b00cb;
+            public const int fragment_environment_sticker_selection = 0x7f0b00cc;
+            public const int fragment_environment_sticker = 0x7f0b00cd;
+            public const int fragment_environment_sticker_form_fill = 0x7f0b00ce;
+            public const int cell_environment_sticker_checkmark = 0x7f0b00cf;
+            public const int cell_environment_sticker_picker = 0x7f0b00d0;
+            public const int cell_environment_sticker_date = 0x7f0b00d1;
+            public const int cell_report_configuration_custom_report = 0x7f0b00d2;
+            public const int cell_report_configuration_button = 0x7f0b00d3;
         }
 
         public static class Menu
