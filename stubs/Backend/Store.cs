@@ -11,6 +11,7 @@ using Torraria.Dto.CustomReportConfigurations;
 using Torraria.Dto.DeviceRegistration;
 using Torraria.Dto.KilometerCheck;
 using Torraria.Dto.MarketValuation;
+using Torraria.Dto.NewsFeed;
 using Torraria.Dto.Orders;
 using Torraria.Dto.Parking.UluDtos;
 using Torraria.Dto.Parking;
@@ -73,6 +74,7 @@ namespace Torraria.Backend
         public UserData Data = new();
         public AzureNotificationHubRegistrationRequestDto Push;
         public bool PushDisabled;
+        public List<Dictionary<string, string>> Pushes = new();   // pushes the hub sent, waiting for the device (Push.cs)
         public Pending Pending;
     }
 
@@ -98,6 +100,7 @@ namespace Torraria.Backend
         public readonly Dictionary<string, Account> Sessions = new();
         public readonly Dictionary<Guid, Order> Orders = new();
         public readonly List<ProductDto> Products = Data.Load<List<ProductDto>>("products.json");
+        public readonly List<Torraria.Dto.Account.UserRatingFeedbackDto> Feedback = new();
 
         /// <summary>
         /// Empty: no voucher is valid and every parking mandate stays pending. Only a test's own
@@ -125,7 +128,7 @@ namespace Torraria.Backend
             var code = order.Product.Code;
             var now = DateTime.UtcNow;
             if (ProductCodes.IsBundleProduct(code))
-                data.Bundles.Add(new ProductBundleDto { Id = Guid.NewGuid(), Quantity = ProductCodes.BundleQuantityMap.TryGetValue(code, out var q) ? q : 1,
+                data.Bundles.Add(new ProductBundleDto { Id = Guid.NewGuid(), Quantity = Program.Quantity(code),
                     ProductBundleType = ProductCodes.IsBundleMarketValuationProduct(code) ? ProductBundleType.MarketValuation : ProductCodes.IsBundleKilometerCheckProduct(code) ? ProductBundleType.Kilometer : ProductBundleType.Premium });
             else if (ProductCodes.IsSinglePremiumReportProduct(code)) AddPremium(data, order.Plate);
             else if (ProductCodes.IsKilometerCheckProduct(code)) data.KmChecks.Add(new KilometerCheckDto { Id = Guid.NewGuid(), DateRequested = now, LicensePlateNumber = order.Plate });
@@ -142,6 +145,12 @@ namespace Torraria.Backend
             var vehicle = Vehicles.Find(plate);
             if (vehicle != null && data.Premium.All(c => c.LicensePlateNumber != vehicle.Plate)) data.Premium.Insert(0, vehicle.Car(data));
         }
+    }
+
+    /// <summary>A news article of data/news.json with the platforms it is shown on.</summary>
+    sealed class NewsArticle : NewsArticleDto
+    {
+        [JsonProperty("platforms")] public string[] Platforms = Array.Empty<string>();
     }
 
     static class Data

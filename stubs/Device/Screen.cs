@@ -116,7 +116,7 @@ namespace Torraria.Device
             {
                 // The window's content frame, the same on every screen.
             }
-            else if (view.Id != 0 || view is BottomNavigationView || view is TabLayout || view is ViewPager || view is RecyclerView
+            else if (view.Id != 0 || view is BottomNavigationView || view is TabLayout || view is ViewPager || view is RecyclerView || view is global::Android.Gms.Ads.AdView
                 || (!inItem && view is TextView t && !string.IsNullOrEmpty(t.Text)))
             {
                 Views.Add(view);
@@ -134,10 +134,10 @@ namespace Torraria.Device
             for (var i = 0; i < group.ChildCount; i++) Walk(group.GetChildAt(i), depth, inItem);
         }
 
-        /// <summary>Each item (up to 30) with the texts it shows, then the views with an id inside it.</summary>
+        /// <summary>Each item (up to 30, or TORRARIA_DEVICE_LIST_ITEMS) with the texts it shows, then the views with an id inside it.</summary>
         private void WalkItems(RecyclerView recycler, int depth)
         {
-            const int Shown = 30;
+            var Shown = int.TryParse(Environment.GetEnvironmentVariable("TORRARIA_DEVICE_LIST_ITEMS"), out var shown) ? shown : 30;
             var count = recycler.GetAdapter()?.ItemCount ?? 0;
             for (var i = 0; i < Math.Min(count, Shown); i++)
             {
@@ -182,8 +182,14 @@ namespace Torraria.Device
                 case Toolbar toolbar when toolbar.Menu != null:
                     AppendMenu(line, toolbar, toolbar.Menu, 0);
                     break;
+                case global::Android.Gms.Ads.AdView ad:
+                    line.Append($" unit {Quote(ad.AdUnitId ?? "")}: {ad.LoadState ?? "not requested"}");
+                    break;
                 case RecyclerView recycler when recycler.GetAdapter() != null:
                     line.Append($" items: {recycler.GetAdapter().ItemCount}");
+                    break;
+                case Android.Gms.Maps.MapView map:
+                    line.Append(Program.Markers(map));
                     break;
             }
 

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.App;
+using MvvmCross;
+using MvvmCross.Navigation;
+using Torraria.Core.ViewModels;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models;
 using Torraria.Droid.Fragments;
@@ -38,6 +41,8 @@ namespace Torraria.Droid.PlatformServices
 
         public Task NavigateToTab(int index)
         {
+            // The bottom bar has no parking tab: parking shows over the tabs instead.
+            if (index == Config.TabIndexParking) return Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<ParkingViewModel>();
             return TabMenuIds.TryGetValue(index, out var menuId) ? TabsRootFragment.SetSelectedTab(menuId) : Task.CompletedTask;
         }
 
@@ -92,7 +97,15 @@ namespace Torraria.Droid.PlatformServices
         {
         }
 
-        public Task EnablePushNotifications() => Task.CompletedTask;
+        /// <summary>
+        /// Android before 13 has no prompt: the system's notification settings for the app open.
+        /// </summary>
+        public Task EnablePushNotifications()
+        {
+            Application.Context.StartActivity(new Android.Content.Intent(Android.Provider.Settings.ActionAppNotificationSettings)
+                .PutExtra(Android.Provider.Settings.ExtraAppPackage, PackageName).AddFlags(Android.Content.ActivityFlags.NewTask));
+            return Task.CompletedTask;
+        }
 
         /// <summary>
         /// Store transactions to finish exist on iOS only.
