@@ -787,8 +787,9 @@ namespace Torraria.Backend
         // ---- pages the app opens in the browser, and the image host ----
 
         /// <summary>The app's payment return link (PaymentDeepLinkMessage): the product code as path, the order id and the numeric status.</summary>
-        static string ReturnLink(Order order) =>
-            $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (order.Plate == null ? "" : $"&license_plate_number={order.Plate}");
+        static string ReturnLink(Order order) => ProductCodes.IsEnvironmentalStickerProduct(order.Product.Code)
+            ? $"torraria://torraria.example/milieusticker?sticker_id={order.Id}&payment_status={(int)order.Status}" // the sticker form's return (Config.TorrariaEnvironmentStickerDeepLinkPrefix)
+            : $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (order.Plate == null ? "" : $"&license_plate_number={order.Plate}");
 
         static void MapPages(WebApplication app, Store store)
         {
