@@ -80,11 +80,11 @@ namespace Torraria.Core.Services
         /// the cell builders read these fields. Each call rebuilds the cells and replaces the list
         /// that the busy state acts on.
         /// </summary>
-        public async Task<IList<IListItem>> CreateTorrariaPlusPromotionListItems()
+        public async Task<IList<IListItem>> CreateTorrariaPlusPromotionListItems(bool refresh = true)
         {
-            _torrariaTierSubscription = await _torrariaTierSubscriptionService.GetTorrariaTierSubscription(refresh: true);
-            _torrariaPlusPromotion = await _torrariaTierSubscriptionService.GetTorrariaPlusPromotion(refreshCache: true);
-            _torrariaPlusProduct = await _productsService.GetProduct("torraria_tier_plus_subscription", refresh: true);
+            _torrariaTierSubscription = await _torrariaTierSubscriptionService.GetTorrariaTierSubscription(refresh: refresh);
+            _torrariaPlusPromotion = await _torrariaTierSubscriptionService.GetTorrariaPlusPromotion(refreshCache: refresh);
+            _torrariaPlusProduct = await _productsService.GetProduct("torraria_tier_plus_subscription", refresh: refresh);
 
             if (await _torrariaTierSubscriptionService.HasActiveTorrariaTierSubscription(refreshCache: false))
             {

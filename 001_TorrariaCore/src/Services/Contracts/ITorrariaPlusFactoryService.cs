@@ -10,7 +10,7 @@ namespace Torraria.Core.Services.Contracts
     /// </summary>
     public interface ITorrariaPlusFactoryService
     {
-        Task<IList<IListItem>> CreateTorrariaPlusPromotionListItems();
+        Task<IList<IListItem>> CreateTorrariaPlusPromotionListItems(bool refresh = true);
 
         /// <summary>
         /// Mutable shared state; it must be set before a screen that reads it is shown.

@@ -160,7 +160,10 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
             // SetViewCells.
             if (key == Config.TorrariaTierSubscriptionCacheKey)
             {
-                await SetSectionCells();
+                // Built from the subscription just stored: fetching it again would store it again
+                // and come back here without end.
+                await SetIsLoggedIn();
+                SectionCells = await _torrariaPlusFactoryService.CreateTorrariaPlusPromotionListItems(refresh: false);
                 return;
             }
 
