@@ -13,6 +13,8 @@
 //   back                   the back key
 //   wait [seconds]         let async work finish (at least that long)
 //   open <url>             open a link: a VIEW intent to the app's activity that takes the link's scheme
+//   photo [file]           the camera and the gallery give this image file (none: the user cancels them)
+//   token, push, home, tray, fix, maptap, marker, scroll: what reaches the app from outside its screens (DeviceEvents.cs)
 // Lines starting with # are comments. It ends at the end of the input. The app's own console output goes to
 // standard error, so standard output holds only the screens. Nothing of the app's logic is here.
 using System;
@@ -41,7 +43,7 @@ using SearchView = AndroidX.AppCompat.Widget.SearchView;
 
 namespace Torraria.Device
 {
-    public static class Program
+    public static partial class Program
     {
         private sealed class OpenDialog
         {
@@ -217,6 +219,7 @@ namespace Torraria.Device
             DeviceRequests.Requested += request =>
             {
                 Note($"{request.Kind}: {Screen.Quote(request.Text ?? "")}{(request.Detail == null ? "" : " (" + request.Detail + ")")}");
+                if (request.Kind == "Browser") foreach (var link in PageLinks(request.Text)) Note($"  link: {link}");
                 Changed();
             };
             DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
@@ -228,6 +231,22 @@ namespace Torraria.Device
                         else if (e.Key == "System.Net.Http.HttpRequestOut.Stop") Interlocked.Decrement(ref _httpInFlight);
                     }));
             }));
+        }
+
+        /// <summary>The links of a page the browser opened (fetched when it is a web page), for `open` to follow.</summary>
+        private static IEnumerable<string> PageLinks(string url)
+        {
+            if (url == null || !url.StartsWith("http")) return Array.Empty<string>();
+            try
+            {
+                using var http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(5) };
+                var page = Task.Run(() => http.GetStringAsync(url)).GetAwaiter().GetResult();
+                return System.Text.RegularExpressions.Regex.Matches(page, "href=\"([^\"]+)\"").Select(m => System.Net.WebUtility.HtmlDecode(m.Groups[1].Value)).ToList();
+            }
+            catch (Exception)
+            {
+                return Array.Empty<string>();
+            }
         }
 
         /// <summary>Adds what the app showed or asked for; the same one again counts up (x2, x3...).</summary>
@@ -274,11 +293,19 @@ namespace Torraria.Device
                     }
 
                     return presenter == null || !presenter.GoBack() ? "nothing to go back from" : null;
+                case "photo":
+                    // The camera and the gallery give this image file from now on; "photo" alone: the user cancels them.
+                    var photo = name == null ? null : Path.GetFullPath(line.Substring(line.IndexOf(' ') + 1).Trim());
+                    Plugin.Media.CrossMedia.CameraSource = _ => Task.FromResult(photo);
+                    Plugin.Media.CrossMedia.GallerySource = _ => Task.FromResult(photo);
+                    return photo == null || File.Exists(photo) ? null : $"no file {photo}";
                 case "answer":
                     var dialog = TakeDialog();
                     if (dialog == null) return "no dialog is open";
                     Answer(dialog, line.Substring(line.IndexOf(' ') + 1).Trim());
                     return null;
+                case "token": case "push": case "home": case "tray": case "fix": case "maptap": case "marker": case "scroll":
+                    return ActOutside(verb, line.Substring(verb.Length).Trim());   // DeviceEvents.cs
             }
 
             lock (Dialogs)
