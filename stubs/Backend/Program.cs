@@ -570,7 +570,8 @@ namespace Torraria.Backend
             {
                 ProductCode = ProductCodes.TorrariaPlusSubscription, Title = "Torraria+", Subtitle = "Alles uit je autorapporten",
                 Points = new List<KeyValuePair<TorrariaIcon, string>> { new(default, "Korting op Premium rapporten"), new(default, "Je eigen rapportindeling") },
-                StartSubscriptionText = $"Start voor {Reports.Euro(c.S.Product(ProductCodes.TorrariaPlusSubscription)?.Price ?? 0)} per maand", StartSubscriptionSecondaryText = "Maandelijks opzegbaar"
+                StartSubscriptionText = $"Start voor {Reports.Euro(c.S.Product(ProductCodes.TorrariaPlusSubscription)?.Price ?? 0)} per maand", StartSubscriptionSecondaryText = "Maandelijks opzegbaar",
+                TermsAndConditionsUrl = "https://www.torraria.example/over-torraria/algemene-voorwaarden/", PrivacyStatementUrl = "https://www.torraria.example/privacy-statement/"
             });
 
             On("GET", "/api/GetKilometerChecks", c => c.Data.KmChecks);
