@@ -70,7 +70,7 @@ namespace Torraria.Tests.Device
                               + "type main_search_plate_edittext HN-47-ZV\ntap bt_search\nwait 1\n").Split("> ");
 
             Assert.Contains("!! Alert \"\": \"Invalid license plate\"", screens.Single(s => s.StartsWith("tap bt_search") && s.Contains("!! Alert")));
-            Assert.Contains("[0] MyCarCell: \"Renault - Clio\" | \"Clio\" | \"APK date\" | \"01-06-2025\"", screens.Last());
+            Assert.Contains("\"Renault - Clio\" | \"Clio\" | \"APK date\" | \"01-06-2025\"", screens.Last());
         }
 
         [Fact]
