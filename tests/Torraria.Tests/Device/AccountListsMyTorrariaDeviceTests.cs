@@ -64,13 +64,15 @@ namespace Torraria.Tests.Device
         }
 
         [Fact]
-        public void MyCarsRefusesAnInvalidPlateAndShowsTheApkDateOfAnAddedCar()
+        public void MyCarsRefusesAnInvalidPlateShowsTheApkDateOfAnAddedCarAndALongPressRemovesIt()
         {
             var screens = Run("tap tab_my_cars\ntype main_search_plate_edittext XX\ntap bt_search\nanswer ok\n"
-                              + "type main_search_plate_edittext HN-47-ZV\ntap bt_search\nwait 1\n").Split("> ");
+                              + "type main_search_plate_edittext HN-47-ZV\ntap bt_search\nwait 1\nhold recyclerView 0\nanswer ok\n").Split("> ");
 
             Assert.Contains("!! Alert \"\": \"Invalid license plate\"", screens.Single(s => s.StartsWith("tap bt_search") && s.Contains("!! Alert")));
-            Assert.Contains("\"Renault - Clio\" | \"Clio\" | \"APK date\" | \"01-06-2025\"", screens.Last());
+            Assert.Contains("\"Renault - Clio\" | \"Clio\" | \"APK date\" | \"01-06-2025\"", screens.Single(s => s.StartsWith("wait 1")));
+            Assert.Contains("Remove HN-47-ZV from the list?", screens.Single(s => s.StartsWith("hold")));
+            Assert.Contains("recyclerView MvxRecyclerView items: 0", screens.Last());
         }
 
         [Fact]
