@@ -107,11 +107,18 @@ namespace Torraria.Backend
         public static void Main(string[] args)
         {
             var port = args.Length > 0 && int.TryParse(args[0], out var p) ? p : 5080;
+            var app = Build(port, new Store());
+            Console.WriteLine($"Torraria backend stand-in on http://127.0.0.1:{port} (API under /api/, PDF under /kenteken/)");
+            app.Run();
+        }
+
+        /// <summary>The stand-in on 127.0.0.1:port over the given state: Main's, or a test's own (Tests start it in their process).</summary>
+        internal static WebApplication Build(int port, Store store)
+        {
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
             builder.Logging.ClearProviders();
             var app = builder.Build();
-            var store = new Store();
             app.Use(async (http, next) => { await next(); Console.WriteLine($"{http.Request.Method} {http.Request.Path}{http.Request.QueryString} -> {http.Response.StatusCode}"); });
 
             void On(string verb, string path, Func<Call, object> handler) => app.MapMethods(path, new[] { verb }, async (HttpContext http) =>
@@ -140,9 +147,7 @@ namespace Torraria.Backend
             MapPages(app, store);
             MapPush(On);
             MapGeocoder(On);
-
-            Console.WriteLine($"Torraria backend stand-in on http://127.0.0.1:{port} (API under /api/, PDF under /kenteken/)");
-            app.Run();
+            return app;
         }
 
         // ---- devices and accounts ----
@@ -413,7 +418,7 @@ namespace Torraria.Backend
             On("GET", "/api/GetNewCustomReport", c => Reports.NewCustomReport(Vehicles.All[0], c.Data, c.S));
             CustomReportDto Layout(Call c)
             {
-                if (!c.Data.HasPlus) throw new Refusal(403, "Eigen rapporten zijn er alleen met Torraria+.");
+                // Saved without Torraria+ (the app saves first and offers Torraria+ after); only a subscriber's report uses a layout (Reports.Build).
                 var body = c.Body<CustomReportDto>();
                 if (body.Id == Guid.Empty) body.Id = Guid.NewGuid();
                 return body;
@@ -570,7 +575,8 @@ namespace Torraria.Backend
             {
                 ProductCode = ProductCodes.TorrariaPlusSubscription, Title = "Torraria+", Subtitle = "Alles uit je autorapporten",
                 Points = new List<KeyValuePair<TorrariaIcon, string>> { new(default, "Korting op Premium rapporten"), new(default, "Je eigen rapportindeling") },
-                StartSubscriptionText = $"Start voor {Reports.Euro(c.S.Product(ProductCodes.TorrariaPlusSubscription)?.Price ?? 0)} per maand", StartSubscriptionSecondaryText = "Maandelijks opzegbaar"
+                StartSubscriptionText = $"Start voor {Reports.Euro(c.S.Product(ProductCodes.TorrariaPlusSubscription)?.Price ?? 0)} per maand", StartSubscriptionSecondaryText = "Maandelijks opzegbaar",
+                TermsAndConditionsUrl = "https://www.torraria.example/over-torraria/algemene-voorwaarden/", PrivacyStatementUrl = "https://www.torraria.example/privacy-statement/"
             });
 
             On("GET", "/api/GetKilometerChecks", c => c.Data.KmChecks);
@@ -587,7 +593,9 @@ namespace Torraria.Backend
             {
                 var r = c.Body<TotalCostOfOwnershipRequestDto>();
                 var v = c.Vehicle(r.LicensePlateNumber);
-                var tco = c.Data.Tcos.FirstOrDefault(t => t.TotalCostsIncludingFuel == null && t.LicensePlateNumber == v.Plate) ?? throw new Refusal(402, "Er is geen betaalde kostenberekening voor dit kenteken.");
+                // The app takes no payment before a calculation: an open entry for the plate is filled, else a new one is made.
+                var tco = c.Data.Tcos.FirstOrDefault(t => t.TotalCostsIncludingFuel == null && t.LicensePlateNumber == v.Plate);
+                if (tco == null) c.Data.Tcos.Add(tco = new TotalCostOfOwnershipDto { Id = Guid.NewGuid(), LicensePlateNumber = v.Plate });
                 Reports.Tco(tco, v, r);
                 return tco;
             });
@@ -618,7 +626,7 @@ namespace Torraria.Backend
             {
                 var v = Vehicles.Find(c.Body<VehicleEligibleForEnvironmentStickerRequestDto>().LicensePlateNumber);
                 if (v == null) return new VehicleEligibleForEnvironmentStickerResponseDto { Errors = "Kenteken niet gevonden.", UserAlertMessage = "Kenteken niet gevonden." };
-                return new VehicleEligibleForEnvironmentStickerResponseDto { Success = true, IsEligible = v.Fuel switch { "Diesel" => v.Year >= 2006, "Benzine" => v.Year >= 1993, _ => true } };
+                return new VehicleEligibleForEnvironmentStickerResponseDto { Success = true, IsEligible = Reports.StickerEligible(v) };
             });
             On("POST", "/api/OrderEnvironmentSticker", c =>
             {
@@ -780,8 +788,9 @@ namespace Torraria.Backend
         // ---- pages the app opens in the browser, and the image host ----
 
         /// <summary>The app's payment return link (PaymentDeepLinkMessage): the product code as path, the order id and the numeric status.</summary>
-        static string ReturnLink(Order order) =>
-            $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (order.Plate == null ? "" : $"&license_plate_number={order.Plate}");
+        static string ReturnLink(Order order) => ProductCodes.IsEnvironmentalStickerProduct(order.Product.Code)
+            ? $"torraria://torraria.example/milieusticker?sticker_id={order.Id}&payment_status={(int)order.Status}" // the sticker form's return (Config.TorrariaEnvironmentStickerDeepLinkPrefix)
+            : $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (order.Plate == null ? "" : $"&license_plate_number={order.Plate}");
 
         static void MapPages(WebApplication app, Store store)
         {

@@ -154,6 +154,9 @@ namespace Torraria.Backend
                 ImageUrl = $"{baseUrl}/images/banner-mycar.png"
             });
 
+            // A car that qualifies for an environment sticker gets the sticker product, which leads to the sticker choice.
+            if (StickerEligible(v)) sections.Add(Section(ReportSectionType.Environment, "Milieusticker", false, Buy("Bestel een milieusticker", ProductCodes.EnvironmentalStickerGerman)));
+
             // A Torraria+ subscriber's own layout orders the sections and leaves out those it does not list.
             var layout = data.HasPlus ? data.CustomReports.FirstOrDefault(r => r.Id == customReportId) : null;
             if (layout?.ReportSections != null)
@@ -168,6 +171,9 @@ namespace Torraria.Backend
                 BuyPremiumButtonText = $"Koop Premium voor {Euro(store.Product(ProductCodes.Premium)?.Price ?? 0)}", PremiumBarTitle = premium ? "Premium rapport" : "Gratis rapport"
             };
         }
+
+        /// <summary>Diesels from 2006 and petrol cars from 1993 on qualify for an environment sticker, other fuels always.</summary>
+        public static bool StickerEligible(Vehicle v) => v.Fuel switch { "Diesel" => v.Year >= 2006, "Benzine" => v.Year >= 1993, _ => true };
 
         /// <summary>The report as a one-page PDF: title, then every section with its labels and values.</summary>
         public static byte[] Pdf(CarReportDto report)
@@ -270,7 +276,9 @@ namespace Torraria.Backend
                 ReportSections = report.CarReportSections.Where(s => s.SectionType == CarReportSectionType.Standard)
                     .Select(s => new CustomReportSectionDto { SectionType = s.ReportSectionType, Title = s.Title, IsPremium = s.IsPremiumContent, Position = s.PositionInReport }).ToList(),
                 QuickCheckCells = report.CarReportSections[0].CarReportCells
-                    .Select((c, i) => new CustomReportQuickCheckCellDto { DataType = c.ReportDataType, Title = c.Label, IsPremium = c.IsPremiumContent, Position = i }).ToList()
+                    .Select((c, i) => new CustomReportQuickCheckCellDto { DataType = c.ReportDataType, Title = c.Label, IsPremium = c.IsPremiumContent, Position = i })
+                    // The overview text switch of the quick check, which the app reads as one more cell (on when placed).
+                    .Append(new CustomReportQuickCheckCellDto { DataType = ReportDataType.OverviewText, Title = "Overzichtstekst", Position = 0 }).ToList()
             };
         }
     }
