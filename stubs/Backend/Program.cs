@@ -106,11 +106,18 @@ namespace Torraria.Backend
         public static void Main(string[] args)
         {
             var port = args.Length > 0 && int.TryParse(args[0], out var p) ? p : 5080;
+            var app = Build(port, new Store());
+            Console.WriteLine($"Torraria backend stand-in on http://127.0.0.1:{port} (API under /api/, PDF under /kenteken/)");
+            app.Run();
+        }
+
+        /// <summary>The stand-in on 127.0.0.1:port over the given state: Main's, or a test's own (Tests start it in their process).</summary>
+        internal static WebApplication Build(int port, Store store)
+        {
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
             builder.Logging.ClearProviders();
             var app = builder.Build();
-            var store = new Store();
             app.Use(async (http, next) => { await next(); Console.WriteLine($"{http.Request.Method} {http.Request.Path}{http.Request.QueryString} -> {http.Response.StatusCode}"); });
 
             void On(string verb, string path, Func<Call, object> handler) => app.MapMethods(path, new[] { verb }, async (HttpContext http) =>
@@ -136,9 +143,7 @@ namespace Torraria.Backend
             MapMarket(On);
             MapRemoteConfig(On);
             MapPages(app, store);
-
-            Console.WriteLine($"Torraria backend stand-in on http://127.0.0.1:{port} (API under /api/, PDF under /kenteken/)");
-            app.Run();
+            return app;
         }
 
         // ---- devices and accounts ----
@@ -550,7 +555,8 @@ namespace Torraria.Backend
                 var order = c.S.NewOrder(c.Data, Product(c, r.ProductId), null, r.PaymentMechanism);
                 return new SubscriptionResponseDto { PaymentMechanism = r.PaymentMechanism, CheckoutUrl = Checkout(c, order), Status = order.Status };
             });
-            On("POST", "/api/RestoreSubscriptions", c => throw new Refusal(400, "Er is geen aankoop gevonden om te herstellen."));
+            // A restore looks for store purchases (the Apple receipt); there are none, so it ends with nothing restored.
+            On("POST", "/api/RestoreSubscriptions", c => Done);
             On("POST", "/api/CancelSubscription", c =>
             {
                 var subscription = c.Data.Subscription ?? throw new Refusal(404, "Je hebt geen abonnement.");
@@ -773,7 +779,7 @@ namespace Torraria.Backend
 
         /// <summary>The app's payment return link (PaymentDeepLinkMessage): the product code as path, the order id and the numeric status.</summary>
         static string ReturnLink(Order order) =>
-            $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (order.Plate == null ? "" : $"&license_plate_number={order.Plate}");
+            $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (string.IsNullOrEmpty(order.Plate) ? "" : $"&license_plate_number={order.Plate}");
 
         static void MapPages(WebApplication app, Store store)
         {

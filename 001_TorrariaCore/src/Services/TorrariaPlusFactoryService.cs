@@ -103,13 +103,11 @@ namespace Torraria.Core.Services
             var list = CreateBenefitBulletPoints();
             list.Add(new BorderListItemModel());
             list.Add(CreateSubscriptionStatusCell());
-            // For a failed, pending, cancelled or expired status the screen shows the next payment
-            // date and a cancel button. Any other status, including a null subscription, shows the
-            // end date and a start button instead.
-            if (_torrariaTierSubscription?.Status == Dto.Payments.PaymentStatus.Failed ||
-                _torrariaTierSubscription?.Status == Dto.Payments.PaymentStatus.Pending ||
-                _torrariaTierSubscription?.Status == Dto.Payments.PaymentStatus.Cancelled ||
-                _torrariaTierSubscription?.Status == Dto.Payments.PaymentStatus.Expired)
+            // A running (active or paid) subscription shows the next payment date and a cancel
+            // button. A failed, pending, cancelled or expired one shows the end date and a start
+            // button instead.
+            if (_torrariaTierSubscription?.Status == Dto.Payments.PaymentStatus.Active ||
+                _torrariaTierSubscription?.Status == Dto.Payments.PaymentStatus.Paid)
             {
 
                 list.Add(CreateNextPaymentDateCell());

@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Acr.UserDialogs;
+using Firebase.RemoteConfig;
+using Microsoft.AspNetCore.Builder;
+using MvvmCross.IoC;
+using MvvmCross.Presenters;
+using MvvmCross.ViewModels;
+using Torraria.Backend;
+using Torraria.Core.Features.ProductPurchasePromotions.Services;
+using Torraria.Core.Services.Contracts;
+using Torraria.Core.ViewModels.CarReports;
+using Torraria.Core.ViewModels.Checkout;
+using Torraria.Core.ViewModels.ListItemModels;
+using Torraria.Core.ViewModels.TorrariaPlusPromotions;
+using Torraria.Core.ViewModels;
+using Torraria.Domain.Contracts;
+using Torraria.Domain.Models;
+using Torraria.Dto;
+using Torraria.Dto.Payments;
+using Torraria.Droid.PlatformServices;
+using Torraria.Services.Services.Contracts;
+using Torraria.Settings;
+using Xablu.WebApiClient;
+using Xamarin.Essentials;
+using Xunit;
+
+namespace Torraria.Tests.Core
+{
+    /// <summary>
+    /// Buying, through the view models over the real services against the backend stand-in, started in this
+    /// process so that a test can pay its own order (Store.Pay); the app never can. Remote configuration goes
+    /// through the app's own RemoteConfigurationPlatformService and the Firebase stand-in, fetching the stand-in's
+    /// data/remote-config.json. Screens are recorded by a presenter that shows nothing.
+    /// </summary>
+    [Collection(CoreContainerCollection.Name)]
+    public class BuyingTests : IAsyncLifetime
+    {
+        private const string Plate = "GZ-123-K";
+
+        private readonly Store _store = new Store();
+        private readonly Screens _screens = new Screens();
+        private readonly List<string> _said = new List<string>();
+        private WebApplication _backend;
+        private IMvxIoCProvider _ioc;
+
+        public async Task InitializeAsync()
+        {
+            // Config keeps the first URL it read: a test's before (a closed port, free for us), or one chosen here.
+            if (Environment.GetEnvironmentVariable("TORRARIA_API_BASE_URL") == null)
+            {
+                var listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                Environment.SetEnvironmentVariable("TORRARIA_API_BASE_URL", $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/api/");
+                listener.Stop();
+            }
+
+            var port = new Uri(Config.ApiBaseUrl).Port;
+            Environment.SetEnvironmentVariable("FIREBASE_REMOTE_CONFIG_URL", $"http://127.0.0.1:{port}");
+            WebApiClientFactory.RetryBaseDelay = TimeSpan.FromMilliseconds(10);
+            _backend = Program.Build(port, _store);
+            await _backend.StartAsync();
+
+            _ioc = CoreTestHost.Start();
+            // A fresh install: no cached answers, no remote values yet.
+            MonkeyCache.SQLite.Barrel.Current.EmptyAll();
+            await FirebaseRemoteConfig.Instance.Reset();
+            _ioc.Resolve<IPreferencesCache>().Insert(Config.RemoteConfigDateCacheKey, DateTime.MinValue);
+            _ioc.RegisterSingleton<IRemoteConfigurationPlatformService>(new RemoteConfigurationPlatformService());
+            _ioc.RegisterSingleton<IMvxViewPresenter>(_screens);
+            _ioc.RegisterSingleton(Fake<IUserDialogService>.Create(
+                ("Alert", a => Say((string)a[0], null)),
+                ("AlertAsync", a => Say(a[0] as string ?? ((AlertConfig)a[0]).Message, Task.CompletedTask)),
+                // Confirms yes, but leaves the contact form that an empty restore offers.
+                ("ConfirmAsync", a => Say(((ConfirmConfig)a[0]).Title ?? ((ConfirmConfig)a[0]).Message, ((ConfirmConfig)a[0]).OkText != Text("Contact"))),
+                ("PromptAsync", a => new PromptResult(true, "WINTER2026"))));
+            await _ioc.Resolve<IRemoteConfigurationService>().FetchAndActivateAsync(); // as the start does
+            await _ioc.Resolve<ICarService>().GetCarReport(Plate, true); // from the car's report: registers the device
+        }
+
+        public async Task DisposeAsync() => await _backend.DisposeAsync();
+
+        [Fact(Timeout = 60_000)]
+        public async Task RemoteValuesLoadAtStartAndARunningPromotionShowsOnThePurchaseBarTillItsEnd()
+        {
+            var promotions = _ioc.Resolve<IProductPurchasePromotionsModelService>();
+            var premium = (await promotions.GetPurchasePromotionOrDefaultModel("premium", null)).Value;
+            Assert.Equal("Winteractie: Premium met korting", premium.Title);
+            Assert.Equal("premium_299", premium.NewProductCode);
+            Assert.Matches(@"\b[56]\b", premium.PromotionEndsText);
+
+            // The kilometer promotion in the values ended a month ago: the bar shows the plain product.
+            var kilometer = (await promotions.GetPurchasePromotionOrDefaultModel("kilometer", null)).Value;
+            Assert.Equal("", kilometer.Title);
+            Assert.Equal("", kilometer.PromotionEndsText);
+            var bundles = await _ioc.Resolve<IBundlePromotionsService>().GetBundlePromotions(ProductBundleType.Premium);
+            Assert.Equal(new[] { false, true }, bundles.Select(b => b.ShowPopularRibbon));
+        }
+
+        [Fact(Timeout = 60_000)]
+        public async Task CheckoutPaidByIdealOpensThePaymentPageWhoseReturnLinkShowsThePaymentNotPaid()
+        {
+            var checkout = await OpenCheckout(ProductCodes.Premium);
+            Assert.Equal("Premium rapport", checkout.ReceiptTitleLabel);
+            Assert.Contains("4.99", checkout.TotalPrice.Replace(',', '.'));
+            Assert.Equal(new[] { false, true }, checkout.BundlePromotions.Select(b => b.ShowPopularRibbon));
+            Assert.Contains(checkout.CheckoutProductPromotionCells, c => c.Title == "Winteractie: Premium met korting");
+
+            var paying = checkout.PayNowCommand.ExecuteAsync();
+            var choice = await _screens.Next<PaymentMechanismSelectionViewModel>();
+            choice.PayWithIDeal = true;
+            await choice.SendPaymentMethodCommand.ExecuteAsync();
+            await paying;
+
+            var page = await new HttpClient().GetStringAsync(DeviceRequests.Recent.Last(r => r.Kind == "Browser").Text);
+            var returnLink = WebUtility.HtmlDecode(Regex.Match(page, "href=\"(torraria://[^\"]+)\"").Groups[1].Value);
+            await _ioc.Resolve<IDeepLinkService>().DeepLinkUrl(returnLink);
+
+            await Until(() => !checkout.IsPurchasing);
+            Assert.Contains(Text("PaymentFailed"), _said);
+            Assert.Equal(PaymentStatus.open, _store.Orders.Values.Single().Status);
+        }
+
+        [Fact(Timeout = 60_000)]
+        public async Task VoucherGooglePlayAndCreditAreRefusedAndAKilometerCheckoutOffersKilometerBundles()
+        {
+            var checkout = await OpenCheckout(ProductCodes.Premium);
+            await checkout.OpenVouchercodePaymentDialogCommand.ExecuteAsync();
+            await Until(() => _said.Count(s => s == Text("PaymentFailed")) == 1);
+
+            Assert.False(checkout.HasProductCredits);
+            await checkout.BuyWithOneCreditCommand.ExecuteAsync();
+            Assert.Equal(2, _said.Count(s => s == Text("PaymentFailed")));
+
+            var paying = checkout.PayNowCommand.ExecuteAsync();
+            (await _screens.Next<PaymentMechanismSelectionViewModel>()).PayWithGooglePlay = true;
+            await _screens.Last<PaymentMechanismSelectionViewModel>().SendPaymentMethodCommand.ExecuteAsync();
+            await paying;
+            await Until(() => _said.Count(s => s == Text("PaymentFailed")) == 3);
+            Assert.DoesNotContain(_store.Orders.Values, o => o.Status == PaymentStatus.paid);
+
+            var kilometer = await OpenCheckout(ProductCodes.Kilometer);
+            Assert.Equal(new[] { "3 Kilometerchecks", "6 Kilometerchecks" }, kilometer.BundlePromotions.Select(b => b.Title));
+        }
+
+        [Fact(Timeout = 60_000)]
+        public async Task ABundleThatTheTestPaidShowsItsCreditsAndOneIsSpentOnTheReport()
+        {
+            Pay("spot_premium_bundle_3", null);
+            var checkout = await OpenCheckout(ProductCodes.Premium);
+            Assert.True(checkout.HasProductCredits);
+            Assert.Contains("3", checkout.AvailableCreditsText);
+
+            await checkout.BuyWithOneCreditCommand.ExecuteAsync();
+
+            var bundle = _store.Devices.Values.Single().Data.Bundles.Single();
+            Assert.Equal(1, bundle.QuantityConsumed);
+            Assert.Contains(checkout, _screens.Closed);
+            Assert.True((await _ioc.Resolve<ICarService>().GetCarReport(Plate, true)).IsPremiumReport);
+        }
+
+        [Fact(Timeout = 60_000)]
+        public async Task PurchasesListTheOrdersThatTheTestPaidAndReopenTheReport()
+        {
+            Pay(ProductCodes.Premium, Plate);
+            MonkeyCache.SQLite.Barrel.Current.EmptyAll(); // a later start: the order history is asked again
+            var purchases = await Open<PurchasesViewModel>(_ => { });
+            var item = Assert.Single(purchases.PurchaseItems);
+            Assert.Equal("Premium rapport", item.ProductName);
+
+            _ = purchases.PurchaseItemSelectedCommand.ExecuteAsync(item); // the report stays open: its result never comes
+            await _screens.Next<CarReportViewModel>();
+        }
+
+        [Fact(Timeout = 60_000)]
+        public async Task TorrariaPlusOffersStartAndRestoreAndATestsActiveSubscriptionCanBeCancelled()
+        {
+            Assert.False(await _ioc.Resolve<ITorrariaTierSubscriptionService>().HasActiveTorrariaTierSubscription());
+            var promotion = await Open<TorrariaPlusPromotionViewModel>(_ => { });
+            var buttons = promotion.ListItems.OfType<ButtonListItemModel>().ToList();
+            Assert.Contains(buttons, b => b.ButtonText.Contains("Start"));
+
+            await buttons.Single(b => b.ButtonText == Text("RestoreSubscriptions")).ButtonClickCommand.ExecuteAsync();
+            Assert.Contains(Text("YouHaveNoActiveSubscriptions"), _said);
+
+            Pay(ProductCodes.TorrariaPlusSubscription, null);
+            var subscribed = await Open<TorrariaPlusPromotionViewModel>(_ => { });
+            await subscribed.ListItems.OfType<ButtonListItemModel>().Single(b => b.ButtonText == Text("CancelSubscription")).ButtonClickCommand.ExecuteAsync();
+            Assert.Equal(PaymentStatus.cancelled, _store.Devices.Values.Single().Data.Subscription.Status);
+        }
+
+        private string Text(string key) => _ioc.Resolve<ILocalizationService>().Translate(key);
+
+        private object Say(string text, object answer)
+        {
+            lock (_said) _said.Add(text);
+            return answer;
+        }
+
+        private async Task<CheckoutViewModel> OpenCheckout(string productCode)
+        {
+            var checkout = await Open<CheckoutViewModel>(vm => vm.Prepare(new CheckoutViewModelParameter(new CheckoutItem(productCode, Plate))));
+            checkout.ViewCreated();
+            return checkout;
+        }
+
+        /// <summary>The test's own payment: an order of the device's, made paid in the stand-in.</summary>
+        private void Pay(string productCode, string plate)
+        {
+            var data = _store.Devices.Values.Single().Data;
+            _store.Pay(_store.NewOrder(data, _store.Product(productCode), plate, PaymentMechanism.Mollie));
+        }
+
+        private async Task<T> Open<T>(Action<T> prepare) where T : class, IMvxViewModel
+        {
+            var viewModel = (T)(_ioc.CanResolve(typeof(T)) ? _ioc.Resolve(typeof(T)) : _ioc.IoCConstruct(typeof(T)));
+            prepare(viewModel);
+            await viewModel.Initialize();
+            return viewModel;
+        }
+
+        private static async Task Until(Func<bool> condition)
+        {
+            for (var i = 0; i < 200 && !condition(); i++) await Task.Delay(50);
+            Assert.True(condition());
+        }
+
+        /// <summary>A presenter that shows nothing: it hands each shown view model to the test.</summary>
+        private sealed class Screens : IMvxViewPresenter
+        {
+            private readonly List<IMvxViewModel> _shown = new List<IMvxViewModel>();
+            public readonly List<IMvxViewModel> Closed = new List<IMvxViewModel>();
+            private IMvxViewModel _last;
+
+            public Task<bool> Show(MvxViewModelRequest request)
+            {
+                lock (_shown) _shown.Add(request.ViewModelInstance);
+                return Task.FromResult(true);
+            }
+
+            public Task<bool> Close(IMvxViewModel viewModel)
+            {
+                lock (_shown) Closed.Add(viewModel);
+                return Task.FromResult(true);
+            }
+
+            public T Last<T>() where T : class, IMvxViewModel => (T)_last;
+
+            public async Task<T> Next<T>() where T : class, IMvxViewModel
+            {
+                for (var i = 0; i < 300; i++)
+                {
+                    lock (_shown)
+                    {
+                        var shown = _shown.OfType<T>().FirstOrDefault();
+                        if (shown != null)
+                        {
+                            _shown.Remove(shown);
+                            _last = shown;
+                            return shown;
+                        }
+                    }
+
+                    await Task.Delay(50);
+                }
+
+                throw new TimeoutException($"{typeof(T).Name} was not shown");
+            }
+        }
+    }
+}
