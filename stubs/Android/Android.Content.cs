@@ -82,6 +82,12 @@ namespace Android.Content
 			ComponentType = type;
 		}
 
+		// An intent for a system screen, named by its action (see Android.Provider.Settings).
+		public Intent (string action)
+		{
+			Action = action;
+		}
+
 		public Intent (string action, Android.Net.Uri uri)
 		{
 			Action = action;

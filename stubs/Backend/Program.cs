@@ -97,6 +97,7 @@ namespace Torraria.Backend
     static partial class Program
     {
         static readonly object Done = new Dictionary<string, object>();
+        static readonly List<NewsArticle> News = Data.Load<List<NewsArticle>>("news.json");
 
         static string NewToken() => Convert.ToHexString(RandomNumberGenerator.GetBytes(24)).ToLowerInvariant();
         static string Hash(string password) => Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(password ?? "")));
@@ -141,8 +142,11 @@ namespace Torraria.Backend
             MapPurchases(On);
             MapParking(On);
             MapMarket(On);
+            MapReportMedia(On);
             MapRemoteConfig(On);
             MapPages(app, store);
+            MapPush(On);
+            MapGeocoder(On);
             return app;
         }
 
@@ -164,7 +168,7 @@ namespace Torraria.Backend
             // Two-step account changes: the first call prints a code on the console, the Verify call takes it.
             Pending Ask(Call c, string kind, string email, Account account = null)
             {
-                var pending = new Pending { Kind = kind, Email = email, Account = account, Code = RandomNumberGenerator.GetInt32(100000, 1000000).ToString() };
+                var pending = new Pending { Kind = kind, Email = email, Account = account, Code = RandomNumberGenerator.GetInt32(1000, 10000).ToString() };
                 c.Device.Pending = pending;
                 Console.WriteLine($"[backend] verification code for {kind} of {email}: {pending.Code}");
                 return pending;
@@ -315,13 +319,13 @@ namespace Torraria.Backend
                 var v = c.Vehicle(c.Q("licensePlateNumber"));
                 var data = c.Data;
                 data.History.RemoveAll(car => car.LicensePlateNumber == v.Plate);
-                data.History.Insert(0, v.Car(data));
-                return Reports.Build(v, data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null);
+                data.History.Insert(0, v.Car(data, c.BaseUrl));
+                return Reports.Build(v, data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null, c.BaseUrl);
             });
             On("GET", "/kenteken/{plate}.pdf", c =>
             {
                 var v = c.Vehicle((string)c.Http.Request.RouteValues["plate"]);
-                return Results.File(Reports.Pdf(Reports.Build(v, c.Data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null)), "application/pdf", $"{v.Plate}.pdf");
+                return Results.File(Reports.Pdf(Reports.Build(v, c.Data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null, c.BaseUrl)), "application/pdf", $"{v.Plate}.pdf");
             });
             On("POST", "/api/UpdateSpotDate", c =>
             {
@@ -380,7 +384,7 @@ namespace Torraria.Backend
                 var r = c.Body<CarListUpdateRequestDto>();
                 var cars = Cars(c.Data, r.Id);
                 var v = c.Vehicle(r.Car?.LicensePlateNumber);
-                if (cars.All(car => car.LicensePlateNumber != v.Plate)) cars.Insert(0, v.Car(c.Data));
+                if (cars.All(car => car.LicensePlateNumber != v.Plate)) cars.Insert(0, v.Car(c.Data, c.BaseUrl));
                 return Done;
             });
             On("PUT", "/api/RemoveFromCarList", c =>
@@ -399,7 +403,7 @@ namespace Torraria.Backend
                 var v = c.Vehicle(c.Body<MyCarDto>().Car?.LicensePlateNumber);
                 var mine = data.MyCars.FirstOrDefault(m => m.Car.LicensePlateNumber == v.Plate);
                 if (mine != null) return mine;
-                mine = new MyCarDto { Id = Guid.NewGuid(), Car = v.Car(data), ApkExpiryDate = v.ApkExpiry };
+                mine = new MyCarDto { Id = Guid.NewGuid(), Car = v.Car(data, c.BaseUrl), ApkExpiryDate = v.ApkExpiry };
                 data.MyCars.Add(mine);
                 if (v.ApkExpiry <= DateTime.UtcNow.AddDays(60))
                     data.Notify(PushNotificationTypes.Apk, "APK verloopt binnenkort", $"De APK van je {v.Make} {v.Model} verloopt op {v.ApkExpiry:d-M-yyyy}.", v.Plate);
@@ -414,7 +418,7 @@ namespace Torraria.Backend
             On("GET", "/api/GetNewCustomReport", c => Reports.NewCustomReport(Vehicles.All[0], c.Data, c.S));
             CustomReportDto Layout(Call c)
             {
-                if (!c.Data.HasPlus) throw new Refusal(403, "Eigen rapporten zijn er alleen met Torraria+.");
+                // Saved without Torraria+ (the app saves first and offers Torraria+ after); only a subscriber's report uses a layout (Reports.Build).
                 var body = c.Body<CustomReportDto>();
                 if (body.Id == Guid.Empty) body.Id = Guid.NewGuid();
                 return body;
@@ -444,6 +448,7 @@ namespace Torraria.Backend
             {
                 var v = c.Vehicle(c.Q("licensePlateNumber"));
                 if (!c.Data.VehicleSubscriptions.Contains(v.Plate)) c.Data.VehicleSubscriptions.Add(v.Plate);
+                SendPush(c.Device, $"{v.Make} {v.Model} ({v.Plate.ToUpperInvariant()})", $"Je volgt dit voertuig. De APK is geldig tot {v.ApkExpiry:d-M-yyyy}.", v.Plate);
                 return Done;
             });
             On("DELETE", "/api/DeleteVehicleSubscription", c => { c.Data.VehicleSubscriptions.Remove(Plates.Normalize(c.Q("licensePlateNumber"))); return Done; });
@@ -455,18 +460,21 @@ namespace Torraria.Backend
             On("PUT", "/api/UpdateNotificationAsRead", c => { var n = Note(c); n.IsRead = n.IsSeen = true; return Done; });
             On("PUT", "/api/UpdateAllNotificationsAsRead", c => { c.Data.Notifications.ForEach(n => n.IsRead = n.IsSeen = true); return Done; });
 
-            On("POST", "/api/GetNewsArticles", c => new GetNewsArticlesResponseDto
+            // The articles of data/news.json in the request's language (its first part) for its platform, newest first.
+            On("POST", "/api/GetNewsArticles", c =>
             {
-                IsSuccessful = true,
-                NewsArticles = new List<NewsArticleDto>
+                var r = c.Body<GetNewsArticlesRequestDto>();
+                return new GetNewsArticlesResponseDto
                 {
-                    new() { Id = new Guid("0e850000-0000-4000-8000-000000000001"), Title = "Nieuw: de kilometercheck", Description = "Controleer of de kilometerstand van een occasion klopt.", Language = "nl-NL", CreatedDate = new DateTime(2025, 5, 1), RequestFeedback = true },
-                    new() { Id = new Guid("0e850000-0000-4000-8000-000000000002"), Title = "Parkeren met de app", Description = "Start en stop je parkeeractie waar je ook bent.", Language = "nl-NL", CreatedDate = new DateTime(2025, 4, 2), AppNavigationUrl = "Parking", AppNavigationText = "Naar parkeren" }
-                }
+                    IsSuccessful = true,
+                    NewsArticles = News.Where(a => a.Language.Split('-')[0] == r.Language?.Split('-')[0] && a.Platforms.Contains(r.Platform, StringComparer.OrdinalIgnoreCase))
+                        .OrderByDescending(a => a.CreatedDate).ToList<NewsArticleDto>()
+                };
             });
             On("POST", "/api/UserRatingFeedback", c =>
             {
                 var r = c.Body<Torraria.Dto.Account.UserRatingFeedbackDto>();
+                lock (c.S.Feedback) c.S.Feedback.Add(r);
                 Console.WriteLine($"[backend] feedback: {r.Rating} stars, {r.Feedback}");
                 return Done;
             });
@@ -568,7 +576,8 @@ namespace Torraria.Backend
             {
                 ProductCode = ProductCodes.TorrariaPlusSubscription, Title = "Torraria+", Subtitle = "Alles uit je autorapporten",
                 Points = new List<KeyValuePair<TorrariaIcon, string>> { new(default, "Korting op Premium rapporten"), new(default, "Je eigen rapportindeling") },
-                StartSubscriptionText = $"Start voor {Reports.Euro(c.S.Product(ProductCodes.TorrariaPlusSubscription)?.Price ?? 0)} per maand", StartSubscriptionSecondaryText = "Maandelijks opzegbaar"
+                StartSubscriptionText = $"Start voor {Reports.Euro(c.S.Product(ProductCodes.TorrariaPlusSubscription)?.Price ?? 0)} per maand", StartSubscriptionSecondaryText = "Maandelijks opzegbaar",
+                TermsAndConditionsUrl = "https://www.torraria.example/over-torraria/algemene-voorwaarden/", PrivacyStatementUrl = "https://www.torraria.example/privacy-statement/"
             });
 
             On("GET", "/api/GetKilometerChecks", c => c.Data.KmChecks);
@@ -585,7 +594,9 @@ namespace Torraria.Backend
             {
                 var r = c.Body<TotalCostOfOwnershipRequestDto>();
                 var v = c.Vehicle(r.LicensePlateNumber);
-                var tco = c.Data.Tcos.FirstOrDefault(t => t.TotalCostsIncludingFuel == null && t.LicensePlateNumber == v.Plate) ?? throw new Refusal(402, "Er is geen betaalde kostenberekening voor dit kenteken.");
+                // The app takes no payment before a calculation: an open entry for the plate is filled, else a new one is made.
+                var tco = c.Data.Tcos.FirstOrDefault(t => t.TotalCostsIncludingFuel == null && t.LicensePlateNumber == v.Plate);
+                if (tco == null) c.Data.Tcos.Add(tco = new TotalCostOfOwnershipDto { Id = Guid.NewGuid(), LicensePlateNumber = v.Plate });
                 Reports.Tco(tco, v, r);
                 return tco;
             });
@@ -616,7 +627,7 @@ namespace Torraria.Backend
             {
                 var v = Vehicles.Find(c.Body<VehicleEligibleForEnvironmentStickerRequestDto>().LicensePlateNumber);
                 if (v == null) return new VehicleEligibleForEnvironmentStickerResponseDto { Errors = "Kenteken niet gevonden.", UserAlertMessage = "Kenteken niet gevonden." };
-                return new VehicleEligibleForEnvironmentStickerResponseDto { Success = true, IsEligible = v.Fuel switch { "Diesel" => v.Year >= 2006, "Benzine" => v.Year >= 1993, _ => true } };
+                return new VehicleEligibleForEnvironmentStickerResponseDto { Success = true, IsEligible = Reports.StickerEligible(v) };
             });
             On("POST", "/api/OrderEnvironmentSticker", c =>
             {
@@ -778,8 +789,9 @@ namespace Torraria.Backend
         // ---- pages the app opens in the browser, and the image host ----
 
         /// <summary>The app's payment return link (PaymentDeepLinkMessage): the product code as path, the order id and the numeric status.</summary>
-        static string ReturnLink(Order order) =>
-            $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (string.IsNullOrEmpty(order.Plate) ? "" : $"&license_plate_number={order.Plate}");
+        static string ReturnLink(Order order) => ProductCodes.IsEnvironmentalStickerProduct(order.Product.Code)
+            ? $"torraria://torraria.example/milieusticker?sticker_id={order.Id}&payment_status={(int)order.Status}" // the sticker form's return (Config.TorrariaEnvironmentStickerDeepLinkPrefix)
+            : $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (string.IsNullOrEmpty(order.Plate) ? "" : $"&license_plate_number={order.Plate}");
 
         static void MapPages(WebApplication app, Store store)
         {
@@ -791,8 +803,14 @@ namespace Torraria.Backend
                             + $"<p><a href=\"{System.Net.WebUtility.HtmlEncode(ReturnLink(order))}\">Terug naar de app</a></p></body></html>", "text/html")
                         : Results.NotFound();
             });
+            // The page links back to the app (CreateUluPaymentRegistrationRequestDto's callback) with the mandate's status.
             app.MapGet("/mandate/{id:guid}", (Guid id) =>
-                Results.Content("<html><body><h1>Betaalmachtiging parkeren (stand-in)</h1><p>Deze stand-in neemt geen machtigingen aan; de machtiging blijft in afwachting.</p></body></html>", "text/html"));
+            {
+                string status;
+                lock (store) status = store.Accounts.FirstOrDefault(a => a.Id == id)?.Data.MandateStatus == "paid" ? "MandateValid" : "pending";
+                return Results.Content("<html><body><h1>Betaalmachtiging parkeren (stand-in)</h1><p>Deze stand-in neemt geen machtigingen aan; de machtiging blijft in afwachting.</p>"
+                                       + $"<p><a href=\"{CreateUluPaymentRegistrationRequestDto.TorrariaCallbackUrl}?status={status}\">Terug naar de app</a></p></body></html>", "text/html");
+            });
 
             // Cloudinary's upload API as stubs/CloudinaryDotNet calls it (multipart: file, public_id, tags, ...); the image is kept and served back.
             var images = new Dictionary<string, (byte[] Bytes, string Type)>();
@@ -808,10 +826,12 @@ namespace Torraria.Backend
                 var path = $"/{cloud}/image/upload/{publicId}" + (format == "" ? "" : "." + format);
                 lock (images) images[path] = (bytes.ToArray(), file.ContentType ?? "application/octet-stream");
                 var url = $"{http.Request.Scheme}://{http.Request.Host}{path}";
+                // ocr=adv_ocr: the image's text, read by tesseract, in the add-on's answer (info.ocr.adv_ocr.data[].textAnnotations).
+                var info = form["ocr"] == "adv_ocr" ? new { ocr = new { adv_ocr = new { status = "complete", data = new[] { new { textAnnotations = Ocr.Read(bytes.ToArray()) } } } } } : null;
                 return Json(new
                 {
                     public_id = publicId, version = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), format, resource_type = "image", type = "upload", bytes = bytes.Length,
-                    tags = form["tags"].ToString().Split(',', StringSplitOptions.RemoveEmptyEntries), created_at = DateTime.UtcNow, url, secure_url = url
+                    tags = form["tags"].ToString().Split(',', StringSplitOptions.RemoveEmptyEntries), created_at = DateTime.UtcNow, url, secure_url = url, info
                 });
             });
             app.MapGet("/{cloud}/image/upload/{**name}", (HttpContext http) =>

@@ -13,6 +13,8 @@
 //   back                   the back key
 //   wait [seconds]         let async work finish (at least that long)
 //   open <url>             open a link: a VIEW intent to the app's activity that takes the link's scheme
+//   photo [file]           the camera and the gallery give this image file (none: the user cancels them)
+//   token, push, home, tray, fix, maptap, marker, scroll: what reaches the app from outside its screens (DeviceEvents.cs)
 // Lines starting with # are comments. It ends at the end of the input. The app's own console output goes to
 // standard error, so standard output holds only the screens. Nothing of the app's logic is here.
 using System;
@@ -41,7 +43,7 @@ using SearchView = AndroidX.AppCompat.Widget.SearchView;
 
 namespace Torraria.Device
 {
-    public static class Program
+    public static partial class Program
     {
         private sealed class OpenDialog
         {
@@ -207,6 +209,13 @@ namespace Torraria.Device
                 if (shown.Kind == "Toast") Note($"Toast: {Screen.Quote(shown.Message ?? "")}");
                 Changed();
             };
+            NotificationManager.SettingsSource = package =>
+            {
+                var dialog = new OpenDialog { Config = $"Settings \"Notifications of {package}\": off [answer ok \"Turn on\" | cancel]" };
+                lock (Dialogs) Dialogs.Add(dialog);
+                Changed();
+                return dialog.Answer.Task.ContinueWith(answer => answer.Result is true);
+            };
             DeviceRequests.Requested += request =>
             {
                 Note($"{request.Kind}: {Screen.Quote(request.Text ?? "")}{(request.Detail == null ? "" : " (" + request.Detail + ")")}");
@@ -262,6 +271,7 @@ namespace Torraria.Device
             PromptConfig p => $"!! Prompt {Screen.Quote(p.Title ?? "")}: {Screen.Quote(p.Message ?? "")} hint={Screen.Quote(p.Placeholder ?? "")} [answer <text> | cancel]",
             ActionSheetConfig s => $"!! ActionSheet {Screen.Quote(s.Title ?? "")}:{string.Concat(s.Buttons.Select((b, i) => $" [{i}] {Screen.Quote(b)}"))}"
                 + $"{(s.Destructive == null ? "" : " [destructive] " + Screen.Quote(s.Destructive))}{(s.Cancel == null ? "" : " [cancel] " + Screen.Quote(s.Cancel))}",
+            string systemScreen => $"!! {systemScreen}",
             _ => $"!! {config?.GetType().Name}",
         };
 
@@ -283,11 +293,19 @@ namespace Torraria.Device
                     }
 
                     return presenter == null || !presenter.GoBack() ? "nothing to go back from" : null;
+                case "photo":
+                    // The camera and the gallery give this image file from now on; "photo" alone: the user cancels them.
+                    var photo = name == null ? null : Path.GetFullPath(line.Substring(line.IndexOf(' ') + 1).Trim());
+                    Plugin.Media.CrossMedia.CameraSource = _ => Task.FromResult(photo);
+                    Plugin.Media.CrossMedia.GallerySource = _ => Task.FromResult(photo);
+                    return photo == null || File.Exists(photo) ? null : $"no file {photo}";
                 case "answer":
                     var dialog = TakeDialog();
                     if (dialog == null) return "no dialog is open";
                     Answer(dialog, line.Substring(line.IndexOf(' ') + 1).Trim());
                     return null;
+                case "token": case "push": case "home": case "tray": case "fix": case "maptap": case "marker": case "scroll":
+                    return ActOutside(verb, line.Substring(verb.Length).Trim());   // DeviceEvents.cs
             }
 
             lock (Dialogs)
@@ -313,7 +331,10 @@ namespace Torraria.Device
                         return presenter?.CurrentActivity is Android.App.Activity activity && id != 0 && Instrumentation.InvokeMenuActionSync(activity, id, 0)
                             ? null : $"no view or menu item {name} on the screen";
                     if (view.Visibility != ViewStates.Visible || !view.Enabled) return $"{name} is not tappable (hidden or disabled)";
-                    return view.PerformClick() ? null : $"{name} did nothing (no tap handler)";
+                    // As Android's touch dispatch: a view that takes no tap passes it to the nearest ancestor that does.
+                    for (View target = view; target != null; target = target.Parent)
+                        if (target.PerformClick()) return null;
+                    return $"{name} did nothing (no tap handler)";
                 case "hold":
                     if (view is RecyclerView heldList && args.Length > 1)
                         return int.TryParse(args[1], out var held) && heldList.GetChildAt(held) is View cell
@@ -417,6 +438,7 @@ namespace Torraria.Device
             object result = dialog.Config switch
             {
                 ConfirmConfig _ => !cancel && answer.ToLowerInvariant() is "ok" or "yes" or "true",
+                string _ => !cancel && answer.ToLowerInvariant() is "ok" or "yes" or "true",
                 PromptConfig _ => new PromptResult(!cancel, cancel ? "" : answer),
                 ActionSheetConfig s => cancel ? s.Cancel
                     : int.TryParse(answer, out var i) && i >= 0 && i < s.Buttons.Count ? s.Buttons[i]

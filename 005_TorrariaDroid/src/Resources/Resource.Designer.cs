@@ -158,10 +158,18 @@ namespace Torraria.Droid
             public const int toolbar_back_icon = 0x7f070060;
             public const int toolbar_searchback_icon = 0x7f070061;
             public const int yellow_bg_selector = 0x7f070062;
+            public const int onboarding_car_report = 0x7f070063;
+            public const int onboarding_premium = 0x7f070064;
+            public const int onboarding_my_torraria = 0x7f070065;
+            public const int onboarding_parking = 0x7f070066;
+            public const int onboarding_notifications = 0x7f070067;
         }
 
         public static class Id
         {
+            // IconTitleDisclosureSubtitleView looks these two up by their compiled values.
+            public const int disclosure_title_text = 2131297144;
+            public const int disclosure_subtitle_text = 2131297073;
             public const int BundlePromotionTitleTextView = 0x7f090000;
             public const int BundlePromtionsLayout = 0x7f090001;
             public const int CarReportSectionModal = 0x7f090002;
@@ -722,6 +730,15 @@ namespace Torraria.Droid
             public const int MainActivity = 0x7f0b00c9;
             public const int cell_expandable = 0x7f0b00ca;
             public const int fragment_onboarding = 0x7f0b00cb;
+            public const int fragment_environment_sticker_selection = 0x7f0b00cc;
+            public const int fragment_environment_sticker = 0x7f0b00cd;
+            public const int fragment_environment_sticker_form_fill = 0x7f0b00ce;
+            public const int cell_environment_sticker_checkmark = 0x7f0b00cf;
+            public const int cell_environment_sticker_picker = 0x7f0b00d0;
+            public const int cell_environment_sticker_date = 0x7f0b00d1;
+            public const int cell_report_configuration_custom_report = 0x7f0b00d2;
+            public const int cell_report_configuration_button = 0x7f0b00d3;
+            public const int cell_newsarticle = 0x7f0b0f16;
         }
 
         public static class Menu
