@@ -82,7 +82,7 @@ namespace Torraria.Core.ViewModels.TorrariaPlusPromotions
         /// The header comes first, followed by the factory items; the whole list is replaced at
         /// once, so bindings see a single change.
         /// </summary>
-        private async Task CreateListItems()
+        private async Task CreateListItems(bool refresh = true)
         {
             var listItems = new List<IListItem>
             {
@@ -90,7 +90,7 @@ namespace Torraria.Core.ViewModels.TorrariaPlusPromotions
             };
             
             //Create PromotionList Items using the factory service
-            listItems.AddRange(await _torrariaPlusFactoryService.CreateTorrariaPlusPromotionListItems());
+            listItems.AddRange(await _torrariaPlusFactoryService.CreateTorrariaPlusPromotionListItems(refresh));
 
             ListItems = listItems;
         }
@@ -147,8 +147,9 @@ namespace Torraria.Core.ViewModels.TorrariaPlusPromotions
         {
             if (cacheUpdateMessage.CacheKey == Config.TorrariaTierSubscriptionCacheKey)
             {
-                // Rebuilt in the background whenever the cached tier subscription changes.
-                _ = Task.Run(CreateListItems);
+                // Rebuilt in the background whenever the cached tier subscription changes, from the
+                // subscription just stored: fetching it again would store it again and come back here.
+                _ = Task.Run(() => CreateListItems(refresh: false));
             }
         }
     }
