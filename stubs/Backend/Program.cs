@@ -563,7 +563,8 @@ namespace Torraria.Backend
                 var order = c.S.NewOrder(c.Data, Product(c, r.ProductId), null, r.PaymentMechanism);
                 return new SubscriptionResponseDto { PaymentMechanism = r.PaymentMechanism, CheckoutUrl = Checkout(c, order), Status = order.Status };
             });
-            On("POST", "/api/RestoreSubscriptions", c => throw new Refusal(400, "Er is geen aankoop gevonden om te herstellen."));
+            // A restore looks for store purchases (the Apple receipt); there are none, so it ends with nothing restored.
+            On("POST", "/api/RestoreSubscriptions", c => Done);
             On("POST", "/api/CancelSubscription", c =>
             {
                 var subscription = c.Data.Subscription ?? throw new Refusal(404, "Je hebt geen abonnement.");
@@ -790,7 +791,7 @@ namespace Torraria.Backend
         /// <summary>The app's payment return link (PaymentDeepLinkMessage): the product code as path, the order id and the numeric status.</summary>
         static string ReturnLink(Order order) => ProductCodes.IsEnvironmentalStickerProduct(order.Product.Code)
             ? $"torraria://torraria.example/milieusticker?sticker_id={order.Id}&payment_status={(int)order.Status}" // the sticker form's return (Config.TorrariaEnvironmentStickerDeepLinkPrefix)
-            : $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (order.Plate == null ? "" : $"&license_plate_number={order.Plate}");
+            : $"torraria://www.torraria.example/{order.Product.Code}?order_id={order.Id}&payment_status={(int)order.Status}" + (string.IsNullOrEmpty(order.Plate) ? "" : $"&license_plate_number={order.Plate}");
 
         static void MapPages(WebApplication app, Store store)
         {
