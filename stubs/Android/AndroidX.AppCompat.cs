@@ -25,6 +25,8 @@ namespace AndroidX.AppCompat.App
 		public void SetSupportActionBar (AndroidX.AppCompat.Widget.Toolbar toolbar)
 		{
 			SupportActionBar = toolbar == null ? null : new ActionBar (toolbar);
+			// As AppCompat: the new action bar gets the options menu built again.
+			InvalidateOptionsMenu ();
 		}
 
 		// The options menu is shown in the toolbar set as the support action bar.
