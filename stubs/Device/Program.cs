@@ -328,7 +328,8 @@ namespace Torraria.Device
                     }
 
                     if (view == null || menuItem.Owner != null)
-                        return presenter?.CurrentActivity is Android.App.Activity activity && id != 0 && Instrumentation.InvokeMenuActionSync(activity, id, 0)
+                        // A shown menu item is tapped even when its handler returns false (Android goes on dispatching it).
+                        return presenter?.CurrentActivity is Android.App.Activity activity && id != 0 && Instrumentation.InvokeMenuActionSync(activity, id, 0) || menuItem.Owner != null
                             ? null : $"no view or menu item {name} on the screen";
                     if (view.Visibility != ViewStates.Visible || !view.Enabled) return $"{name} is not tappable (hidden or disabled)";
                     // As Android's touch dispatch: a view that takes no tap passes it to the nearest ancestor that does.
