@@ -141,6 +141,7 @@ namespace AndroidX.Fragment.App
 					if (view != null) {
 						container?.AddView (view);
 						OnViewCreated (view, null);
+						RestorePages (view);
 					}
 					ViewCreated ();
 					break;
@@ -167,6 +168,7 @@ namespace AndroidX.Fragment.App
 					break;
 				case State.ViewCreated:
 					OnDestroyView ();
+					SavePages (View);
 					View?.Parent?.RemoveView (View);
 					ViewDestroyed ();
 					View = null;
@@ -178,6 +180,27 @@ namespace AndroidX.Fragment.App
 				}
 				LifecycleState--;
 			}
+		}
+
+		// As Android's saved view state of a fragment whose view goes while it stays (on the back stack): a pager with
+		// an id comes back at the page it showed.
+		readonly Dictionary<int, int> savedPages = new Dictionary<int, int> ();
+
+		void SavePages (View view)
+		{
+			if (view is AndroidX.ViewPager.Widget.ViewPager pager && pager.Id != 0)
+				savedPages [pager.Id] = pager.CurrentItem;
+			if (view is ViewGroup group)
+				for (var i = 0; i < group.ChildCount; i++)
+					SavePages (group.GetChildAt (i));
+		}
+
+		void RestorePages (View view)
+		{
+			foreach (var saved in savedPages)
+				if (view.FindViewById<AndroidX.ViewPager.Widget.ViewPager> (saved.Key) is AndroidX.ViewPager.Widget.ViewPager pager && pager.Adapter != null && pager.CurrentItem != saved.Value)
+					pager.SetCurrentItem (saved.Value, false);
+			savedPages.Clear ();
 		}
 
 		internal virtual void ViewCreated ()

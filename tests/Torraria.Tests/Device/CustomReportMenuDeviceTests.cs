@@ -22,5 +22,15 @@ namespace Torraria.Tests.Device
             Assert.Contains("# ReportConfigurationFragment", after);
             Assert.DoesNotContain("CustomReportCell: \"Mijn rapport\"", after);
         }
+
+        [Fact]
+        public void BackFromASavedCustomReportReturnsToMyTorrariaWhereItIsListed()
+        {
+            var after = CarReportDeviceTests.Run("tap tab_my_profile\nanswer ok\ntap headerContainerLayout#7\ntap button\ntap saveButton\nback\nback\n"
+                                                 + "tap headerContainerLayout#7\n").Split("> back")[2];
+
+            Assert.Contains("view_pager ViewPager pages: [0] \"Search\" [1] \"Automarkt\" [2] \"My Torraria\"*", after);
+            Assert.Contains("defaultLabel TextView \"Mijn rapport\"", after.Split("> tap headerContainerLayout#7")[1]);
+        }
     }
 }
