@@ -24,7 +24,7 @@ namespace Torraria.Domain.Models.Parking
 
         public void Start()
         {
-            ParkingState = ParkingState.Parking;
+            ParkingState = ParkingState.Parked;
         }
 
         /// <summary>
