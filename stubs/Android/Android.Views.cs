@@ -643,6 +643,8 @@ namespace Android.Views
 			case "gone": view.Visibility = ViewStates.Gone; break;
 			case "invisible": view.Visibility = ViewStates.Invisible; break;
 			}
+			if (view is ViewGroup group && attrs.GetAttributeValue (AndroidNs, "animateLayoutChanges") == "true")
+				group.LayoutTransition = new Android.Animation.LayoutTransition (); // as Android: the group animates its changes
 			if (view is TextView text) {
 				if (attrs.GetAttributeValue (AndroidNs, "text") is string value)
 					text.Text = value;
