@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
@@ -51,20 +49,10 @@ namespace Torraria.Tests.Core
         private WebApplication _backend;
         private IMvxIoCProvider _ioc;
 
-        /// <summary>Before any test reads Config (tests of other collections run alongside): the app's servers on a free local port.</summary>
-        [ModuleInitializer]
-        internal static void PointTheAppAtALocalPort()
-        {
-            if (Environment.GetEnvironmentVariable("TORRARIA_API_BASE_URL") != null) return;
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Environment.SetEnvironmentVariable("TORRARIA_API_BASE_URL", $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/api/");
-            listener.Stop();
-        }
-
         public async Task InitializeAsync()
         {
-            // Config keeps the first URL it read: the one chosen above, or a test's before (a closed port, free for us).
+            // Config keeps the first URL it read: the local port PurchasedChecksTests' module initializer chose, or a
+            // test's before (a closed port, free for us).
             var port = new Uri(Config.ApiBaseUrl).Port;
             Environment.SetEnvironmentVariable("FIREBASE_REMOTE_CONFIG_URL", $"http://127.0.0.1:{port}");
             WebApiClientFactory.RetryBaseDelay = TimeSpan.FromMilliseconds(10);
