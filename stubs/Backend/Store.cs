@@ -120,7 +120,7 @@ namespace Torraria.Backend
             return order;
         }
 
-        /// <summary>Marks an order paid and hands over what was bought. Reached only through a test voucher.</summary>
+        /// <summary>Marks an order paid and hands over what was bought. Called only by a test's own code: Store.Pay, or a voucher code that the test put in TestVouchers.</summary>
         public void Pay(Order order)
         {
             order.Status = PaymentStatus.paid;
