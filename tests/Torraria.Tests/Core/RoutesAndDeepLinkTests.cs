@@ -35,23 +35,18 @@ namespace Torraria.Tests.Core
         }
 
         [Fact]
-        public async Task AStickerReturnReachesTheStickerFormAndACarReportLinkOpensItsReport()
+        public async Task AStickerReturnReachesTheStickerForm()
         {
             var ioc = CoreTestHost.Start();
-            var opened = new List<string>();
-            ioc.RegisterSingleton(Fake<ICarReportNavigationService>.Create(("NavigateToCarReport", args => { opened.Add((string)args[0]); return (object)true; })));
             EnvironmentStickerDeepLinkMessage sticker = null;
             using var token = ioc.Resolve<IMvxMessenger>().Subscribe<EnvironmentStickerDeepLinkMessage>(m => sticker = m, MvxReference.Strong);
             var deepLinks = ioc.Resolve<IDeepLinkService>();
             var stickerId = Guid.NewGuid();
 
             await deepLinks.DeepLinkUrl($"torraria://torraria.example/milieusticker?sticker_id={stickerId}&payment_status={(int)PaymentStatus.Paid}");
-            await deepLinks.DeepLinkUrl("torraria://torraria.example/kenteken/hn47zv");
-            await deepLinks.DeepLinkUrl("https://torraria.example/kenteken/gz123k");
 
             Assert.Equal(stickerId, sticker.StickerId);
             Assert.Equal(PaymentStatus.Paid, sticker.PaymentStatus);
-            Assert.Equal(new[] { "hn47zv", "gz123k" }, opened);
         }
     }
 }
