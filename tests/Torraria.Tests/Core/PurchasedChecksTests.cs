@@ -179,8 +179,9 @@ namespace Torraria.Tests.Core
         }
 
         [Fact]
-        public async Task NewCustomReportOpensAndIsSavedBeforeTorrariaPlusIsOffered()
+        public async Task ANewCustomReportIsSavedBeforeTorrariaPlusIsOfferedAndSettingItAsDefaultOffersItAgain()
         {
+            var options = await Open<Torraria.Core.ViewModels.ReportConfiguration.ReportConfigurationViewModel>(vm => vm.Prepare(null));
             var creating = _ioc.Resolve<ICustomReportNavigationService>().CreateNewCustomReport();
             var editor = await _screens.Next<CustomVehicleReportViewModel>();
             await editor.InitializeTask;
@@ -191,24 +192,10 @@ namespace Torraria.Tests.Core
             Assert.Single(_store.Devices.Values.Single().Data.CustomReports);
             await _ioc.Resolve<IMvxNavigationService>().Close(promotion);
             await saving;
-            _ = creating;
-        }
-
-        [Fact]
-        public async Task SettingACustomReportAsDefaultWithoutTorrariaPlusOffersIt()
-        {
-            var options = await Open<Torraria.Core.ViewModels.ReportConfiguration.ReportConfigurationViewModel>(vm => vm.Prepare(null));
-            var creating = _ioc.Resolve<ICustomReportNavigationService>().CreateNewCustomReport();
-            var editor = await _screens.Next<CustomVehicleReportViewModel>();
-            await editor.InitializeTask;
-            _ = editor.SaveCommand.ExecuteAsync();
-            await _ioc.Resolve<IMvxNavigationService>().Close(await _screens.Next<TorrariaPlusPromotionViewModel>());
-            await Task.Delay(500);
-
             var cell = options.ReportConfigurations.SelectMany(c => c.Value).OfType<Torraria.Core.ViewModels.ListItemModels.ReportConfigurationListItemModels.Contracts.ICustomReportCell>().Single();
             cell.Selected = true;
 
-            await _screens.Next<TorrariaPlusPromotionViewModel>();
+            Assert.NotNull(await _screens.Next<TorrariaPlusPromotionViewModel>());
             _ = creating;
         }
 
