@@ -2,9 +2,10 @@
 // its other servers: the Automarkt and sticker-eligibility functions host, the sticker order host,
 // the report PDF host and Cloudinary's upload API. None of them can be had, so this one program
 // answers for all of them on 127.0.0.1, keeping devices, accounts and each user's data in memory
-// and building car reports from data/vehicles.json. Payments stay unpaid.
+// (and in backend.json of the folder given after the port, loaded at the next start) and building
+// car reports from data/vehicles.json. Payments stay unpaid.
 //
-// Start:  dotnet run --project stubs/Backend -- 5080      (the port; 5080 when left out)
+// Start:  dotnet run --project stubs/Backend -- 5080 [folder]      (the port; 5080 when left out)
 // Point the app at it (read where each URL is defined):
 //   TORRARIA_API_BASE_URL=http://127.0.0.1:5080/api/            TORRARIA_PDF_BASE_URL=http://127.0.0.1:5080
 //   TORRARIA_FUNCTIONS_BASE_URL=http://127.0.0.1:5080/api/      TORRARIA_STICKER_ORDER_BASE_URL=http://127.0.0.1:5080/api/
@@ -75,7 +76,7 @@ namespace Torraria.Backend
         string Header(string name) => Http.Request.Headers[name].FirstOrDefault();
         public string BaseUrl => $"{Http.Request.Scheme}://{Http.Request.Host}";
 
-        /// <summary>The device of X-Device-Token. A token this process has not issued (it forgets all on restart) starts a fresh device.</summary>
+        /// <summary>The device of X-Device-Token. A token it does not know (it forgets all on restart unless given a folder) starts a fresh device.</summary>
         public Device Device
         {
             get
@@ -107,7 +108,7 @@ namespace Torraria.Backend
         public static void Main(string[] args)
         {
             var port = args.Length > 0 && int.TryParse(args[0], out var p) ? p : 5080;
-            var app = Build(port, new Store());
+            var app = Build(port, args.Length > 1 ? Store.Open(args[1]) : new Store());
             Console.WriteLine($"Torraria backend stand-in on http://127.0.0.1:{port} (API under /api/, PDF under /kenteken/)");
             app.Run();
         }
@@ -128,7 +129,7 @@ namespace Torraria.Backend
                 try
                 {
                     object result;
-                    lock (store) result = handler(new Call(http, body, store));
+                    lock (store) try { result = handler(new Call(http, body, store)); } finally { store.Save(); }
                     return result as IResult ?? Json(result);
                 }
                 catch (Refusal r)

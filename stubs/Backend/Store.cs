@@ -1,5 +1,5 @@
 // Stand-in for the app's backend and its other servers (see Program.cs): the state it keeps in
-// memory (devices, accounts, per-user data, orders) and the test-only settings.
+// memory (devices, accounts, per-user data, orders), saved to a file when given a folder, and the test-only settings.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -99,15 +99,28 @@ namespace Torraria.Backend
         public readonly List<Account> Accounts = new();
         public readonly Dictionary<string, Account> Sessions = new();
         public readonly Dictionary<Guid, Order> Orders = new();
-        public readonly List<ProductDto> Products = Data.Load<List<ProductDto>>("products.json");
+        [JsonIgnore] public readonly List<ProductDto> Products = Data.Load<List<ProductDto>>("products.json");
         public readonly List<Torraria.Dto.Account.UserRatingFeedbackDto> Feedback = new();
 
         /// <summary>
         /// Empty: no voucher is valid and every parking mandate stays pending. Only a test's own
         /// call, in the same process, may add a voucher or mark mandates paid.
         /// </summary>
-        public readonly HashSet<string> TestVouchers = new(StringComparer.OrdinalIgnoreCase);
-        public bool TestPaidMandates;
+        [JsonIgnore] public readonly HashSet<string> TestVouchers = new(StringComparer.OrdinalIgnoreCase);
+        [JsonIgnore] public bool TestPaidMandates;
+
+        /// <summary>The file the state is kept in between starts (Main's folder), or null: in memory only, as tests start it.</summary>
+        string _file;
+        static readonly JsonSerializerSettings Saved = new() { PreserveReferencesHandling = PreserveReferencesHandling.Objects };
+
+        public static Store Open(string folder)
+        {
+            var store = new Store { _file = Path.Combine(folder, "backend.json") };
+            if (File.Exists(store._file)) JsonConvert.PopulateObject(File.ReadAllText(store._file), store, Saved);
+            return store;
+        }
+
+        public void Save() { if (_file != null) File.WriteAllText(_file, JsonConvert.SerializeObject(this, Saved)); }
 
         public ProductDto Product(Guid id) => Products.FirstOrDefault(p => p.Id == id);
         public ProductDto Product(string code) => Products.FirstOrDefault(p => p.Code == code);

@@ -6,7 +6,7 @@
 #   stubs/Device/start.sh                  type actions, end with Ctrl-D
 #   stubs/Device/start.sh < actions.txt    a script of actions
 # TORRARIA_APP_DATA: the app's data folder (kept between runs if you give the same one); a fresh one if unset.
-# The backend's console (account verification codes, requests) goes to backend.log in that folder.
+# The backend's console (account verification codes, requests) goes to backend.log in that folder, its data to backend.json.
 set -euo pipefail
 root="$(cd "$(dirname "${BASH_SOURCE[0]}")/../.." && pwd)"
 
@@ -33,7 +33,7 @@ done
 export TORRARIA_APP_DATA="${TORRARIA_APP_DATA:-$(mktemp -d)}"
 mkdir -p "$TORRARIA_APP_DATA"
 log="$TORRARIA_APP_DATA/backend.log"
-dotnet "$backend_dll" "$port" >"$log" 2>&1 &
+dotnet "$backend_dll" "$port" "$TORRARIA_APP_DATA" >"$log" 2>&1 &
 backend=$!
 trap 'kill "$backend" 2>/dev/null || true; wait "$backend" 2>/dev/null || true' EXIT
 
