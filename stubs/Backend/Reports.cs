@@ -18,6 +18,8 @@ using Torraria.Dto.TotalCostOfOwnerships;
 namespace Torraria.Backend
 {
     sealed class Reading { public DateTime Date; public int Km; public bool Passed; public string Remarks; }
+    /// <summary>The report's banner: its title and the tab it leads to (a key of Config.TabNameIndexMap; Parking shows over the tabs).</summary>
+    sealed class Banner { public string Title, Tab; }
 
     /// <summary>One vehicle of data/vehicles.json.</summary>
     sealed class Vehicle
@@ -29,6 +31,7 @@ namespace Torraria.Backend
         public bool Imported, Taxi, Stolen;
         public DateTime FirstAdmission, FirstAdmissionNl, ApkExpiry;
         public List<Reading> Odometer = new(), Apk = new();
+        public Banner Banner;
 
         public Guid CarId => new(MD5.HashData(Encoding.UTF8.GetBytes(Plate)));
         public int Year => FirstAdmission.Year;
@@ -147,11 +150,11 @@ namespace Torraria.Backend
                     CustomTargets = new Dictionary<string, IList<string>> { ["make"] = new[] { v.Make }, ["model"] = new[] { v.Model }, ["fuel"] = new[] { v.Fuel }, ["year"] = new[] { v.Year.ToString() } }
                 });
             }
-            // The banner leads to the My car tab (its click id names the tab, Config.TabNameIndexMap).
+            // The banner leads to the tab the vehicle data names (its click id names the tab, Config.TabNameIndexMap).
             sections.Add(new CarReportTorrariaBannerSectionDto
             {
-                SectionType = CarReportSectionType.TorrariaBanner, Title = "Mijn auto", ClickEventId = "banner_tab_MyCar",
-                ImageUrl = $"{baseUrl}/images/banner-mycar.png"
+                SectionType = CarReportSectionType.TorrariaBanner, Title = v.Banner.Title, ClickEventId = $"banner_tab_{v.Banner.Tab}",
+                ImageUrl = $"{baseUrl}/images/banner-{v.Banner.Tab.ToLowerInvariant()}.png"
             });
 
             // A car that qualifies for an environment sticker gets the sticker product, which leads to the sticker choice.

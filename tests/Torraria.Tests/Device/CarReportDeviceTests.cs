@@ -33,6 +33,14 @@ namespace Torraria.Tests.Device
         }
 
         [Fact]
+        public void AReportsParkingBannerOpensParking()
+        {
+            var screen = Run("type main_search_plate_edittext 1-TVB-23\ntap bt_search\nwait 2\ntap viewCarReportTorrariaBannerImageView\n").Split("> tap viewCarReportTorrariaBannerImageView")[1];
+
+            Assert.Contains("# ParkingFragment (ParkingViewModel)", screen);
+        }
+
+        [Fact]
         public void ACommentSavedOnTheReportIsShownWhenTheReportIsOpenedAgain()
         {
             var screens = Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap commentImageBtn\ntype comment Remschijven nakijken\n"
