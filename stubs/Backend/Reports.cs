@@ -84,7 +84,7 @@ namespace Torraria.Backend
             var premium = data.Premium.Any(c => c.LicensePlateNumber == v.Plate);
             var tco = data.Tcos.LastOrDefault(t => t.LicensePlateNumber == v.Plate && t.TotalCostsIncludingFuel != null);
             var picked = int.TryParse(editionCode, out var code) && v.Editions.ContainsKey(code);
-            var edition = picked ? v.Editions[code] : v.Edition;
+            var edition = v.Edition[..^v.Editions[v.EditionCode].Length] + v.Editions[picked ? code : v.EditionCode];
 
             T Cell<T>(T cell, string label, ReportDataType type, bool paid = false) where T : CarReportSectionCellDto
             {
@@ -104,7 +104,7 @@ namespace Torraria.Backend
                 new() { ReportSectionType = type, Title = title, IsPremiumContent = paid, IsInPremiumReport = premium, CarReportCells = cells.ToList(), PreviewCell = cells.FirstOrDefault(),
                         SubTitle = $"{cells.Length} {(cells.Length == 1 ? "gegeven" : "gegevens")}" };
 
-            var history = v.Odometer.Select(r => (CarReportSectionCellDto)Cell(new CarReportOdometerHistoryCellDto { Date = r.Date, OdometerReading = premium ? r.Km : 0, Text = premium ? Reports.Km(r.Km) : null }, "Kilometerstand", ReportDataType.None, true))
+            var history = v.Odometer.Select(r => (CarReportSectionCellDto)Cell(new CarReportOdometerHistoryCellDto { Date = r.Date, OdometerReading = premium || r == v.Odometer[^1] ? r.Km : 0, Text = premium ? Reports.Km(r.Km) : null }, "Kilometerstand", ReportDataType.None, true))
                 .Concat(v.Apk.Select(a => Cell(new CarReportHistoryCellDto { Date = a.Date, Faulted = !a.Passed, Text = premium ? (a.Passed ? "APK goedgekeurd" : $"APK afgekeurd: {a.Remarks}") : null }, "APK", ReportDataType.None, true)))
                 .OrderByDescending(c => ((CarReportHistoryCellDto)c).Date).ToArray();
             var sections = new List<CarReportSectionDto>
@@ -140,8 +140,8 @@ namespace Torraria.Backend
             };
             if (!premium)
             {
-                sections.Add(new CarReportSectionDto { SectionType = CarReportSectionType.BuyPremium, ReportSectionType = ReportSectionType.BuyPremium, Title = "Premium rapport",
-                    CarReportCells = { Buy("Koop het Premium rapport", ProductCodes.Premium) } });
+                sections.Add(Section(ReportSectionType.BuyPremium, "Premium rapport", false, Buy("Koop het Premium rapport", ProductCodes.Premium)));
+                sections[^1].SectionType = CarReportSectionType.BuyPremium;
                 // A free report carries an ad slot after the basic data, targeted on the car; Premium removes it.
                 sections.Insert(2, new CarReportAdvertSectionDto
                 {
@@ -195,7 +195,7 @@ namespace Torraria.Backend
                     _ => ""
                 }));
             }
-            static string Esc(string s) => new string(s.Select(ch => ch > 255 ? '?' : ch).ToArray()).Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
+            static string Esc(string s) => new string(s.Select(ch => ch == '€' ? '\x80' : ch > 255 ? '?' : ch).ToArray()).Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
             var text = "BT /F1 9 Tf 40 810 Td 12 TL " + string.Concat(lines.Take(66).Select(l => $"({Esc(l)}) Tj T* ")) + "ET";
             var objects = new[]
             {
