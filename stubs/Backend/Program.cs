@@ -406,7 +406,8 @@ namespace Torraria.Backend
                 mine = new MyCarDto { Id = Guid.NewGuid(), Car = v.Car(data, c.BaseUrl), ApkExpiryDate = v.ApkExpiry };
                 data.MyCars.Add(mine);
                 if (v.ApkExpiry <= DateTime.UtcNow.AddDays(60))
-                    data.Notify(PushNotificationTypes.Apk, "APK verloopt binnenkort", $"De APK van je {v.Make} {v.Model} verloopt op {v.ApkExpiry:d-M-yyyy}.", v.Plate);
+                    data.Notify(PushNotificationTypes.Apk, v.ApkExpiry < DateTime.UtcNow ? "APK verlopen" : "APK verloopt binnenkort",
+                        $"De APK van je {v.Make} {v.Model} {(v.ApkExpiry < DateTime.UtcNow ? "verliep" : "verloopt")} op {v.ApkExpiry:d-M-yyyy}.", v.Plate);
                 return mine;
             });
             MyCarDto Mine(Call c, MyCarDto body) => c.Data.MyCars.FirstOrDefault(m => m.Id == body.Id || m.Car.LicensePlateNumber == Plates.Normalize(body.Car?.LicensePlateNumber))
@@ -555,8 +556,8 @@ namespace Torraria.Backend
                 return new ConsumeProductResponseDto(true);
             });
 
-            On("GET", "/api/GetTorrariaTierSubscription", c => c.Data.Subscription
-                ?? new TorrariaTierSubscriptionDto { ProductId = ProductCodes.TorrariaPlusSubscription, Status = PaymentStatus.open });
+            // A user who never took Torraria+ has no subscription: the answer is empty (null), which the app reads as none.
+            On("GET", "/api/GetTorrariaTierSubscription", c => c.Data.Subscription);
             On("POST", "/api/StartTorrariaTierSubscription", c =>
             {
                 var r = c.Body<SubscriptionRequestDto>();

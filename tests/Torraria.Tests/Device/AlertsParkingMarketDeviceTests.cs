@@ -14,7 +14,7 @@ namespace Torraria.Tests.Device
             var screens = CarReportDeviceTests.Run("tap tab_my_cars\ntype main_search_plate_edittext HN-47-ZV\ntap bt_search\nwait 2\ntap tab_alerts\nwait 1\n"
                                                    + "pick notifications_list 0\nwait 2\nback\ntap tab_alerts\nwait 1\n").Split("> pick notifications_list 0");
 
-            Assert.Contains("[0] NotificationCell: \"APK verloopt binnenkort\" | \"De APK van je Renault Clio verloopt op 1-6-2025.\"", screens[0]);
+            Assert.Contains("[0] NotificationCell: \"APK verlopen\" | \"De APK van je Renault Clio verliep op 1-6-2025.\"", screens[0]);
             Assert.Contains("notification_unread_dot View\n", screens[0]);
             Assert.Contains("# CarReportFragment (CarReportViewModel)", screens[1]);
             var after = screens[1].Split("> tap tab_alerts")[1];
