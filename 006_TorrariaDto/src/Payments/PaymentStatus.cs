@@ -27,7 +27,6 @@ namespace Torraria.Dto.Payments
         Unknown,
         None,
         Failure,
-        Success,
         Fulfilled,
         WaitingForResponse,
         Reserved,
@@ -38,6 +37,7 @@ namespace Torraria.Dto.Payments
         MandateNotValidated,
         Aborted,
         ActionRequired,
+        Success = paid,
         Purchased = Success,
         Completed = Paid
     }
