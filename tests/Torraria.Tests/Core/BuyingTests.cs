@@ -9,6 +9,7 @@ using Acr.UserDialogs;
 using Firebase.RemoteConfig;
 using Microsoft.AspNetCore.Builder;
 using MvvmCross.IoC;
+using MvvmCross.Navigation;
 using MvvmCross.Presenters;
 using MvvmCross.ViewModels;
 using Torraria.Backend;
@@ -110,13 +111,31 @@ namespace Torraria.Tests.Core
             await choice.SendPaymentMethodCommand.ExecuteAsync();
             await paying;
 
-            var page = await new HttpClient().GetStringAsync(DeviceRequests.Recent.Last(r => r.Kind == "Browser").Text);
-            var returnLink = WebUtility.HtmlDecode(Regex.Match(page, "href=\"(torraria://[^\"]+)\"").Groups[1].Value);
-            await _ioc.Resolve<IDeepLinkService>().DeepLinkUrl(returnLink);
+            await FollowTheCheckoutPagesReturnLink();
 
             await Until(() => !checkout.IsPurchasing);
             Assert.Contains(Text("PaymentFailed"), _said);
             Assert.Equal(PaymentStatus.open, _store.Orders.Values.Single().Status);
+        }
+
+        [Fact(Timeout = 60_000)]
+        public async Task CheckoutPaidByPayPalOpensThePaymentPageWhoseReturnLinkAfterTheTestsPaymentClosesItPurchased()
+        {
+            var result = _ioc.Resolve<IMvxNavigationService>().Navigate<CheckoutViewModel, CheckoutViewModelParameter, CheckoutViewModelResult>(
+                new CheckoutViewModelParameter(new CheckoutItem(ProductCodes.Premium, Plate)));
+            var checkout = await _screens.Next<CheckoutViewModel>();
+            checkout.ViewCreated();
+            var paying = checkout.PayNowCommand.ExecuteAsync();
+            (await _screens.Next<PaymentMechanismSelectionViewModel>()).PayWithPayPal = true;
+            await _screens.Last<PaymentMechanismSelectionViewModel>().SendPaymentMethodCommand.ExecuteAsync();
+            await paying;
+
+            var order = _store.Orders.Values.Single();
+            Assert.Equal(PaymentMechanism.PayPal, order.Mechanism);
+            _store.Pay(order);
+            await FollowTheCheckoutPagesReturnLink();
+            Assert.True((await result).Purchased);
+            Assert.DoesNotContain(Text("PaymentFailed"), _said);
         }
 
         [Fact(Timeout = 60_000)]
@@ -193,6 +212,12 @@ namespace Torraria.Tests.Core
         {
             lock (_said) _said.Add(text);
             return answer;
+        }
+
+        private async Task FollowTheCheckoutPagesReturnLink()
+        {
+            var page = await new HttpClient().GetStringAsync(DeviceRequests.Recent.Last(r => r.Kind == "Browser").Text);
+            await _ioc.Resolve<IDeepLinkService>().DeepLinkUrl(WebUtility.HtmlDecode(Regex.Match(page, "href=\"(torraria://[^\"]+)\"").Groups[1].Value));
         }
 
         private async Task<CheckoutViewModel> OpenCheckout(string productCode)

@@ -658,7 +658,8 @@ namespace Torraria.Core.ViewModels.Checkout
                 if (
                     SelectedPaymentMethod == PaymentMechanism.AndroidMollie ||
                     SelectedPaymentMethod == PaymentMechanism.SOFORT ||
-                    SelectedPaymentMethod == PaymentMechanism.IDEAL
+                    SelectedPaymentMethod == PaymentMechanism.IDEAL ||
+                    SelectedPaymentMethod == PaymentMechanism.PayPal
                 )
                 {
                     await MakeMolliePayment(SelectedPaymentMethod, checkoutItem);
