@@ -42,8 +42,8 @@ namespace Torraria.Services.Features.EnvironmentSticker.Validation
         }
 
         /// <summary>
-        /// True only for the seven Austrian sticker types listed; a new Austrian duration type
-        /// stays unmatched until it is added here.
+        /// True only for the Austrian sticker types listed, the Austrian form's among them; a new
+        /// Austrian duration type stays unmatched until it is added here.
         /// </summary>
         public bool CanUseValidator(EnvironmentStickerType environmentStickerType)
         {
@@ -55,7 +55,14 @@ namespace Torraria.Services.Features.EnvironmentSticker.Validation
             IsEqualTo(EnvironmentStickerType.AustriaPerYear) ||
             IsEqualTo(EnvironmentStickerType.AustriaPerTwoDays) ||
             IsEqualTo(EnvironmentStickerType.AustriaPerTenDays) ||
-            IsEqualTo(EnvironmentStickerType.AustriaPerTwoMonths);
+            IsEqualTo(EnvironmentStickerType.AustriaPerTwoMonths) ||
+            IsEqualTo(EnvironmentStickerType.AustriaTenDaysMotorVehicle) ||
+            IsEqualTo(EnvironmentStickerType.AustriaTwoMonthsMotorVehicle) ||
+            IsEqualTo(EnvironmentStickerType.AustriaOneYearMotorVehicle) ||
+            IsEqualTo(EnvironmentStickerType.AustriaTenDaysElectric) ||
+            IsEqualTo(EnvironmentStickerType.AustriaTwoMonthsElectric) ||
+            IsEqualTo(EnvironmentStickerType.AustriaOneYearElectric) ||
+            IsEqualTo(EnvironmentStickerType.AustriaAnnullierung);
         }
 
         public bool AustriaStickerDurationTypeValidator(EnvironmentStickerAustriaStickerDurationType environmentStickerAustriaStickerDurationType) =>

@@ -39,7 +39,7 @@ namespace Torraria.Services.Features.EnvironmentSticker.Validation
         }
 
         /// <summary>
-        /// Matches only FrenchCritAir2; no other French sticker type is accepted.
+        /// Matches only FrenchCritAir2, the French sticker's type; no other sticker type is accepted.
         /// </summary>
         public bool CanUseValidator(EnvironmentStickerType environmentStickerType)
         {
