@@ -55,7 +55,7 @@ namespace Torraria.Droid.Views.ProductsPromotion
             // both from PromotionEndsAt.
             bindingSet.Bind(promotionDaysLeftTextView).For("ViewGoneBinding").To(vm => vm.PromotionEndsAt);
             bindingSet.Bind(customButtonTextView).To(vm => vm.CustomButtonText);
-            // The custom button text and its container use opposite visibility bindings on the
+            // The custom button text and the price box use opposite visibility bindings on the
             // same value, so exactly one of the two states is shown for any CustomButtonText.
             bindingSet.Bind(customButtonTextView).For("ViewGoneBinding").To(vm => vm.CustomButtonText);
             bindingSet.Bind(customButtonLinearLayout).For("ViewGoneReversedBinding").To(vm => vm.CustomButtonText);
