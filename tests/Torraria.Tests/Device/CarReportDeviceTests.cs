@@ -74,6 +74,24 @@ namespace Torraria.Tests.Device
             Assert.DoesNotContain("Volkswagen - Golf", after);
         }
 
+        [Fact]
+        public void TheStickerChoiceShowsOnePriceAndFrenchAndAustrianOrdersReachThePaymentPage()
+        {
+            var card = Path.Combine(Directory.CreateTempSubdirectory("torraria-photos-").FullName, "card.png");
+            Photo(card, null);
+            var screens = Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap carReportProductButtonCell_Button#4\nwait 1\ntap ProductButton#1\nwait 2\n"
+                              + "tap sticker_order\nwait 2\ntype input_field#0 Anna\ntype input_field#1 de Vries\ntype input_field#2 Dorpsstraat\ntype input_field#3 12\n"
+                              + "type input_field#5 1234 AB\ntype input_field#6 Utrecht\ntype input_field#7 0612345678\ntype input_field#8 anna@example.nl\n"
+                              + $"type input_field#9 WVWZZZ1KZ6W123456\nphoto {card}\ntap sticker_picker#0\nanswer 1\nwait 1\ntap sticker_picker#1\nanswer 1\nwait 1\ntap sticker_buy\nwait 3\n"
+                              + "back\nwait 1\ntap ProductButton#3\nwait 2\ntap sticker_order\nwait 2\ntap sticker_picker\nwait 1\npick multivaluepicker_recyclerView 1\nwait 1\ntap sticker_buy\nwait 3\n")
+                .Split("> tap sticker_buy");
+
+            Assert.Contains("CustomButton#1 TextView \"€ 24,95\"", screens[0]);
+            Assert.DoesNotContain("€ 0,00", screens[0]);
+            Assert.All(screens.Skip(1), s => Assert.Contains("link: torraria://torraria.example/milieusticker?sticker_id=", s.Split("> wait")[0]));
+            Directory.Delete(Path.GetDirectoryName(card), true);
+        }
+
         /// <summary>The app's own plate drawing on a PNG; no plate gives a white picture.</summary>
         private static void Photo(string file, string plate)
         {
@@ -120,6 +138,7 @@ namespace Torraria.Tests.Device
                     start.Environment["CLOUDINARY_UPLOAD_URL"] = url + "/v1_1/test/image/upload";
                     start.Environment["TORRARIA_GEOCODER_URL"] = url + "/geocode";
                     start.Environment["TORRARIA_FCM_URL"] = url + "/fcm/messages";
+                    start.Environment["FIREBASE_REMOTE_CONFIG_URL"] = url;
                 });
                 device.StandardInput.Write(actions);
                 device.StandardInput.Close();
