@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.Content;
 using MvvmCross.Base;
@@ -156,16 +157,46 @@ namespace MvvmCross.Platforms.Android.Core
     /// <summary>
     /// The main thread here is a lock: work sent to it runs at once on the calling thread while holding MainThreadLock,
     /// so view updates from other threads do not interleave with each other or with whoever holds the lock.
+    /// The work sees the main thread's SynchronizationContext, as on Android, whose posts run later on the main thread.
     /// </summary>
     public class MvxAndroidMainThreadDispatcher : IMvxMainThreadAsyncDispatcher
     {
         public static readonly object MainThreadLock = new object();
+        private static readonly SynchronizationContext MainThreadContext = new MainThreadSynchronizationContext();
+
+        private static T OnMainThread<T>(Func<T> work)
+        {
+            var outer = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(MainThreadContext);
+            try
+            {
+                lock (MainThreadLock) return work();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(outer);
+            }
+        }
+
+        /// <summary>Android's main-thread context: a post is queued and runs on the main thread (holding the lock).</summary>
+        private sealed class MainThreadSynchronizationContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) => ThreadPool.QueueUserWorkItem(_ => OnMainThread(() =>
+            {
+                d(state);
+                return true;
+            }));
+        }
 
         public Task ExecuteOnMainThreadAsync(Action action, bool maskExceptions = true)
         {
             try
             {
-                lock (MainThreadLock) action();
+                OnMainThread(() =>
+                {
+                    action();
+                    return true;
+                });
                 return Task.CompletedTask;
             }
             catch (Exception ex) when (maskExceptions)
@@ -184,7 +215,7 @@ namespace MvvmCross.Platforms.Android.Core
             Task task;
             try
             {
-                lock (MainThreadLock) task = action() ?? Task.CompletedTask;
+                task = OnMainThread(action) ?? Task.CompletedTask;
             }
             catch (Exception ex)
             {

@@ -45,16 +45,19 @@ namespace Torraria.Tests.Device
         }
 
         [Fact]
-        public void GoToParkingShowsTheSpotsAroundTheDefaultLocationAndAnAddressSearchFindsOne()
+        public void GoToParkingShowsTheSpotsAroundTheDefaultLocationAndAnAddressSearchOrSuggestionFindsOne()
         {
             var screens = CarReportDeviceTests.Run("tap tab_my_profile\nanswer ok\nwait 1\ntap headerContainerLayout#8\ntap button#0\nwait 1\nanswer cancel\nwait 1\nanswer ok\n"
-                                                   + "type parking_autocomplete_address_fragment Neude Utrecht\ntap parking_search_address_button\nwait 1\nmarker 2\n")
+                                                   + "type parking_autocomplete_address_fragment Neude Utrecht\ntap parking_search_address_button\nwait 1\nmarker 2\n"
+                                                   + "type parking_autocomplete_address_fragment Witte\nwait 1\npick parking_search_predictions 0\n")
                 .Split("> type parking_autocomplete_address_fragment");
 
             Assert.Contains("# ParkingFragment (ParkingViewModel)", screens[0]);
             Assert.Contains("parking_map ParkingMapView markers: [0] (52.3781, 4.9003) [1] (52.3773, 4.8972)\n", screens[0]);
             Assert.Contains("[2] (52.0907, 5.1214)", screens[1]);
             Assert.Contains("addressLabel TextView \"Neude - 11, Utrecht\"", screens[1].Split("> marker 2")[1]);
+            Assert.Contains("[0] ParkingSearchPredictionListItem: \"Wittevrouwenstraat 5, Utrecht\"", screens[2]);
+            Assert.Contains("addressLabel TextView \"Wittevrouwenstraat - 5, Utrecht\"", screens[2].Split("> pick")[1]);
         }
 
         [Fact]
