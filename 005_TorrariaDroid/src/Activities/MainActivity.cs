@@ -32,6 +32,8 @@ namespace Torraria.Droid.Activities
     [IntentFilter(new[] { Intent.ActionView }, Categories = new[] { Intent.CategoryDefault, Intent.CategoryBrowsable }, DataScheme = "torraria")]
     public class MainActivity : BaseActivity<MainViewModel>
     {
+        private Intent _newIntent;
+
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
@@ -47,7 +49,15 @@ namespace Torraria.Droid.Activities
             // The app has started already, so the tapped notification is handled at once.
             if (CacheNotificationData(intent))
                 Mvx.IoCProvider.Resolve<INotificationHandlerService>().HandleCachedNotification();
-            HandleLink(intent);
+            // Its link waits for OnResume, when the fragments and dialogs have started again and subscribed.
+            _newIntent = intent;
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            HandleLink(_newIntent);
+            _newIntent = null;
         }
 
         /// <summary>A return link into the app (payment, parking account, sticker, car report) goes to the deep link service.</summary>

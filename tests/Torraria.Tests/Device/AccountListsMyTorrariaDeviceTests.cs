@@ -93,7 +93,7 @@ namespace Torraria.Tests.Device
             Assert.Contains("[backend] feedback: 0 stars, De app is prima", backendLog);
         }
 
-        private static string Run(string actions, bool onboarded = true, bool notificationsOff = false) => Run(actions, out _, onboarded, notificationsOff);
+        internal static string Run(string actions, bool onboarded = true, bool notificationsOff = false) => Run(actions, out _, onboarded, notificationsOff);
 
         /// <summary>
         /// Starts the backend, then the app, and gives it the actions one a line; a line CODE types the next verification

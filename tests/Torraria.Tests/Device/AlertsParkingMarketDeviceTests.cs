@@ -61,6 +61,22 @@ namespace Torraria.Tests.Device
         }
 
         [Fact]
+        public void TheMandatePagesReturnLinkClosesTheMandateDialogWithThePendingStatus()
+        {
+            var screens = AccountListsMyTorrariaDeviceTests.Run("tap tab_my_profile\nanswer ok\ntap headerContainerLayout#10\ntap button\npick signing_pager 1\n"
+                                                                + "type account_signUp_emailAddressInputField anna@example.nl\ntap account_signUp_termsCheckBox\ntap account_signUp_signUpButton\n"
+                                                                + "CODE\ntap verification_verifyButton\nwait 1\ntap headerContainerLayout#8\ntap button#0\nwait 1\nanswer cancel\nwait 1\nanswer ok\n"
+                                                                + "marker 0\ntap widthNoParking\nanswer ok\ntype numberPlateEditText GZ-123-K\ntap findLicensePlateButton\nwait 2\n"
+                                                                + "tap mandate_accept_terms\ntap mandate_create_button\nwait 1\nhome\nopen torraria://torraria.example/parkingaccount?status=pending\nwait 3\n")
+                .Split("> wait 3");
+
+            Assert.Contains("link: torraria://torraria.example/parkingaccount?status=pending", screens[0]);
+            Assert.Contains("## dialog ParkingSetupMandateDialogFragment", screens[0].Split("> home")[1]);
+            Assert.DoesNotContain("ParkingSetupMandateDialogFragment", screens[1]);
+            Assert.Contains("widthParking ImageButton [gone]", screens[1]);
+        }
+
+        [Fact]
         public void AutomarktPagesFiltersByFuelAndAnAdvertEmailsItsSeller()
         {
             var screens = CarReportDeviceTests.Run("tap tab_automarkt\nwait 2\nscroll recyclerView\nwait 1\npick recyclerView 9\nwait 1\ntap advert_email_button\n"
