@@ -46,8 +46,8 @@ namespace Android.Content
 
 		public virtual Resources Resources => resources;
 
-		// The app's package: the name of the program that runs it.
-		public virtual string PackageName => Assembly.GetEntryAssembly ()?.GetName ().Name;
+		// The app's package, as the app declares it (its settings' application identifier), for want of a manifest.
+		public virtual string PackageName => Type.GetType ("Torraria.Settings.Config, Torraria.Settings")?.GetField ("ApplicationIdentifier")?.GetValue (null) as string;
 
 		public virtual Java.Lang.Object GetSystemService (string name)
 		{
