@@ -396,12 +396,14 @@ namespace Android.App
 
 		public void CallActivityOnResume (Activity activity) => activity.PerformResume ();
 
-		// Picks an item of the activity's options menu, building the menu first if it has not been built.
+		// Picks an item of the activity's options menu, building the menu first if it has not been built; an id the
+		// menu does not hold picks nothing (FindItem would make it in a menu without a file).
 		public bool InvokeMenuActionSync (Activity targetActivity, int id, int flag)
 		{
 			if (targetActivity.OptionsMenu == null)
 				targetActivity.InvalidateOptionsMenu ();
-			var item = targetActivity.OptionsMenu?.FindItem (id);
+			var menu = targetActivity.OptionsMenu;
+			var item = Enumerable.Range (0, menu?.Size () ?? 0).Select (i => menu.GetItem (i)).FirstOrDefault (m => m.ItemId == id);
 			return item != null && targetActivity.OnOptionsItemSelected (item);
 		}
 	}
