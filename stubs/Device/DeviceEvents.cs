@@ -1,5 +1,6 @@
 // The device's part of the Android host stand-in (see Program.cs): what reaches the app from outside its screens.
-//   token <token>          Firebase issues a new FCM token: the app's FirebaseMessagingService gets OnNewToken
+//   token <token>          Firebase issues a new FCM token: the app's FirebaseMessagingService gets OnNewToken (as at
+//                          the app's first start, where Firebase issues the install's token, kept in the app data folder)
 //   push [<json>]          a push message arrives: the data payload given (a JSON object of strings), or, with none,
 //                          every message the hub stand-in (TORRARIA_FCM_URL, the backend's /fcm/messages) holds for the
 //                          last token; the app's FirebaseMessagingService gets OnMessageReceived
@@ -13,6 +14,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Reflection;
@@ -37,6 +39,7 @@ namespace Torraria.Device
                 case "token":
                     if (string.IsNullOrEmpty(arg)) return "token needs a token";
                     _fcmToken = arg;
+                    File.WriteAllText(TokenFile, arg);
                     MessagingService().OnNewToken(arg);
                     return null;
                 case "push":
@@ -97,6 +100,15 @@ namespace Torraria.Device
                 default:
                     return $"unknown action {verb}";
             }
+        }
+
+        private static string TokenFile => Path.Combine(Xamarin.Essentials.FileSystem.AppDataDirectory, "fcm-token");
+
+        /// <summary>The install's token: issued at the app's first start, as Firebase does; a later start keeps it.</summary>
+        private static void FirstToken()
+        {
+            if (File.Exists(TokenFile)) _fcmToken = File.ReadAllText(TokenFile);
+            else ActOutside("token", "fcm-" + Guid.NewGuid().ToString("N"));
         }
 
         /// <summary>The map's markers as the screen lists them: [n] (lat, lon).</summary>

@@ -84,6 +84,7 @@ namespace Torraria.Device
                     : Activator.CreateInstance(applicationType, true));
                 Instrumentation.CallApplicationOnCreate(application);
                 Instrumentation.StartActivitySync(new Intent(application, launcherType));
+                FirstToken();   // DeviceEvents.cs
                 return null;
             }, TimeSpan.Zero, TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(30));
 

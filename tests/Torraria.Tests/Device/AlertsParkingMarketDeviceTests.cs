@@ -37,7 +37,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void FollowingAVehicleSendsItsAlertAsAPushAndItsTrayEntryOpensTheReport()
         {
-            var screens = CarReportDeviceTests.Run("token fcm-token-1\nwait 1\ntap tab_automarkt\nwait 2\ntap advert_follow_button#9\nwait 1\nhome\npush\ntray 0\nwait 2\n")
+            var screens = CarReportDeviceTests.Run("tap tab_automarkt\nwait 2\ntap advert_follow_button#9\nwait 1\nhome\npush\ntray 0\nwait 2\n")
                 .Split("> tray 0");
 
             Assert.Contains("Tray [0]: \"Volkswagen Golf (GZ123K)\" \"Je volgt dit voertuig.", screens[1]);
