@@ -5,12 +5,13 @@
 //   tap <id>[#n]           tap a view (or a bottom-bar / toolbar / options menu item) by its Resource.Id name; #n: the
 //                          n-th view with that id on the screen (0-based, as printed; without it, the last)
 //   hold <id>[#n]          long-press a view; hold <list> <index>: long-press an item of a list
-//   type <id> <text>       type text into a field (replacing what it holds); on a date field, pick that date (yyyy-mm-dd)
+//   type <id> <text>       type text into a field (replacing what it holds); on a date field or a date picker, pick that
+//                          date (yyyy-mm-dd)
 //   submit <id>            the keyboard's action key (done/search) on a field
 //   pick <id> <index>      pick an item of a list, a page of a pager, a tab or a bottom-bar item
 //   pull <id>              pull a swipe-refresh list down
-//   answer <ok|cancel|index|text...>   answer the open dialog (alert, confirm, prompt, action sheet)
-//   back                   the back key
+//   answer <ok|cancel|index|text...>   answer the open dialog (alert, confirm, prompt, action sheet); bare: empty text
+//   back                   the back key (on a browser page the app opened: back to the app)
 //   wait [seconds]         let async work finish (at least that long)
 //   open <url>             open a link: a VIEW intent to the app's activity that takes the link's scheme
 //   photo [file]           the camera and the gallery give this image file (none: the user cancels them)
@@ -58,6 +59,7 @@ namespace Torraria.Device
         private static long _lastChange;
         private static Type[] _appTypes;
         private static int _eventsShown;
+        private static volatile bool _browserShown;
 
         public static int Main()
         {
@@ -221,6 +223,7 @@ namespace Torraria.Device
             {
                 Note($"{request.Kind}: {Screen.Quote(request.Text ?? "")}{(request.Detail == null ? "" : " (" + request.Detail + ")")}");
                 if (request.Kind == "Browser") foreach (var link in PageLinks(request.Text)) Note($"  link: {link}");
+                _browserShown |= request.Kind == "Browser";
                 Changed();
             };
             DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
@@ -282,6 +285,9 @@ namespace Torraria.Device
             var presenter = MvxAndroidViewPresenter.Current;
             var screen = Read();
             var name = args.Length > 0 ? args[0] : null;
+            // The browser the app opened is in front until an action leaves it (back) or acts on the app again.
+            var browser = _browserShown && verb != "wait";
+            if (verb != "wait") _browserShown = false;
             switch (verb)
             {
                 case "wait":
@@ -293,6 +299,7 @@ namespace Torraria.Device
                         return null;
                     }
 
+                    if (browser) return null;
                     return presenter == null || !presenter.GoBack() ? "nothing to go back from" : null;
                 case "photo":
                     // The camera and the gallery give this image file from now on; "photo" alone: the user cancels them.
@@ -303,7 +310,7 @@ namespace Torraria.Device
                 case "answer":
                     var dialog = TakeDialog();
                     if (dialog == null) return "no dialog is open";
-                    Answer(dialog, line.Substring(line.IndexOf(' ') + 1).Trim());
+                    Answer(dialog, line.Substring(verb.Length).Trim());
                     return null;
                 case "token": case "push": case "home": case "tray": case "fix": case "maptap": case "marker": case "scroll": case "toast":
                     return ActOutside(verb, line.Substring(verb.Length).Trim());   // DeviceEvents.cs
@@ -370,6 +377,10 @@ namespace Torraria.Device
                             return $"no view {name} on the screen";
                         case SearchView search:
                             search.SetQuery(text, false);
+                            return null;
+                        case DatePicker datePicker:
+                            if (!DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out var day)) return "a date picker takes a date (yyyy-mm-dd)";
+                            datePicker.UpdateDate(day.Year, day.Month - 1, day.Day);
                             return null;
                         case TextView field:
                             field.RequestFocus();
