@@ -1,6 +1,6 @@
 // The device's part of the Android host stand-in: what is on the screen, as text. It reads the current activity's
-// window (the views with an id, by their Resource.Id or layout name, and views showing a text; a drawn licence plate
-// shows its plate number), the fragment each
+// window (the views with an id, by their Resource.Id or layout name, and views showing a text or an image: its drawable's
+// resource name or its image path; a drawn licence plate shows its plate number; a date picker its date), the fragment each
 // frame shows (only the shown page of a pager), open dialog fragments, the items of lists (each with its texts, then
 // the views with an id inside it), pagers, tabs and menus, and the dialogs, toasts and browser/share requests the
 // device has caught. An id shown more than once is numbered from the second on (name#1, name#2...). Read it while
@@ -117,7 +117,7 @@ namespace Torraria.Device
                 // The window's content frame, the same on every screen.
             }
             else if (view.Id != 0 || view is BottomNavigationView || view is TabLayout || view is ViewPager || view is RecyclerView || view is global::Android.Gms.Ads.AdView
-                || (!inItem && view is TextView t && !string.IsNullOrEmpty(t.Text)))
+                || (!inItem && view is TextView t && !string.IsNullOrEmpty(t.Text)) || ImageOf(view) != null)
             {
                 Views.Add(view);
                 Line(depth, Describe(view));
@@ -161,6 +161,7 @@ namespace Torraria.Device
             var text = Property<string>(view, "Text") ?? Property<string>(view, "Title") ?? Property<string>(view, "Query") ?? Property<string>(view, "LicensePlateNumber");
             if (!string.IsNullOrEmpty(text)) line.Append(' ').Append(Quote(text));
             if (view is TextView { Hint: { Length: > 0 } hint } && string.IsNullOrEmpty(text)) line.Append(" hint=").Append(Quote(hint));
+            if (ImageOf(view) is string image) line.Append(" image=").Append(image);
             if (Property<bool?>(view, "Checked") is bool isChecked) line.Append(isChecked ? " [checked]" : " [unchecked]");
             if (view.Visibility != ViewStates.Visible) line.Append(" [").Append(view.Visibility.ToString().ToLowerInvariant()).Append(']');
             if (!view.Enabled) line.Append(" [disabled]");
@@ -191,6 +192,9 @@ namespace Torraria.Device
                 case Android.Gms.Maps.MapView map:
                     line.Append(Program.Markers(map));
                     break;
+                case DatePicker date:
+                    line.Append($" {date.Year:0000}-{date.Month + 1:00}-{date.DayOfMonth:00}");
+                    break;
             }
 
             return line.ToString();
@@ -206,6 +210,14 @@ namespace Torraria.Device
                 line.Append($" {NameOf(item.ItemId)} {Quote(item.TitleFormatted?.ToString() ?? "")}{(item.ItemId == selectedId && selectedId != 0 ? "*" : "")}");
             }
         }
+
+        /// <summary>The image an image view shows: its image path, else its drawable's resource name; null for none.</summary>
+        private static string ImageOf(View view)
+            => !(view is ImageView image) ? null
+                : Property<string>(image, "ImagePath") is { Length: > 0 } path ? Quote(path)
+                : image.Drawable == null ? null
+                : Property<int?>(image.Drawable, "Id") is int id ? "@drawable/" + (ResourceTable.NameOf("drawable", id) ?? "0x" + id.ToString("x"))
+                : image.Drawable.GetType().Name;
 
         /// <summary>The texts shown inside a view (an item's cell), visible ones only.</summary>
         private static IEnumerable<string> Texts(View view)

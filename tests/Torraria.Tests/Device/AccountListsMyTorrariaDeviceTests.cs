@@ -20,14 +20,16 @@ namespace Torraria.Tests.Device
         [Fact]
         public void OnboardingShowsFivePagesAndEnableNotificationsAsksTheDeviceWhenTheyAreOff()
         {
-            var screens = Run("pick view_pager 3\ntap onboarding_actionButton\nanswer ok\n", onboarded: false, notificationsOff: true).Split("> ");
+            var screens = Run("pick view_pager 1\npick view_pager 2\npick view_pager 4\npick view_pager 3\ntap onboarding_actionButton\nanswer ok\n", onboarded: false, notificationsOff: true).Split("> ");
 
             Assert.Contains("pages: [0] \"Car report onboarding\"* [1] \"Premium onboarding\" [2] \"My Torraria onboarding\" [3] \"Notifications\" [4] \"Parking onboarding\"", screens[1]);
             Assert.Contains("onboarding_title TextView \"Car report onboarding\"", screens[1]);
-            Assert.Contains("onboarding_title TextView \"Notifications\"", screens[2]);
-            Assert.Contains("onboarding_actionButton Button \"Enable notifications\"", screens[2]);
-            Assert.Contains("!! Settings \"Notifications of", screens[3]);
-            Assert.Contains("onboarding_actionButton Button [gone]", screens[3]);
+            var images = new[] { "car_report", "premium", "my_torraria", "parking", "notifications" };
+            for (var i = 0; i < images.Length; i++) Assert.Contains($"onboarding_image ImageView image=@drawable/onboarding_{images[i]}\n", screens[i + 1]);
+            Assert.Contains("onboarding_title TextView \"Notifications\"", screens[5]);
+            Assert.Contains("onboarding_actionButton Button \"Enable notifications\"", screens[5]);
+            Assert.Contains("!! Settings \"Notifications of com.lormeto.licenseplate\"", screens[6]);
+            Assert.Contains("onboarding_actionButton Button [gone]", screens[6]);
         }
 
         [Fact]
