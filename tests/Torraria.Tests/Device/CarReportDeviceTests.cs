@@ -91,7 +91,7 @@ namespace Torraria.Tests.Device
                               + "tap sticker_order\nwait 2\ntype input_field#0 Anna\ntype input_field#1 de Vries\ntype input_field#2 Dorpsstraat\ntype input_field#3 12\n"
                               + "type input_field#5 1234 AB\ntype input_field#6 Utrecht\ntype input_field#7 0612345678\ntype input_field#8 anna@example.nl\n"
                               + $"type input_field#9 WVWZZZ1KZ6W123456\nphoto {card}\ntap sticker_picker#0\nanswer 1\nwait 1\ntap sticker_picker#1\nanswer 1\nwait 1\ntap sticker_buy\nwait 3\n"
-                              + "back\nwait 1\ntap ProductButton#3\nwait 2\ntap sticker_order\nwait 2\ntap sticker_picker\nwait 1\npick multivaluepicker_recyclerView 1\nwait 1\ntap sticker_buy\nwait 3\n")
+                              + "back\nback\nwait 1\ntap ProductButton#3\nwait 2\ntap sticker_order\nwait 2\ntap sticker_picker\nwait 1\npick multivaluepicker_recyclerView 1\nwait 1\ntap sticker_buy\nwait 3\n")
                 .Split("> tap sticker_buy");
 
             Assert.Contains("CustomButton#1 TextView \"€ 24,95\"", screens[0]);
