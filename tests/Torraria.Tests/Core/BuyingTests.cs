@@ -11,7 +11,6 @@ using Microsoft.AspNetCore.Builder;
 using MvvmCross.IoC;
 using MvvmCross.Navigation;
 using MvvmCross.Presenters;
-using MvvmCross.ViewModels;
 using Torraria.Backend;
 using Torraria.Core.Features.ProductPurchasePromotions.Services;
 using Torraria.Core.Services.Contracts;
@@ -27,7 +26,6 @@ using Torraria.Dto.Payments;
 using Torraria.Droid.PlatformServices;
 using Torraria.Services.Services.Contracts;
 using Torraria.Settings;
-using Xablu.WebApiClient;
 using Xamarin.Essentials;
 using Xunit;
 
@@ -52,14 +50,7 @@ namespace Torraria.Tests.Core
 
         public async Task InitializeAsync()
         {
-            // Config keeps the first URL it read: the local port PurchasedChecksTests' module initializer chose, or a
-            // test's before (a closed port, free for us).
-            var port = new Uri(Config.ApiBaseUrl).Port;
-            Environment.SetEnvironmentVariable("FIREBASE_REMOTE_CONFIG_URL", $"http://127.0.0.1:{port}");
-            WebApiClientFactory.RetryBaseDelay = TimeSpan.FromMilliseconds(10);
-            _backend = Program.Build(port, _store);
-            await _backend.StartAsync();
-
+            _backend = await CoreTestHost.StartBackend(_store);
             _ioc = CoreTestHost.Start();
             // A fresh install: no cached answers, no remote values yet.
             MonkeyCache.SQLite.Barrel.Current.EmptyAll();
@@ -181,7 +172,7 @@ namespace Torraria.Tests.Core
         {
             Pay(ProductCodes.Premium, Plate);
             MonkeyCache.SQLite.Barrel.Current.EmptyAll(); // a later start: the order history is asked again
-            var purchases = await Open<PurchasesViewModel>(_ => { });
+            var purchases = await _ioc.Open<PurchasesViewModel>(_ => { });
             var item = Assert.Single(purchases.PurchaseItems);
             Assert.Equal("Premium rapport", item.ProductName);
 
@@ -193,7 +184,7 @@ namespace Torraria.Tests.Core
         public async Task TorrariaPlusOffersStartAndRestoreAndATestsActiveSubscriptionCanBeCancelled()
         {
             Assert.False(await _ioc.Resolve<ITorrariaTierSubscriptionService>().HasActiveTorrariaTierSubscription());
-            var promotion = await Open<TorrariaPlusPromotionViewModel>(_ => { });
+            var promotion = await _ioc.Open<TorrariaPlusPromotionViewModel>(_ => { });
             var buttons = promotion.ListItems.OfType<ButtonListItemModel>().ToList();
             Assert.Contains(buttons, b => b.ButtonText.Contains("Start"));
 
@@ -201,7 +192,7 @@ namespace Torraria.Tests.Core
             Assert.Contains(Text("YouHaveNoActiveSubscriptions"), _said);
 
             Pay(ProductCodes.TorrariaPlusSubscription, null);
-            var subscribed = await Open<TorrariaPlusPromotionViewModel>(_ => { });
+            var subscribed = await _ioc.Open<TorrariaPlusPromotionViewModel>(_ => { });
             await subscribed.ListItems.OfType<ButtonListItemModel>().Single(b => b.ButtonText == Text("CancelSubscription")).ButtonClickCommand.ExecuteAsync();
             Assert.Equal(PaymentStatus.cancelled, _store.Devices.Values.Single().Data.Subscription.Status);
         }
@@ -222,7 +213,7 @@ namespace Torraria.Tests.Core
 
         private async Task<CheckoutViewModel> OpenCheckout(string productCode)
         {
-            var checkout = await Open<CheckoutViewModel>(vm => vm.Prepare(new CheckoutViewModelParameter(new CheckoutItem(productCode, Plate))));
+            var checkout = await _ioc.Open<CheckoutViewModel>(vm => vm.Prepare(new CheckoutViewModelParameter(new CheckoutItem(productCode, Plate))));
             checkout.ViewCreated();
             return checkout;
         }
@@ -234,61 +225,10 @@ namespace Torraria.Tests.Core
             _store.Pay(_store.NewOrder(data, _store.Product(productCode), plate, PaymentMechanism.Mollie));
         }
 
-        private async Task<T> Open<T>(Action<T> prepare) where T : class, IMvxViewModel
-        {
-            var viewModel = (T)(_ioc.CanResolve(typeof(T)) ? _ioc.Resolve(typeof(T)) : _ioc.IoCConstruct(typeof(T)));
-            prepare(viewModel);
-            await viewModel.Initialize();
-            return viewModel;
-        }
-
         private static async Task Until(Func<bool> condition)
         {
             for (var i = 0; i < 200 && !condition(); i++) await Task.Delay(50);
             Assert.True(condition());
-        }
-
-        /// <summary>A presenter that shows nothing: it hands each shown view model to the test.</summary>
-        private sealed class Screens : IMvxViewPresenter
-        {
-            private readonly List<IMvxViewModel> _shown = new List<IMvxViewModel>();
-            public readonly List<IMvxViewModel> Closed = new List<IMvxViewModel>();
-            private IMvxViewModel _last;
-
-            public Task<bool> Show(MvxViewModelRequest request)
-            {
-                lock (_shown) _shown.Add(request.ViewModelInstance);
-                return Task.FromResult(true);
-            }
-
-            public Task<bool> Close(IMvxViewModel viewModel)
-            {
-                lock (_shown) Closed.Add(viewModel);
-                return Task.FromResult(true);
-            }
-
-            public T Last<T>() where T : class, IMvxViewModel => (T)_last;
-
-            public async Task<T> Next<T>() where T : class, IMvxViewModel
-            {
-                for (var i = 0; i < 300; i++)
-                {
-                    lock (_shown)
-                    {
-                        var shown = _shown.OfType<T>().FirstOrDefault();
-                        if (shown != null)
-                        {
-                            _shown.Remove(shown);
-                            _last = shown;
-                            return shown;
-                        }
-                    }
-
-                    await Task.Delay(50);
-                }
-
-                throw new TimeoutException($"{typeof(T).Name} was not shown");
-            }
         }
     }
 }

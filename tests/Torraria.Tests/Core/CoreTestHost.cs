@@ -2,16 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
 using MvvmCross.Base;
 using MvvmCross.IoC;
 using MvvmCross.Logging;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
+using MvvmCross.Presenters;
+using MvvmCross.ViewModels;
+using Torraria.Backend;
 using Torraria.Core;
 using Torraria.Core.Localization;
 using Torraria.Domain.Contracts;
+using Torraria.Settings;
+using Xablu.WebApiClient;
 using Xunit;
 
 namespace Torraria.Tests.Core
@@ -49,6 +58,84 @@ namespace Torraria.Tests.Core
             ioc.RegisterSingleton(Fake<IGpsService>.Create());
             new App().Initialize();
             return ioc;
+        }
+
+        /// <summary>Points every app URL at a free local port before any test reads Config.</summary>
+        [ModuleInitializer]
+        internal static void PointTheAppAtTheTestBackend()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var url = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}";
+            listener.Stop();
+            foreach (var name in new[] { "TORRARIA_API_BASE_URL", "TORRARIA_FUNCTIONS_BASE_URL", "TORRARIA_STICKER_ORDER_BASE_URL" })
+                Environment.SetEnvironmentVariable(name, url + "/api/");
+            Environment.SetEnvironmentVariable("CLOUDINARY_UPLOAD_URL", url + "/v1_1/test/image/upload");
+            Environment.SetEnvironmentVariable("FIREBASE_REMOTE_CONFIG_URL", url);
+        }
+
+        /// <summary>
+        /// The backend stand-in, started in this process on the app's port with the test's store, so that a test can pay
+        /// its own order (Store.Pay); the app never can.
+        /// </summary>
+        public static async Task<WebApplication> StartBackend(Store store)
+        {
+            WebApiClientFactory.RetryBaseDelay = TimeSpan.FromMilliseconds(10);
+            var backend = Torraria.Backend.Program.Build(new Uri(Config.ApiBaseUrl).Port, store);
+            await backend.StartAsync();
+            return backend;
+        }
+
+        /// <summary>A view model as navigation makes it: constructed, prepared, initialized.</summary>
+        public static async Task<T> Open<T>(this IMvxIoCProvider ioc, Action<T> prepare) where T : class, IMvxViewModel
+        {
+            var viewModel = (T)(ioc.CanResolve(typeof(T)) ? ioc.Resolve(typeof(T)) : ioc.IoCConstruct(typeof(T)));
+            prepare(viewModel);
+            await viewModel.Initialize();
+            return viewModel;
+        }
+    }
+
+    /// <summary>A presenter that shows nothing: it hands each shown view model to the test.</summary>
+    internal sealed class Screens : IMvxViewPresenter
+    {
+        private readonly List<IMvxViewModel> _shown = new List<IMvxViewModel>();
+        public readonly List<IMvxViewModel> Closed = new List<IMvxViewModel>();
+        private IMvxViewModel _last;
+
+        public Task<bool> Show(MvxViewModelRequest request)
+        {
+            lock (_shown) _shown.Add(request.ViewModelInstance);
+            return Task.FromResult(true);
+        }
+
+        public Task<bool> Close(IMvxViewModel viewModel)
+        {
+            lock (_shown) Closed.Add(viewModel);
+            return Task.FromResult(true);
+        }
+
+        public T Last<T>() where T : class, IMvxViewModel => (T)_last;
+
+        public async Task<T> Next<T>() where T : class, IMvxViewModel
+        {
+            for (var i = 0; i < 300; i++)
+            {
+                lock (_shown)
+                {
+                    var shown = _shown.OfType<T>().FirstOrDefault();
+                    if (shown != null)
+                    {
+                        _shown.Remove(shown);
+                        _last = shown;
+                        return shown;
+                    }
+                }
+
+                await Task.Delay(50);
+            }
+
+            throw new TimeoutException($"{typeof(T).Name} was not shown; shown: {string.Join(", ", _shown.Select(s => s.GetType().Name))}");
         }
     }
 

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using MvvmCross.IoC;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
-using MvvmCross.ViewModels;
 using MvvmCross.Presenters;
 using Torraria.Backend;
 using Torraria.Core.Extensions;
@@ -32,8 +28,6 @@ using Torraria.Dto;
 using Torraria.Dto.Payments;
 using Torraria.Services.Messages.EnvironmentSticker;
 using Torraria.Services.Services.Contracts;
-using Torraria.Settings;
-using Xablu.WebApiClient;
 using Xunit;
 
 namespace Torraria.Tests.Core
@@ -48,54 +42,26 @@ namespace Torraria.Tests.Core
     {
         private const string Plate = "GZ-123-K";
 
-        /// <summary>The port the app's servers are pointed at, chosen before any test reads Config.</summary>
-        private static int _port;
-
-        [ModuleInitializer]
-        internal static void PointTheAppAtTheTestBackend()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            _port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var url = $"http://127.0.0.1:{_port}";
-            Environment.SetEnvironmentVariable("TORRARIA_API_BASE_URL", url + "/api/");
-            Environment.SetEnvironmentVariable("TORRARIA_FUNCTIONS_BASE_URL", url + "/api/");
-            Environment.SetEnvironmentVariable("TORRARIA_STICKER_ORDER_BASE_URL", url + "/api/");
-            Environment.SetEnvironmentVariable("CLOUDINARY_UPLOAD_URL", url + "/v1_1/test/image/upload");
-        }
-
         private readonly Store _store = new Store();
-        private readonly List<WebApplication> _backends = new List<WebApplication>();
+        private WebApplication _backend;
         private readonly Screens _screens = new Screens();
         private IMvxIoCProvider _ioc;
 
         public async Task InitializeAsync()
         {
-            WebApiClientFactory.RetryBaseDelay = TimeSpan.FromMilliseconds(10);
-            // Config keeps the first URL it read: ours, or that of a test run before (a closed port, free for us).
-            foreach (var port in new[] { _port, new Uri(Config.ApiBaseUrl).Port }.Distinct())
-            {
-                var backend = Torraria.Backend.Program.Build(port, _store);
-                await backend.StartAsync();
-                _backends.Add(backend);
-            }
-
+            _backend = await CoreTestHost.StartBackend(_store);
             _ioc = CoreTestHost.Start();
             _ioc.RegisterSingleton<IMvxViewPresenter>(_screens);
             _ioc.RegisterSingleton(Fake<IUserDialogService>.Create(("ConfirmAsync", _ => true)));
         }
 
-        public async Task DisposeAsync()
-        {
-            foreach (var backend in _backends) await backend.DisposeAsync();
-        }
+        public async Task DisposeAsync() => await _backend.DisposeAsync();
 
         [Fact]
         public async Task ValuationRequestGoesToCheckoutAndAfterAPaidOrderShowsTheValueForTheMileage()
         {
             await _ioc.Resolve<ICarService>().GetCarReport(Plate, true); // asked for from the car's report
-            var valuation = await Open<MarketValuationViewModel>(vm => vm.Prepare(Tuple.Create(Plate.AsDefaultLicensePlateNumber(), (Guid?)null)));
+            var valuation = await _ioc.Open<MarketValuationViewModel>(vm => vm.Prepare(Tuple.Create(Plate.AsDefaultLicensePlateNumber(), (Guid?)null)));
 
             var buying = valuation.BuyMarketValuationCommand.ExecuteAsync();
             var request = await _screens.Next<MarketValuationRequestViewModel>();
@@ -112,7 +78,7 @@ namespace Torraria.Tests.Core
             var vehicle = Vehicles.Find(Plate);
             var expected = (int)Math.Round(vehicle.Value(60000) * 1.01 / 50) * 50;
             Assert.Equal(expected.AsPriceString(), valuation.BestSellingPrice);
-            var history = await Open<MarketValuationsViewModel>(_ => { });
+            var history = await _ioc.Open<MarketValuationsViewModel>(_ => { });
             Assert.Equal(Plate.AsDefaultLicensePlateNumber(), Assert.Single(history.MarketValuationCells).LicensePlateNumber);
         }
 
@@ -120,7 +86,7 @@ namespace Torraria.Tests.Core
         public async Task KilometerCheckGoesToCheckoutAndAfterAPaidOrderGivesTheVerdict()
         {
             await _ioc.Resolve<ICarService>().GetCarReport(Plate, true); // bought from the car's report
-            var check = await Open<KmCheckViewModel>(vm => vm.Prepare(new KmCheckViewModelParameter(new KilometerCheck { LicensePlateNumber = Plate })));
+            var check = await _ioc.Open<KmCheckViewModel>(vm => vm.Prepare(new KmCheckViewModelParameter(new KilometerCheck { LicensePlateNumber = Plate })));
             check.DistanceSelectedOption = "95000";
 
             var checking = check.CheckKmCommand.ExecuteAsync();
@@ -131,14 +97,14 @@ namespace Torraria.Tests.Core
 
             Assert.True(check.CheckComplete);
             Assert.Equal(Vehicles.Find(Plate).LastKm <= 95000 && Vehicles.Find(Plate).OdometerLogical, check.IsLogicalOutcome);
-            var purchases = await Open<KmCheckPurchasesViewModel>(_ => { });
+            var purchases = await _ioc.Open<KmCheckPurchasesViewModel>(_ => { });
             Assert.Single(purchases.KilometerCheckListItemModels);
         }
 
         [Fact]
         public async Task CostOfOwnershipNeedsNoPaymentAndItsResultRowsHaveCells()
         {
-            var form = await Open<TcoPurchaseFormFillViewModel>(vm => vm.Prepare(new TcoPurchaseFormFillViewModelParameter(Plate, null)));
+            var form = await _ioc.Open<TcoPurchaseFormFillViewModel>(vm => vm.Prepare(new TcoPurchaseFormFillViewModelParameter(Plate, null)));
 
             await form.GetTcoCommand.ExecuteAsync();
 
@@ -151,7 +117,7 @@ namespace Torraria.Tests.Core
         [Fact]
         public async Task GermanStickerIsCheckedOrderedAndPaidThroughItsReturn()
         {
-            var plate = await Open<EnvironmentStickerViewModel>(vm => vm.Prepare(new EnvironmentStickerViewModelParameter { EnvironmentStickerType = EnvironmentStickerType.GermanGreen, LicensePlateNumber = Plate }));
+            var plate = await _ioc.Open<EnvironmentStickerViewModel>(vm => vm.Prepare(new EnvironmentStickerViewModelParameter { EnvironmentStickerType = EnvironmentStickerType.GermanGreen, LicensePlateNumber = Plate }));
 
             var ordering = plate.OrderCommand.ExecuteAsync();
             var form = await _screens.Next<EnvironmentStickerFormFillViewModel>();
@@ -181,7 +147,7 @@ namespace Torraria.Tests.Core
         [Fact]
         public async Task ANewCustomReportIsSavedBeforeTorrariaPlusIsOfferedAndSettingItAsDefaultOffersItAgain()
         {
-            var options = await Open<Torraria.Core.ViewModels.ReportConfiguration.ReportConfigurationViewModel>(vm => vm.Prepare(null));
+            var options = await _ioc.Open<Torraria.Core.ViewModels.ReportConfiguration.ReportConfigurationViewModel>(vm => vm.Prepare(null));
             var creating = _ioc.Resolve<ICustomReportNavigationService>().CreateNewCustomReport();
             var editor = await _screens.Next<CustomVehicleReportViewModel>();
             await editor.InitializeTask;
@@ -203,53 +169,6 @@ namespace Torraria.Tests.Core
         {
             var data = _store.Devices.Values.Single().Data;
             _store.Pay(_store.NewOrder(data, _store.Product(productCode), Plate, PaymentMechanism.Mollie));
-        }
-
-        private async Task<T> Open<T>(Action<T> prepare) where T : class, IMvxViewModel
-        {
-            var viewModel = (T)(_ioc.CanResolve(typeof(T)) ? _ioc.Resolve(typeof(T)) : _ioc.IoCConstruct(typeof(T)));
-            prepare(viewModel);
-            await viewModel.Initialize();
-            return viewModel;
-        }
-
-        /// <summary>A presenter that shows nothing: it hands each shown view model to the test.</summary>
-        private sealed class Screens : IMvxViewPresenter
-        {
-            private readonly List<IMvxViewModel> _shown = new List<IMvxViewModel>();
-            public readonly List<IMvxViewModel> Closed = new List<IMvxViewModel>();
-
-            public Task<bool> Show(MvxViewModelRequest request)
-            {
-                lock (_shown) _shown.Add(request.ViewModelInstance);
-                return Task.FromResult(true);
-            }
-
-            public Task<bool> Close(IMvxViewModel viewModel)
-            {
-                lock (_shown) Closed.Add(viewModel);
-                return Task.FromResult(true);
-            }
-
-            public async Task<T> Next<T>() where T : class, IMvxViewModel
-            {
-                for (var i = 0; i < 300; i++)
-                {
-                    lock (_shown)
-                    {
-                        var shown = _shown.OfType<T>().FirstOrDefault();
-                        if (shown != null)
-                        {
-                            _shown.Remove(shown);
-                            return shown;
-                        }
-                    }
-
-                    await Task.Delay(50);
-                }
-
-                throw new TimeoutException($"{typeof(T).Name} was not shown; shown: {string.Join(", ", _shown.Select(s => s.GetType().Name))}");
-            }
         }
     }
 }

@@ -5,7 +5,6 @@ using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.Presenters;
 using MvvmCross.ViewModels;
-using Torraria.Core.Services.Contracts;
 using Torraria.Core.ViewModels;
 using Torraria.Core.ViewModels.AccountUpdates;
 using Torraria.Domain.Contracts;

@@ -11,7 +11,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void AnApkCarInMyCarsMakesANotificationThatOpensItsReportAndIsMarkedRead()
         {
-            var screens = CarReportDeviceTests.Run("tap tab_my_cars\ntype main_search_plate_edittext HN-47-ZV\ntap bt_search\nwait 2\ntap tab_alerts\nwait 1\n"
+            var screens = DeviceHost.Run("tap tab_my_cars\ntype main_search_plate_edittext HN-47-ZV\ntap bt_search\nwait 2\ntap tab_alerts\nwait 1\n"
                                                    + "pick notifications_list 0\nwait 2\nback\ntap tab_alerts\nwait 1\n").Split("> pick notifications_list 0");
 
             Assert.Contains("[0] NotificationCell: \"APK verlopen\" | \"De APK van je Renault Clio verliep op 1-6-2025.\"", screens[0]);
@@ -25,7 +25,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void TheNewsShowsTheArticlesForTheLanguageAndPlatformAndAnAppLinkOpensItsView()
         {
-            var screens = CarReportDeviceTests.Run("tap tab_alerts\npick alerts_tabs 1\nwait 1\ntap news_website_button#0\ntap news_app_button#2\n").Split("> tap");
+            var screens = DeviceHost.Run("tap tab_alerts\npick alerts_tabs 1\nwait 1\ntap news_website_button#0\ntap news_app_button#2\n").Split("> tap");
 
             Assert.Contains("news_list MvxRecyclerView items: 3", screens[1]);
             Assert.Contains("[0] NewsArticleListItem: \"NIEUW\" | \"Nieuw: de kilometercheck\"", screens[1]);
@@ -37,7 +37,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void FollowingAVehicleSendsItsAlertAsAPushAndItsTrayEntryOpensTheReport()
         {
-            var screens = CarReportDeviceTests.Run("tap tab_automarkt\nwait 2\ntap advert_follow_button#9\nwait 1\nhome\npush\ntray 0\nwait 2\n")
+            var screens = DeviceHost.Run("tap tab_automarkt\nwait 2\ntap advert_follow_button#9\nwait 1\nhome\npush\ntray 0\nwait 2\n")
                 .Split("> tray 0");
 
             Assert.Contains("Tray [0]: \"Volkswagen Golf (GZ123K)\" \"Je volgt dit voertuig.", screens[1]);
@@ -47,7 +47,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void GoToParkingShowsTheSpotsAroundTheDefaultLocationAndAnAddressSearchOrSuggestionFindsOne()
         {
-            var screens = CarReportDeviceTests.Run("tap tab_my_profile\nanswer ok\nwait 1\ntap headerContainerLayout#8\ntap button#0\nwait 1\nanswer cancel\nwait 1\nanswer ok\n"
+            var screens = DeviceHost.Run("tap tab_my_profile\nanswer ok\nwait 1\ntap headerContainerLayout#8\ntap button#0\nwait 1\nanswer cancel\nwait 1\nanswer ok\n"
                                                    + "type parking_autocomplete_address_fragment Neude Utrecht\ntap parking_search_address_button\nwait 1\nmarker 2\n"
                                                    + "type parking_autocomplete_address_fragment Witte\nwait 1\npick parking_search_predictions 0\n")
                 .Split("> type parking_autocomplete_address_fragment");
@@ -63,9 +63,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void TheMandatePagesReturnLinkClosesTheMandateDialogWithThePendingStatus()
         {
-            var screens = AccountListsMyTorrariaDeviceTests.Run("tap tab_my_profile\nanswer ok\ntap headerContainerLayout#10\ntap button\npick signing_pager 1\n"
-                                                                + "type account_signUp_emailAddressInputField anna@example.nl\ntap account_signUp_termsCheckBox\ntap account_signUp_signUpButton\n"
-                                                                + "CODE\ntap verification_verifyButton\nwait 1\ntap headerContainerLayout#8\ntap button#0\nwait 1\nanswer cancel\nwait 1\nanswer ok\n"
+            var screens = DeviceHost.Run(DeviceHost.SignUp + "tap headerContainerLayout#8\ntap button#0\nwait 1\nanswer cancel\nwait 1\nanswer ok\n"
                                                                 + "marker 0\ntap widthNoParking\nanswer ok\ntype numberPlateEditText GZ-123-K\ntap findLicensePlateButton\nwait 2\n"
                                                                 + "tap mandate_accept_terms\ntap mandate_create_button\nwait 1\nhome\nopen torraria://torraria.example/parkingaccount?status=pending\nwait 3\n")
                 .Split("> wait 3");
@@ -79,7 +77,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void AutomarktPagesFiltersByFuelAndAnAdvertEmailsItsSeller()
         {
-            var screens = CarReportDeviceTests.Run("tap tab_automarkt\nwait 2\nscroll recyclerView\nwait 1\npick recyclerView 9\nwait 1\ntap advert_email_button\n"
+            var screens = DeviceHost.Run("tap tab_automarkt\nwait 2\nscroll recyclerView\nwait 1\npick recyclerView 9\nwait 1\ntap advert_email_button\n"
                                                    + "type input_field#0 jan@example.nl\ntap send_email_button\nwait 1\nback\ntap tab_automarkt\ntap automarkt_filter_button\nwait 1\n"
                                                    + "tap layoutFilterOption#4\nwait 1\ntap filter_search_button\nwait 1\ntap tab_automarkt\n").Split("> ");
 
@@ -95,7 +93,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void ACarReportLinkOpensThatReport()
         {
-            var screen = CarReportDeviceTests.Run("open torraria://torraria.example/kenteken/hn47zv\nwait 2\n").Split("> wait 2")[1];
+            var screen = DeviceHost.Run("open torraria://torraria.example/kenteken/hn47zv\nwait 2\n").Split("> wait 2")[1];
 
             Assert.Contains("# CarReportFragment (CarReportViewModel)", screen);
             Assert.Contains("\"Renault\"", screen);

@@ -1,10 +1,5 @@
-using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using SkiaSharp;
 using Torraria.Core.Skia;
 using Xunit;
@@ -20,7 +15,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void SearchingAPlateShowsEverySectionOfItsReportWithAnUnfilledAdvert()
         {
-            var screen = Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\n").Split("> wait 2")[1];
+            var screen = DeviceHost.Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\n").Split("> wait 2")[1];
 
             Assert.Contains("# CarReportFragment (CarReportViewModel)", screen);
             Assert.Contains("CarReportHeaderSection: \"Volkswagen\" | \"Golf -\" | \"Life\"", screen);
@@ -35,7 +30,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void AReportsParkingBannerOpensParking()
         {
-            var screen = Run("type main_search_plate_edittext 1-TVB-23\ntap bt_search\nwait 2\ntap viewCarReportTorrariaBannerImageView\n").Split("> tap viewCarReportTorrariaBannerImageView")[1];
+            var screen = DeviceHost.Run("type main_search_plate_edittext 1-TVB-23\ntap bt_search\nwait 2\ntap viewCarReportTorrariaBannerImageView\n").Split("> tap viewCarReportTorrariaBannerImageView")[1];
 
             Assert.Contains("# ParkingFragment (ParkingViewModel)", screen);
         }
@@ -43,7 +38,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void ACommentSavedOnTheReportIsShownWhenTheReportIsOpenedAgain()
         {
-            var screens = Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap commentImageBtn\ntype comment Remschijven nakijken\n"
+            var screens = DeviceHost.Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap commentImageBtn\ntype comment Remschijven nakijken\n"
                               + "tap saveButton\nwait 1\nback\ntype main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap commentImageBtn\n")
                 .Split("> tap commentImageBtn");
 
@@ -60,7 +55,7 @@ namespace Torraria.Tests.Device
             Photo(plate, "K456RT");
             Photo(empty, null);
 
-            var screens = Run($"photo {empty}\ntap main_search_photo_button\nanswer 0\nwait 2\nphoto {plate}\ntap main_search_photo_button\nanswer 1\nwait 3\n")
+            var screens = DeviceHost.Run($"photo {empty}\ntap main_search_photo_button\nanswer 0\nwait 2\nphoto {plate}\ntap main_search_photo_button\nanswer 1\nwait 3\n")
                 .Split("> wait");
 
             Assert.Contains("textView7 TextView \"No license plate detected\"", screens[1]);
@@ -71,7 +66,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void HistoryListsBothSearchedPlatesAndALongPressDeletesOne()
         {
-            var screens = Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\nback\ntype main_search_plate_edittext 1-TVB-23\ntap bt_search\nwait 2\nback\n"
+            var screens = DeviceHost.Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\nback\ntype main_search_plate_edittext 1-TVB-23\ntap bt_search\nwait 2\nback\n"
                               + "hold main_search_recent_history_recyleView 1\nanswer ok\nwait 1\n").Split("> hold");
 
             Assert.Contains("[0] CarListItem: \"1tvb23\" | \"Toyota - Yaris\"", screens[0]);
@@ -87,7 +82,7 @@ namespace Torraria.Tests.Device
         {
             var card = Path.Combine(Directory.CreateTempSubdirectory("torraria-photos-").FullName, "card.png");
             Photo(card, null);
-            var screens = Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap carReportProductButtonCell_Button#4\nwait 1\ntap ProductButton#1\nwait 2\n"
+            var screens = DeviceHost.Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap carReportProductButtonCell_Button#4\nwait 1\ntap ProductButton#1\nwait 2\n"
                               + "tap sticker_order\nwait 2\ntype input_field#0 Anna\ntype input_field#1 de Vries\ntype input_field#2 Dorpsstraat\ntype input_field#3 12\n"
                               + "type input_field#5 1234 AB\ntype input_field#6 Utrecht\ntype input_field#7 0612345678\ntype input_field#8 anna@example.nl\n"
                               + $"type input_field#9 WVWZZZ1KZ6W123456\nphoto {card}\ntap sticker_picker#0\nanswer 1\nwait 1\ntap sticker_picker#1\nanswer 1\nwait 1\ntap sticker_buy\nwait 3\n"
@@ -108,84 +103,6 @@ namespace Torraria.Tests.Device
             else RegistrationPlateSkia.OnPainting(surface.Canvas, 520, 100, plate, "");
             using var png = surface.Snapshot().Encode(SKEncodedImageFormat.Png, 100);
             File.WriteAllBytes(file, png.ToArray());
-        }
-
-        /// <summary>Starts the backend, then the app with the onboarding done, and gives it the actions; answers the screens.</summary>
-        internal static string Run(string actions)
-        {
-            var appData = Directory.CreateTempSubdirectory("torraria-report-").FullName;
-            File.WriteAllText(Path.Combine(appData, "preferences.json"), "{ \"OnBoardingCompleteCacheKey2\": \"True\" }");
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var url = $"http://127.0.0.1:{port}";
-
-            using var backend = Start("Torraria.Backend.dll", port.ToString());
-            try
-            {
-                for (var i = 0; ; i++)
-                    try
-                    {
-                        using var probe = new TcpClient("127.0.0.1", port);
-                        break;
-                    }
-                    catch (SocketException) when (i < 100)
-                    {
-                        Thread.Sleep(100);
-                    }
-
-                using var device = Start("Torraria.Device.dll", null, start =>
-                {
-                    start.Environment["TORRARIA_APP_DATA"] = appData;
-                    start.Environment["TORRARIA_DEVICE_LIST_ITEMS"] = "100";
-                    start.Environment["TORRARIA_API_BASE_URL"] = url + "/api/";
-                    start.Environment["TORRARIA_FUNCTIONS_BASE_URL"] = url + "/api/";
-                    start.Environment["TORRARIA_STICKER_ORDER_BASE_URL"] = url + "/api/";
-                    start.Environment["TORRARIA_PDF_BASE_URL"] = url;
-                    start.Environment["CLOUDINARY_UPLOAD_URL"] = url + "/v1_1/test/image/upload";
-                    start.Environment["TORRARIA_GEOCODER_URL"] = url + "/geocode";
-                    start.Environment["TORRARIA_FCM_URL"] = url + "/fcm/messages";
-                    start.Environment["FIREBASE_REMOTE_CONFIG_URL"] = url;
-                });
-                device.StandardInput.Write(actions);
-                device.StandardInput.Close();
-                var output = device.StandardOutput.ReadToEndAsync();
-                if (!device.WaitForExit(120_000))
-                {
-                    device.Kill(true);
-                    throw new TimeoutException("The device stand-in did not end: " + output.Result);
-                }
-
-                return output.Result.Replace("\r\n", "\n");
-            }
-            finally
-            {
-                backend.Kill(true);
-                backend.WaitForExit();
-                Directory.Delete(appData, true);
-            }
-        }
-
-        private static Process Start(string dll, string arguments, Action<ProcessStartInfo> setUp = null)
-        {
-            var start = new ProcessStartInfo("dotnet", $"{Path.Combine(AppContext.BaseDirectory, dll)} {arguments}".Trim())
-            {
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            };
-            setUp?.Invoke(start);
-            var process = Process.Start(start);
-            process.ErrorDataReceived += (sender, e) => { };
-            process.BeginErrorReadLine();
-            if (setUp == null)
-            {
-                process.OutputDataReceived += (sender, e) => { };
-                process.BeginOutputReadLine();
-            }
-
-            return process;
         }
     }
 }

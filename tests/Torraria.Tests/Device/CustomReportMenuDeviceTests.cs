@@ -11,7 +11,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void ACustomReportIsDeletedFromItsEditorMenuAfterTheReportMenuWasUsed()
         {
-            var screens = CarReportDeviceTests.Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap option_config_cararray\n"
+            var screens = DeviceHost.Run("type main_search_plate_edittext GZ-123-K\ntap bt_search\nwait 2\ntap option_config_cararray\n"
                                                    + "tap report_configuration_button#0\ntap saveButton\nback\nback\ntap custom_report_edit\ntap action_delete\nanswer ok\n")
                 .Split("> tap action_delete");
 
@@ -26,7 +26,7 @@ namespace Torraria.Tests.Device
         [Fact]
         public void BackFromASavedCustomReportReturnsToMyTorrariaWhereItIsListed()
         {
-            var after = CarReportDeviceTests.Run("tap tab_my_profile\nanswer ok\ntap headerContainerLayout#7\ntap button\ntap saveButton\nback\nback\n"
+            var after = DeviceHost.Run("tap tab_my_profile\nanswer ok\ntap headerContainerLayout#7\ntap button\ntap saveButton\nback\nback\n"
                                                  + "tap headerContainerLayout#7\n").Split("> back")[2];
 
             Assert.Contains("view_pager ViewPager pages: [0] \"Search\" [1] \"Automarkt\" [2] \"My Torraria\"*", after);
