@@ -4,7 +4,7 @@ namespace Torraria.Tests.Device
 {
     /// <summary>
     /// Notifications, news, push, parking, Automarkt and links into the app, from the launcher on the device stand-in
-    /// against the backend stand-in (CarReportDeviceTests.Run: onboarding done, both their own processes).
+    /// against the backend stand-in (DeviceHost.Run: onboarding done, both their own processes).
     /// </summary>
     public class AlertsParkingMarketDeviceTests
     {
