@@ -117,8 +117,9 @@ namespace Torraria.Tests.Core
             var checkout = await _screens.Next<CheckoutViewModel>();
             checkout.ViewCreated();
             var paying = checkout.PayNowCommand.ExecuteAsync();
-            (await _screens.Next<PaymentMechanismSelectionViewModel>()).PayWithPayPal = true;
-            await _screens.Last<PaymentMechanismSelectionViewModel>().SendPaymentMethodCommand.ExecuteAsync();
+            var choice = await _screens.Next<PaymentMechanismSelectionViewModel>();
+            choice.PayWithPayPal = true;
+            await choice.SendPaymentMethodCommand.ExecuteAsync();
             await paying;
 
             var order = _store.Orders.Values.Single();
@@ -141,8 +142,9 @@ namespace Torraria.Tests.Core
             Assert.Equal(2, _said.Count(s => s == Text("PaymentFailed")));
 
             var paying = checkout.PayNowCommand.ExecuteAsync();
-            (await _screens.Next<PaymentMechanismSelectionViewModel>()).PayWithGooglePlay = true;
-            await _screens.Last<PaymentMechanismSelectionViewModel>().SendPaymentMethodCommand.ExecuteAsync();
+            var choice = await _screens.Next<PaymentMechanismSelectionViewModel>();
+            choice.PayWithGooglePlay = true;
+            await choice.SendPaymentMethodCommand.ExecuteAsync();
             await paying;
             await Until(() => _said.Count(s => s == Text("PaymentFailed")) == 3);
             Assert.DoesNotContain(_store.Orders.Values, o => o.Status == PaymentStatus.paid);
@@ -154,7 +156,7 @@ namespace Torraria.Tests.Core
         [Fact(Timeout = 60_000)]
         public async Task ABundleThatTheTestPaidShowsItsCreditsAndOneIsSpentOnTheReport()
         {
-            Pay("spot_premium_bundle_3", null);
+            _store.PayNewOrder("spot_premium_bundle_3", null);
             var checkout = await OpenCheckout(ProductCodes.Premium);
             Assert.True(checkout.HasProductCredits);
             Assert.Contains("3", checkout.AvailableCreditsText);
@@ -170,7 +172,7 @@ namespace Torraria.Tests.Core
         [Fact(Timeout = 60_000)]
         public async Task PurchasesListTheOrdersThatTheTestPaidAndReopenTheReport()
         {
-            Pay(ProductCodes.Premium, Plate);
+            _store.PayNewOrder(ProductCodes.Premium, Plate);
             MonkeyCache.SQLite.Barrel.Current.EmptyAll(); // a later start: the order history is asked again
             var purchases = await _ioc.Open<PurchasesViewModel>(_ => { });
             var item = Assert.Single(purchases.PurchaseItems);
@@ -191,7 +193,7 @@ namespace Torraria.Tests.Core
             await buttons.Single(b => b.ButtonText == Text("RestoreSubscriptions")).ButtonClickCommand.ExecuteAsync();
             Assert.Contains(Text("YouHaveNoActiveSubscriptions"), _said);
 
-            Pay(ProductCodes.TorrariaPlusSubscription, null);
+            _store.PayNewOrder(ProductCodes.TorrariaPlusSubscription, null);
             var subscribed = await _ioc.Open<TorrariaPlusPromotionViewModel>(_ => { });
             await subscribed.ListItems.OfType<ButtonListItemModel>().Single(b => b.ButtonText == Text("CancelSubscription")).ButtonClickCommand.ExecuteAsync();
             Assert.Equal(PaymentStatus.cancelled, _store.Devices.Values.Single().Data.Subscription.Status);
@@ -216,13 +218,6 @@ namespace Torraria.Tests.Core
             var checkout = await _ioc.Open<CheckoutViewModel>(vm => vm.Prepare(new CheckoutViewModelParameter(new CheckoutItem(productCode, Plate))));
             checkout.ViewCreated();
             return checkout;
-        }
-
-        /// <summary>The test's own payment: an order of the device's, made paid in the stand-in.</summary>
-        private void Pay(string productCode, string plate)
-        {
-            var data = _store.Devices.Values.Single().Data;
-            _store.Pay(_store.NewOrder(data, _store.Product(productCode), plate, PaymentMechanism.Mollie));
         }
 
         private static async Task Until(Func<bool> condition)

@@ -19,6 +19,7 @@ using Torraria.Backend;
 using Torraria.Core;
 using Torraria.Core.Localization;
 using Torraria.Domain.Contracts;
+using Torraria.Dto.Payments;
 using Torraria.Settings;
 using Xablu.WebApiClient;
 using Xunit;
@@ -86,6 +87,10 @@ namespace Torraria.Tests.Core
             return backend;
         }
 
+        /// <summary>The test's own payment: an order of the device's, made paid in the stand-in.</summary>
+        public static void PayNewOrder(this Store store, string productCode, string plate)
+            => store.Pay(store.NewOrder(store.Devices.Values.Single().Data, store.Product(productCode), plate, PaymentMechanism.Mollie));
+
         /// <summary>A view model as navigation makes it: constructed, prepared, initialized.</summary>
         public static async Task<T> Open<T>(this IMvxIoCProvider ioc, Action<T> prepare) where T : class, IMvxViewModel
         {
@@ -101,7 +106,6 @@ namespace Torraria.Tests.Core
     {
         private readonly List<IMvxViewModel> _shown = new List<IMvxViewModel>();
         public readonly List<IMvxViewModel> Closed = new List<IMvxViewModel>();
-        private IMvxViewModel _last;
 
         public Task<bool> Show(MvxViewModelRequest request)
         {
@@ -115,8 +119,6 @@ namespace Torraria.Tests.Core
             return Task.FromResult(true);
         }
 
-        public T Last<T>() where T : class, IMvxViewModel => (T)_last;
-
         public async Task<T> Next<T>() where T : class, IMvxViewModel
         {
             for (var i = 0; i < 300; i++)
@@ -127,7 +129,6 @@ namespace Torraria.Tests.Core
                     if (shown != null)
                     {
                         _shown.Remove(shown);
-                        _last = shown;
                         return shown;
                     }
                 }

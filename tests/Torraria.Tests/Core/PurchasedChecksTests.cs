@@ -71,7 +71,7 @@ namespace Torraria.Tests.Core
 
             // Nothing paid yet: the backend refuses the valuation and checkout opens; the test pays there.
             var checkout = await _screens.Next<CheckoutViewModel>();
-            Pay(ProductCodes.MarketValuation);
+            _store.PayNewOrder(ProductCodes.MarketValuation, Plate);
             await _ioc.Resolve<IMvxNavigationService>().Close(checkout, new CheckoutViewModelResult(PaymentStatus.Purchased));
             await buying;
 
@@ -91,7 +91,7 @@ namespace Torraria.Tests.Core
 
             var checking = check.CheckKmCommand.ExecuteAsync();
             var checkout = await _screens.Next<CheckoutViewModel>();
-            Pay(ProductCodes.Kilometer);
+            _store.PayNewOrder(ProductCodes.Kilometer, Plate);
             await _ioc.Resolve<IMvxNavigationService>().Close(checkout, new CheckoutViewModelResult(PaymentStatus.Purchased));
             await checking;
 
@@ -163,12 +163,6 @@ namespace Torraria.Tests.Core
 
             Assert.NotNull(await _screens.Next<TorrariaPlusPromotionViewModel>());
             _ = creating;
-        }
-
-        private void Pay(string productCode)
-        {
-            var data = _store.Devices.Values.Single().Data;
-            _store.Pay(_store.NewOrder(data, _store.Product(productCode), Plate, PaymentMechanism.Mollie));
         }
     }
 }
