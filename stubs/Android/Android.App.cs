@@ -332,13 +332,14 @@ namespace Android.App
 			}
 			var top = Top;
 			if (top != null && singleTop && top.GetType () == type) {
-				var wasResumed = top.LifecycleState == Activity.State.Resumed;
-				if (wasResumed)
+				if (top.LifecycleState == Activity.State.Resumed)
 					top.PerformPause ();
 				top.OnNewIntent (intent);
 				top.Intent = intent;
-				if (!wasResumed)
+				if (top.LifecycleState == Activity.State.Created) {
+					top.OnRestart ();
 					top.PerformStart ();
+				}
 				top.PerformResume ();
 				return top;
 			}

@@ -11,7 +11,7 @@
 //   TORRARIA_FUNCTIONS_BASE_URL=http://127.0.0.1:5080/api/      TORRARIA_STICKER_ORDER_BASE_URL=http://127.0.0.1:5080/api/
 //   CLOUDINARY_UPLOAD_URL=http://127.0.0.1:5080/v1_1/YOUR_CLOUD_NAME/image/upload   (read by stubs/CloudinaryDotNet)
 // Verification codes for accounts are printed on this program's console.
-// No voucher is valid and payments stay unpaid (see Store.TestVouchers).
+// No voucher is valid and payments stay unpaid (only a test's own Store.Pay makes an order paid).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -521,14 +521,7 @@ namespace Torraria.Backend
                 var r = c.Body<ConsumeProductRequestDto>();
                 return new ConsumeProductResponseDto(c.Data.Orders.Any(o => o.Product.Id == r.ProductId && o.Status == PaymentStatus.paid && StoreBilled(o.Mechanism)));
             });
-            On("POST", "/api/VoucherCodePaymentV2", c =>
-            {
-                var r = c.Body<VoucherCodePaymentRequestDto>();
-                var product = Product(c, r.ProductId);
-                if (!c.S.TestVouchers.Remove(r.VoucherCode?.Trim() ?? "")) return new VoucherCodePaymentResponseDto { Errors = "Deze vouchercode is niet geldig." };
-                c.S.Pay(c.S.NewOrder(c.Data, product, r.LicensePlateNumber, PaymentMechanism.VoucherCode));
-                return new VoucherCodePaymentResponseDto { IsSuccess = true };
-            });
+            On("POST", "/api/VoucherCodePaymentV2", c => new VoucherCodePaymentResponseDto { Errors = "Deze vouchercode is niet geldig." });
             On("GET", "/api/GetCheckoutData", c =>
             {
                 var product = Product(c, Guid.TryParse(c.Q("productId"), out var id) ? id : Guid.Empty);
@@ -694,7 +687,7 @@ namespace Torraria.Backend
             On("POST", "/api/ParkingPaymentRegistration", c =>
             {
                 var account = c.SignedIn;
-                if (c.Data.MandateStatus != "paid") c.Data.MandateStatus = c.S.TestPaidMandates ? "paid" : "pending";
+                if (c.Data.MandateStatus != "paid") c.Data.MandateStatus = "pending";
                 return new CreatePaymentRegistrationResponseDto { Success = true, RedirectUrl = $"{c.BaseUrl}/mandate/{account.Id}" };
             });
             On("POST", "/api/CancelParkingPaymentAccount", c =>

@@ -102,13 +102,6 @@ namespace Torraria.Backend
         [JsonIgnore] public readonly List<ProductDto> Products = Data.Load<List<ProductDto>>("products.json");
         public readonly List<Torraria.Dto.Account.UserRatingFeedbackDto> Feedback = new();
 
-        /// <summary>
-        /// Empty: no voucher is valid and every parking mandate stays pending. Only a test's own
-        /// call, in the same process, may add a voucher or mark mandates paid.
-        /// </summary>
-        [JsonIgnore] public readonly HashSet<string> TestVouchers = new(StringComparer.OrdinalIgnoreCase);
-        [JsonIgnore] public bool TestPaidMandates;
-
         /// <summary>The file the state is kept in between starts (Main's folder), or null: in memory only, as tests start it.</summary>
         string _file;
         static readonly JsonSerializerSettings Saved = new() { PreserveReferencesHandling = PreserveReferencesHandling.Objects };
@@ -133,7 +126,7 @@ namespace Torraria.Backend
             return order;
         }
 
-        /// <summary>Marks an order paid and hands over what was bought. Called only by a test's own code: Store.Pay, or a voucher code that the test put in TestVouchers.</summary>
+        /// <summary>Marks an order paid and hands over what was bought. Called only by a test's own code.</summary>
         public void Pay(Order order)
         {
             order.Status = PaymentStatus.paid;

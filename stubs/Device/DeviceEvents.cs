@@ -58,9 +58,8 @@ namespace Torraria.Device
 
                     return null;
                 case "home":
-                    if (!(MvvmCross.Platforms.Android.Presenters.MvxAndroidViewPresenter.Current?.CurrentActivity is Activity shown)) return "no app on the screen";
-                    Instrumentation.CallActivityOnPause(shown);
-                    Instrumentation.CallActivityOnStop(shown);
+                    if (MvvmCross.Platforms.Android.Presenters.MvxAndroidViewPresenter.Current?.CurrentActivity == null) return "no app on the screen";
+                    ToBackground();
                     return null;
                 case "tray":
                     var tray = NotificationManager.FromContext(Application.Context).GetActiveNotifications();
@@ -70,6 +69,7 @@ namespace Torraria.Device
                     if (!int.TryParse(arg, out var index) || index < 0 || index >= tray.Length) return $"the tray has no entry {arg}";
                     NotificationManager.FromContext(Application.Context).Cancel(tray[index].Id);
                     tray[index].Notification.ContentIntent?.Send();
+                    _background = null;
                     return null;
                 case "fix":
                     if (!(Point(arg) is LatLng fix)) return "fix needs <lat>,<lon>";

@@ -60,6 +60,8 @@ namespace Torraria.Device
         private static Type[] _appTypes;
         private static int _eventsShown;
         private static volatile bool _browserShown;
+        private static Android.App.Activity _background;
+        private static readonly MvvmCross.Platforms.Android.Core.MvxAndroidMainThreadDispatcher MainThread = new MvvmCross.Platforms.Android.Core.MvxAndroidMainThreadDispatcher();
 
         public static int Main()
         {
@@ -107,13 +109,13 @@ namespace Torraria.Device
             return 0;
         }
 
-        /// <summary>Does one action on the UI thread, waits until the app is idle and prints the screen.</summary>
+        /// <summary>Does one action on the main thread, waits until the app is idle and prints the screen.</summary>
         private static void Run(TextWriter output, string line, Func<string> action, TimeSpan least, TimeSpan settle, TimeSpan most)
         {
-            string problem;
+            string problem = null;
             try
             {
-                lock (MvxAndroidViewPresenter.UiLock) problem = action();
+                MainThread.ExecuteOnMainThreadAsync(() => problem = action(), false).GetAwaiter().GetResult();
             }
             catch (Exception ex)
             {
@@ -223,7 +225,13 @@ namespace Torraria.Device
             {
                 Note($"{request.Kind}: {Screen.Quote(request.Text ?? "")}{(request.Detail == null ? "" : " (" + request.Detail + ")")}");
                 if (request.Kind == "Browser") foreach (var link in PageLinks(request.Text)) Note($"  link: {link}");
-                _browserShown |= request.Kind == "Browser";
+                if (request.Kind == "Browser")
+                {
+                    // The page opens in the browser app, in front of the app: its activity pauses and stops once the main thread is free.
+                    _browserShown = true;
+                    ThreadPool.QueueUserWorkItem(_ => MainThread.ExecuteOnMainThreadAsync(ToBackground));
+                }
+
                 Changed();
             };
             DiagnosticListener.AllListeners.Subscribe(new Observer<DiagnosticListener>(listener =>
@@ -285,9 +293,12 @@ namespace Torraria.Device
             var presenter = MvxAndroidViewPresenter.Current;
             var screen = Read();
             var name = args.Length > 0 ? args[0] : null;
-            // The browser the app opened is in front until an action leaves it (back) or acts on the app again.
-            var browser = _browserShown && verb != "wait";
-            if (verb != "wait") _browserShown = false;
+            // The browser page the app opened, or the home screen, stays in front through what comes from outside the app; back,
+            // a link or tray entry into the app, or an action on the app's screen (the user goes back to it) leaves it.
+            var outside = verb is "wait" or "token" or "push" or "fix" or "photo";
+            var browser = _browserShown && !outside;
+            if (!outside) _browserShown = false;
+            if (!outside && !(verb is "back" or "home" or "open" or "tray")) ToForeground();
             switch (verb)
             {
                 case "wait":
@@ -299,7 +310,12 @@ namespace Torraria.Device
                         return null;
                     }
 
-                    if (browser) return null;
+                    if (browser)
+                    {
+                        ToForeground();
+                        return null;
+                    }
+
                     return presenter == null || !presenter.GoBack() ? "nothing to go back from" : null;
                 case "photo":
                     // The camera and the gallery give this image file from now on; "photo" alone: the user cancels them.
@@ -358,6 +374,7 @@ namespace Torraria.Device
                         .Any(f => f.Actions.Contains(Intent.ActionView) && string.Equals(f.DataScheme, scheme, StringComparison.OrdinalIgnoreCase)));
                     if (opener == null) return $"no activity of the app opens {scheme} links";
                     Instrumentation.StartActivitySync(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url), Application.Context, opener));
+                    _background = null;
                     return null;
                 case "type":
                     var text = args.Length > 1 ? args[1] : "";
@@ -427,6 +444,25 @@ namespace Torraria.Device
                 default:
                     return $"unknown action {verb} (tap, hold, type, submit, pick, pull, answer, back, wait, open)";
             }
+        }
+
+        /// <summary>The app goes behind the home screen or another app: its shown activity pauses and stops.</summary>
+        private static void ToBackground()
+        {
+            if (_background != null || !(MvxAndroidViewPresenter.Current?.CurrentActivity is Android.App.Activity shown)) return;
+            Instrumentation.CallActivityOnPause(shown);
+            Instrumentation.CallActivityOnStop(shown);
+            _background = shown;
+        }
+
+        /// <summary>The user goes back to the app: the activity sent to the background starts and resumes again.</summary>
+        private static void ToForeground()
+        {
+            var shown = _background;
+            _background = null;
+            if (shown == null || shown.IsDestroyed) return;
+            Instrumentation.CallActivityOnRestart(shown);
+            Instrumentation.CallActivityOnResume(shown);
         }
 
         private static DatePickerDialog DateDialogOf(View view)

@@ -2,11 +2,9 @@
 // InAppPurchaseService) and 001 (PaymentCoreService, PaymentsExceptionHandlerService).
 // It ANSWERS UNPAID: there is no store, so no purchase completes (PurchaseAsync throws InAppBillingPurchaseException
 // with PurchaseError.UserCancelled, which both callers handle as a cancelled purchase) and no purchase is found
-// (GetPurchasesAsync is empty). Only a test's own call to CrossInAppBilling.SetTestPurchase(...) makes a purchase
-// exist; nothing else in the app or the device stand-in may call it.
+// (GetPurchasesAsync is empty), so there is none to consume.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 
 namespace Plugin.InAppBilling
@@ -78,7 +76,6 @@ namespace Plugin.InAppBilling
     public static class CrossInAppBilling
     {
         private static readonly object Lock = new object();
-        private static readonly List<InAppBillingPurchase> TestPurchases = new List<InAppBillingPurchase>();
         private static IInAppBilling _current;
 
         public static bool IsSupported => true;
@@ -100,55 +97,19 @@ namespace Plugin.InAppBilling
             }
         }
 
-        /// <summary>
-        /// FOR TESTS ONLY: makes the store hold this purchase. The next PurchaseAsync of its ProductId returns it (after the
-        /// caller's verifier accepts OriginalJson/Signature), and GetPurchasesAsync lists it until it is consumed.
-        /// </summary>
-        public static void SetTestPurchase(InAppBillingPurchase purchase)
-        {
-            lock (Lock) TestPurchases.Add(purchase ?? throw new ArgumentNullException(nameof(purchase)));
-        }
-
-        /// <summary>FOR TESTS ONLY: removes every purchase set by SetTestPurchase.</summary>
-        public static void ClearTestPurchases()
-        {
-            lock (Lock) TestPurchases.Clear();
-        }
-
         private sealed class UnpaidInAppBilling : IInAppBilling
         {
             public Task<bool> ConnectAsync(bool enablePendingPurchases = true) => Task.FromResult(true);
 
             public Task DisconnectAsync() => Task.CompletedTask;
 
-            public async Task<InAppBillingPurchase> PurchaseAsync(string productId, ItemType itemType, IInAppBillingVerifyPurchase verifyPurchase = null)
-            {
-                InAppBillingPurchase purchase;
-                lock (Lock) purchase = TestPurchases.FirstOrDefault(p => p.ProductId == productId && p.ConsumptionState == ConsumptionState.NoYetConsumed);
-                if (purchase == null)
-                    throw new InAppBillingPurchaseException(PurchaseError.UserCancelled, "No purchase was made: there is no store in this build.");
-
-                if (verifyPurchase != null && !await verifyPurchase.VerifyPurchase(purchase.OriginalJson, purchase.Signature, productId, purchase.Id).ConfigureAwait(false))
-                    throw new InAppBillingPurchaseException(PurchaseError.InvalidPurchase, "The purchase was not verified.");
-
-                return purchase;
-            }
+            public Task<InAppBillingPurchase> PurchaseAsync(string productId, ItemType itemType, IInAppBillingVerifyPurchase verifyPurchase = null)
+                => Task.FromException<InAppBillingPurchase>(new InAppBillingPurchaseException(PurchaseError.UserCancelled, "No purchase was made: there is no store in this build."));
 
             public Task<IEnumerable<InAppBillingPurchase>> GetPurchasesAsync(ItemType itemType)
-            {
-                lock (Lock) return Task.FromResult<IEnumerable<InAppBillingPurchase>>(TestPurchases.Where(p => p.State == PurchaseState.Purchased).ToList());
-            }
+                => Task.FromResult<IEnumerable<InAppBillingPurchase>>(new List<InAppBillingPurchase>());
 
-            public Task<bool> ConsumePurchaseAsync(string productId, string purchaseToken)
-            {
-                lock (Lock)
-                {
-                    var purchase = TestPurchases.FirstOrDefault(p => p.ProductId == productId && p.PurchaseToken == purchaseToken);
-                    if (purchase == null) return Task.FromResult(false);
-                    purchase.ConsumptionState = ConsumptionState.Consumed;
-                    return Task.FromResult(true);
-                }
-            }
+            public Task<bool> ConsumePurchaseAsync(string productId, string purchaseToken) => Task.FromResult(false);
 
             public void Dispose()
             {

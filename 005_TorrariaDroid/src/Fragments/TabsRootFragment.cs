@@ -245,6 +245,8 @@ namespace Torraria.Droid.Fragments
             }
 
             _viewPager = null;
+            // The tabs are added again with the next view, so a page selection finds each tab once.
+            _tabs.Clear();
             // Clearing the static reference stops SetSelectedTab from touching a destroyed view.
             TabsRootBottomNavigationView = null;
             _tabsRootBottomNavigationView = null;

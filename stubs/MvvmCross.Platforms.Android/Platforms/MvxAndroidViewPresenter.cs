@@ -280,6 +280,8 @@ namespace MvvmCross.Platforms.Android.Presenters
         {
             lock (UiLock)
             {
+                // The task's root activity gone, the next launch runs the app start again, as MvvmCross resets it.
+                if (_activities.FirstOrDefault() == activity && Mvx.IoCProvider.TryResolve<IMvxAppStart>(out var appStart)) appStart.ResetStart();
                 _activities.Remove(activity);
                 _pending.RemoveAll(p => p.Activity == activity);
                 _shown.RemoveAll(s => s.Activity == activity);
@@ -288,7 +290,7 @@ namespace MvvmCross.Platforms.Android.Presenters
             NotifyChanged();
         }
 
-        /// <summary>Runs the app start once, for the first activity Android creates by itself (the launcher).</summary>
+        /// <summary>Runs the app start once a task, for the first activity Android creates by itself (the launcher, or one a link opens).</summary>
         internal void RunAppStart()
         {
             if (!Mvx.IoCProvider.TryResolve<IMvxAppStart>(out var appStart) || appStart.IsStarted) return;

@@ -2,7 +2,7 @@
 // Android binding context whose DataContext is its view model, and tells the view model of its lifecycle: ViewCreated
 // (OnCreate), ViewAppearing (OnStart), ViewAppeared (OnResume), ViewDisappearing (OnPause), ViewDisappeared (OnStop),
 // ViewDestroy (OnDestroy). A view shown by the presenter gets the presenter's view model; one Android creates by itself
-// (the launcher, a host activity) loads a view model of its type. The first activity created runs the app start.
+// (the launcher, a host activity) loads a view model of its type. The first activity of a task runs the app start.
 using System;
 using Android.OS;
 using Android.Views;

@@ -12,15 +12,15 @@ using Xunit;
 namespace Torraria.Tests.Core
 {
     /// <summary>
-    /// Parking past the mandate: the test marks the mandate paid (Store.TestPaidMandates, which nothing the app
-    /// reaches can set), then starts, stops, finds the session in the history and opens its receipt through the
+    /// Parking past the mandate: the test marks its account's mandate paid in the stand-in's store (nothing the app
+    /// reaches can), then starts, stops, finds the session in the history and opens its receipt through the
     /// app's view models over the real services against the backend stand-in hosted here (CoreTestHost.StartBackend).
     /// </summary>
     [Collection(CoreContainerCollection.Name)]
     public class ParkingPaidMandateTests : IAsyncLifetime
     {
         private const string Plate = "GZ-123-K";
-        private readonly Store _store = new Store { TestPaidMandates = true };
+        private readonly Store _store = new Store();
         private readonly Screens _screens = new Screens();
         private WebApplication _backend;
         private IMvxIoCProvider _ioc;
@@ -43,7 +43,8 @@ namespace Torraria.Tests.Core
             await accounts.CreateTorrariaAccount("parkeer@example.nl");
             await accounts.VerifyCreateTorrariaAccount(_store.Devices.Values.Single().Pending.Code);
             var parkingService = _ioc.Resolve<IParkingService>();
-            await parkingService.CreatePaymentMandateUrl(); // the mandate page; the test's flag makes it paid
+            await parkingService.CreatePaymentMandateUrl(); // the mandate page, pending until paid
+            _store.Accounts.Single().Data.MandateStatus = "paid"; // the test's own payment
             parkingService.SetSelectedVehicleForParkingCache(Plate);
 
             var parking = (ParkingViewModel)_ioc.IoCConstruct(typeof(ParkingViewModel));

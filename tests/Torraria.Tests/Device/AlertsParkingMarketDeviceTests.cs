@@ -65,11 +65,11 @@ namespace Torraria.Tests.Device
         {
             var screens = DeviceHost.Run(DeviceHost.SignUp + "tap headerContainerLayout#8\ntap button#0\nwait 1\nanswer cancel\nwait 1\nanswer ok\n"
                                                                 + "marker 0\ntap widthNoParking\nanswer ok\ntype numberPlateEditText GZ-123-K\ntap findLicensePlateButton\nwait 2\n"
-                                                                + "tap mandate_accept_terms\ntap mandate_create_button\nwait 1\nhome\nopen torraria://torraria.example/parkingaccount?status=pending\nwait 3\n")
+                                                                + "tap mandate_accept_terms\ntap mandate_create_button\nwait 1\nopen torraria://torraria.example/parkingaccount?status=pending\nwait 3\n")
                 .Split("> wait 3");
 
             Assert.Contains("link: torraria://torraria.example/parkingaccount?status=pending", screens[0]);
-            Assert.Contains("## dialog ParkingSetupMandateDialogFragment", screens[0].Split("> home")[1]);
+            Assert.Contains("## dialog ParkingSetupMandateDialogFragment", screens[0].Split("> tap mandate_create_button")[1]);
             Assert.DoesNotContain("ParkingSetupMandateDialogFragment", screens[1]);
             Assert.Contains("widthParking ImageButton [gone]", screens[1]);
         }
