@@ -24,6 +24,7 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Torraria.Dto;
 using Torraria.Dto.Account;
 using Torraria.Dto.AccountUpdate;
@@ -95,6 +96,25 @@ namespace Torraria.Backend
         public Vehicle Vehicle(string plate) => Vehicles.Find(plate) ?? throw new Refusal(404, "Kenteken niet gevonden.");
     }
 
+    /// <summary>
+    /// A car's pictures are kept as paths (/images/…) and go out at the address the request came to, as the port
+    /// changes between starts; an address kept by an earlier start (a backend.json from before) goes out on this one.
+    /// </summary>
+    sealed class Pictures : JsonConverter<CarDto>
+    {
+        readonly string _base;
+        public Pictures(string baseUrl) => _base = baseUrl;
+        string At(string url) => string.IsNullOrEmpty(url) ? url : _base + (url.StartsWith('/') ? url : new Uri(url).PathAndQuery);
+        public override bool CanRead => false;
+        public override CarDto ReadJson(JsonReader reader, Type type, CarDto existing, bool hasExisting, JsonSerializer serializer) => throw new NotSupportedException();
+        public override void WriteJson(JsonWriter writer, CarDto car, JsonSerializer serializer)
+        {
+            var json = JObject.FromObject(car);
+            (json["image_url"], json["image_urls"]) = (At(car.ImageUrl), new JArray(car.ImageUrls?.Select(At) ?? Enumerable.Empty<string>()));
+            json.WriteTo(writer);
+        }
+    }
+
     static partial class Program
     {
         static readonly object Done = new Dictionary<string, object>();
@@ -103,7 +123,7 @@ namespace Torraria.Backend
         static string NewToken() => Convert.ToHexString(RandomNumberGenerator.GetBytes(24)).ToLowerInvariant();
         static string Hash(string password) => Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(password ?? "")));
 
-        static IResult Json(object value, int status = 200) => Results.Content(JsonConvert.SerializeObject(value), "application/json", Encoding.UTF8, status);
+        static IResult Json(object value, int status = 200, string baseUrl = "") => Results.Content(JsonConvert.SerializeObject(value, new Pictures(baseUrl)), "application/json", Encoding.UTF8, status);
 
         public static void Main(string[] args)
         {
@@ -129,8 +149,9 @@ namespace Torraria.Backend
                 try
                 {
                     object result;
-                    lock (store) try { result = handler(new Call(http, body, store)); } finally { store.Save(); }
-                    return result as IResult ?? Json(result);
+                    var call = new Call(http, body, store);
+                    lock (store) try { result = handler(call); } finally { store.Save(); }
+                    return result as IResult ?? Json(result, baseUrl: call.BaseUrl);
                 }
                 catch (Refusal r)
                 {
@@ -320,7 +341,7 @@ namespace Torraria.Backend
                 var v = c.Vehicle(c.Q("licensePlateNumber"));
                 var data = c.Data;
                 data.History.RemoveAll(car => car.LicensePlateNumber == v.Plate);
-                data.History.Insert(0, v.Car(data, c.BaseUrl));
+                data.History.Insert(0, v.Car(data));
                 return Reports.Build(v, data, c.S, c.Q("atlCode"), Guid.TryParse(c.Q("customReportId"), out var id) ? id : null, c.BaseUrl);
             });
             On("GET", "/kenteken/{plate}.pdf", c =>
@@ -385,7 +406,7 @@ namespace Torraria.Backend
                 var r = c.Body<CarListUpdateRequestDto>();
                 var cars = Cars(c.Data, r.Id);
                 var v = c.Vehicle(r.Car?.LicensePlateNumber);
-                if (cars.All(car => car.LicensePlateNumber != v.Plate)) cars.Insert(0, v.Car(c.Data, c.BaseUrl));
+                if (cars.All(car => car.LicensePlateNumber != v.Plate)) cars.Insert(0, v.Car(c.Data));
                 return Done;
             });
             On("PUT", "/api/RemoveFromCarList", c =>
@@ -404,7 +425,7 @@ namespace Torraria.Backend
                 var v = c.Vehicle(c.Body<MyCarDto>().Car?.LicensePlateNumber);
                 var mine = data.MyCars.FirstOrDefault(m => m.Car.LicensePlateNumber == v.Plate);
                 if (mine != null) return mine;
-                mine = new MyCarDto { Id = Guid.NewGuid(), Car = v.Car(data, c.BaseUrl), ApkExpiryDate = v.ApkExpiry };
+                mine = new MyCarDto { Id = Guid.NewGuid(), Car = v.Car(data), ApkExpiryDate = v.ApkExpiry };
                 data.MyCars.Add(mine);
                 if (v.ApkExpiry <= DateTime.UtcNow.AddDays(60))
                     data.Notify(PushNotificationTypes.Apk, v.ApkExpiry < DateTime.UtcNow ? "APK verlopen" : "APK verloopt binnenkort",

@@ -49,11 +49,11 @@ namespace Torraria.Backend
         /// <summary>The edition code the car has unless the user picked another: the option its edition name ends with.</summary>
         public int EditionCode => Editions.FirstOrDefault(e => Edition.EndsWith(e.Value)).Key;
 
-        /// <summary>The car with its pictures (served by this stand-in under /images/) and the code of the edition shown.</summary>
-        public CarDto Car(UserData data, string baseUrl = "", int? edition = null) => new()
+        /// <summary>The car with its pictures (served by this stand-in under /images/; kept as paths, answers give them the request's address, see Pictures) and the code of the edition shown.</summary>
+        public CarDto Car(UserData data, int? edition = null) => new()
         {
             CarId = CarId, ConstructionYear = Year, SpotDate = DateTime.UtcNow, LicensePlateNumber = Plate, Brand = Make, Make = Make, Model = Model,
-            ImageUrl = $"{baseUrl}/images/{Plate}-1.png", ImageUrls = new[] { 1, 2, 3 }.Select(i => $"{baseUrl}/images/{Plate}-{i}.png").ToList(),
+            ImageUrl = $"/images/{Plate}-1.png", ImageUrls = new[] { 1, 2, 3 }.Select(i => $"/images/{Plate}-{i}.png").ToList(),
             AutoTelexId = (edition ?? EditionCode).ToString(CultureInfo.InvariantCulture),
             Comment = data.Comments.TryGetValue(Plate, out var c) ? c : string.Empty
         };
@@ -170,7 +170,7 @@ namespace Torraria.Backend
             return new CarReportDto
             {
                 IsPremiumReport = premium, ApkExpiryDate = v.ApkExpiry, CacheExpiryDate = DateTime.UtcNow.AddHours(12), IsTcoCheckPossible = true, IsKmCheckPossible = v.Odometer.Count > 0,
-                Car = v.Car(data, baseUrl, picked ? code : null), CarReportSections = sections, EditionOptions = v.Editions,
+                Car = v.Car(data, picked ? code : null), CarReportSections = sections, EditionOptions = v.Editions,
                 BuyPremiumButtonText = $"Koop Premium voor {Euro(store.Product(ProductCodes.Premium)?.Price ?? 0)}", PremiumBarTitle = premium ? "Premium rapport" : "Gratis rapport"
             };
         }
