@@ -104,7 +104,8 @@ namespace Torraria.Backend
                 new() { ReportSectionType = type, Title = title, IsPremiumContent = paid, IsInPremiumReport = premium, CarReportCells = cells.ToList(), PreviewCell = cells.FirstOrDefault(),
                         SubTitle = $"{cells.Length} {(cells.Length == 1 ? "gegeven" : "gegevens")}" };
 
-            var history = v.Odometer.Select(r => (CarReportSectionCellDto)Cell(new CarReportOdometerHistoryCellDto { Date = r.Date, OdometerReading = premium || r == v.Odometer[^1] ? r.Km : 0, Text = premium ? Reports.Km(r.Km) : null }, "Kilometerstand", ReportDataType.None, true))
+            // The newest odometer reading is free (the app shows it unlocked): its number and text go to everyone, not as paid.
+            var history = v.Odometer.Select(r => (CarReportSectionCellDto)Cell(new CarReportOdometerHistoryCellDto { Date = r.Date, OdometerReading = premium || r == v.Odometer[^1] ? r.Km : 0, Text = premium || r == v.Odometer[^1] ? Reports.Km(r.Km) : null }, "Kilometerstand", ReportDataType.None, r != v.Odometer[^1]))
                 .Concat(v.Apk.Select(a => Cell(new CarReportHistoryCellDto { Date = a.Date, Faulted = !a.Passed, Text = premium ? (a.Passed ? "APK goedgekeurd" : $"APK afgekeurd: {a.Remarks}") : null }, "APK", ReportDataType.None, true)))
                 .OrderByDescending(c => ((CarReportHistoryCellDto)c).Date).ToArray();
             var sections = new List<CarReportSectionDto>
