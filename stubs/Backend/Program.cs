@@ -471,7 +471,7 @@ namespace Torraria.Backend
             {
                 var v = c.Vehicle(c.Q("licensePlateNumber"));
                 if (!c.Data.VehicleSubscriptions.Contains(v.Plate)) c.Data.VehicleSubscriptions.Add(v.Plate);
-                SendPush(c.Device, $"{v.Make} {v.Model} ({v.Plate.ToUpperInvariant()})", $"Je volgt dit voertuig. De APK is geldig tot {v.ApkExpiry:d-M-yyyy}.", v.Plate);
+                SendPush(c.Device, $"{v.Make} {v.Model} ({v.Plate.ToUpperInvariant()})", $"Je volgt dit voertuig. De APK {(v.ApkExpiry < DateTime.UtcNow ? "is verlopen op" : "is geldig tot")} {v.ApkExpiry:d-M-yyyy}.", v.Plate);
                 return Done;
             });
             On("DELETE", "/api/DeleteVehicleSubscription", c => { c.Data.VehicleSubscriptions.Remove(Plates.Normalize(c.Q("licensePlateNumber"))); return Done; });
