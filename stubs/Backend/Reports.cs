@@ -49,11 +49,11 @@ namespace Torraria.Backend
         /// <summary>The edition code the car has unless the user picked another: the option its edition name ends with.</summary>
         public int EditionCode => Editions.FirstOrDefault(e => Edition.EndsWith(e.Value)).Key;
 
-        /// <summary>The car with its pictures (served by this stand-in under /images/) and the code of the edition shown.</summary>
-        public CarDto Car(UserData data, string baseUrl = "", int? edition = null) => new()
+        /// <summary>The car with its pictures (served by this stand-in under /images/; kept as paths, answers give them the request's address, see Pictures) and the code of the edition shown.</summary>
+        public CarDto Car(UserData data, int? edition = null) => new()
         {
             CarId = CarId, ConstructionYear = Year, SpotDate = DateTime.UtcNow, LicensePlateNumber = Plate, Brand = Make, Make = Make, Model = Model,
-            ImageUrl = $"{baseUrl}/images/{Plate}-1.png", ImageUrls = new[] { 1, 2, 3 }.Select(i => $"{baseUrl}/images/{Plate}-{i}.png").ToList(),
+            ImageUrl = $"/images/{Plate}-1.png", ImageUrls = new[] { 1, 2, 3 }.Select(i => $"/images/{Plate}-{i}.png").ToList(),
             AutoTelexId = (edition ?? EditionCode).ToString(CultureInfo.InvariantCulture),
             Comment = data.Comments.TryGetValue(Plate, out var c) ? c : string.Empty
         };
@@ -104,7 +104,8 @@ namespace Torraria.Backend
                 new() { ReportSectionType = type, Title = title, IsPremiumContent = paid, IsInPremiumReport = premium, CarReportCells = cells.ToList(), PreviewCell = cells.FirstOrDefault(),
                         SubTitle = $"{cells.Length} {(cells.Length == 1 ? "gegeven" : "gegevens")}" };
 
-            var history = v.Odometer.Select(r => (CarReportSectionCellDto)Cell(new CarReportOdometerHistoryCellDto { Date = r.Date, OdometerReading = premium || r == v.Odometer[^1] ? r.Km : 0, Text = premium ? Reports.Km(r.Km) : null }, "Kilometerstand", ReportDataType.None, true))
+            // The newest odometer reading is free (the app shows it unlocked): its number and text go to everyone, not as paid.
+            var history = v.Odometer.Select(r => (CarReportSectionCellDto)Cell(new CarReportOdometerHistoryCellDto { Date = r.Date, OdometerReading = premium || r == v.Odometer[^1] ? r.Km : 0, Text = premium || r == v.Odometer[^1] ? Reports.Km(r.Km) : null }, "Kilometerstand", ReportDataType.None, r != v.Odometer[^1]))
                 .Concat(v.Apk.Select(a => Cell(new CarReportHistoryCellDto { Date = a.Date, Faulted = !a.Passed, Text = premium ? (a.Passed ? "APK goedgekeurd" : $"APK afgekeurd: {a.Remarks}") : null }, "APK", ReportDataType.None, true)))
                 .OrderByDescending(c => ((CarReportHistoryCellDto)c).Date).ToArray();
             var sections = new List<CarReportSectionDto>
@@ -170,7 +171,7 @@ namespace Torraria.Backend
             return new CarReportDto
             {
                 IsPremiumReport = premium, ApkExpiryDate = v.ApkExpiry, CacheExpiryDate = DateTime.UtcNow.AddHours(12), IsTcoCheckPossible = true, IsKmCheckPossible = v.Odometer.Count > 0,
-                Car = v.Car(data, baseUrl, picked ? code : null), CarReportSections = sections, EditionOptions = v.Editions,
+                Car = v.Car(data, picked ? code : null), CarReportSections = sections, EditionOptions = v.Editions,
                 BuyPremiumButtonText = $"Koop Premium voor {Euro(store.Product(ProductCodes.Premium)?.Price ?? 0)}", PremiumBarTitle = premium ? "Premium rapport" : "Gratis rapport"
             };
         }
