@@ -98,13 +98,13 @@ namespace Torraria.Backend
 
     /// <summary>
     /// A car's pictures are kept as paths (/images/…) and go out at the address the request came to, as the port
-    /// changes between starts; an address kept by an earlier start (a backend.json from before) goes out on this one.
+    /// changes between starts.
     /// </summary>
     sealed class Pictures : JsonConverter<CarDto>
     {
         readonly string _base;
         public Pictures(string baseUrl) => _base = baseUrl;
-        string At(string url) => string.IsNullOrEmpty(url) ? url : _base + (url.StartsWith('/') ? url : new Uri(url).PathAndQuery);
+        string At(string url) => url?.StartsWith('/') == true ? _base + url : url;
         public override bool CanRead => false;
         public override CarDto ReadJson(JsonReader reader, Type type, CarDto existing, bool hasExisting, JsonSerializer serializer) => throw new NotSupportedException();
         public override void WriteJson(JsonWriter writer, CarDto car, JsonSerializer serializer)

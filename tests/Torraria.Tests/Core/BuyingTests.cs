@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Http;
-using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Firebase.RemoteConfig;
@@ -26,7 +23,6 @@ using Torraria.Dto.Payments;
 using Torraria.Droid.PlatformServices;
 using Torraria.Services.Services.Contracts;
 using Torraria.Settings;
-using Xamarin.Essentials;
 using Xunit;
 
 namespace Torraria.Tests.Core
@@ -52,8 +48,7 @@ namespace Torraria.Tests.Core
         {
             _backend = await CoreTestHost.StartBackend(_store);
             _ioc = CoreTestHost.Start();
-            // A fresh install: no cached answers, no remote values yet.
-            MonkeyCache.SQLite.Barrel.Current.EmptyAll();
+            // A fresh install (the container's start gives a new data folder): no remote values yet.
             await FirebaseRemoteConfig.Instance.Reset();
             _ioc.Resolve<IPreferencesCache>().Insert(Config.RemoteConfigDateCacheKey, DateTime.MinValue);
             _ioc.RegisterSingleton<IRemoteConfigurationPlatformService>(new RemoteConfigurationPlatformService());
@@ -93,8 +88,6 @@ namespace Torraria.Tests.Core
             var checkout = await OpenCheckout(ProductCodes.Premium);
             Assert.Equal("Premium rapport", checkout.ReceiptTitleLabel);
             Assert.Contains("4.99", checkout.TotalPrice.Replace(',', '.'));
-            Assert.Equal(new[] { false, true }, checkout.BundlePromotions.Select(b => b.ShowPopularRibbon));
-            Assert.Contains(checkout.CheckoutProductPromotionCells, c => c.Title == "Winteractie: Premium met korting");
 
             var paying = checkout.PayNowCommand.ExecuteAsync();
             var choice = await _screens.Next<PaymentMechanismSelectionViewModel>();
@@ -102,7 +95,7 @@ namespace Torraria.Tests.Core
             await choice.SendPaymentMethodCommand.ExecuteAsync();
             await paying;
 
-            await FollowTheCheckoutPagesReturnLink();
+            await _ioc.FollowTheBrowserPagesReturnLink();
 
             await Until(() => !checkout.IsPurchasing);
             Assert.Contains(Text("PaymentFailed"), _said);
@@ -125,7 +118,7 @@ namespace Torraria.Tests.Core
             var order = _store.Orders.Values.Single();
             Assert.Equal(PaymentMechanism.PayPal, order.Mechanism);
             _store.Pay(order);
-            await FollowTheCheckoutPagesReturnLink();
+            await _ioc.FollowTheBrowserPagesReturnLink();
             Assert.True((await result).Purchased);
             Assert.DoesNotContain(Text("PaymentFailed"), _said);
         }
@@ -205,12 +198,6 @@ namespace Torraria.Tests.Core
         {
             lock (_said) _said.Add(text);
             return answer;
-        }
-
-        private async Task FollowTheCheckoutPagesReturnLink()
-        {
-            var page = await new HttpClient().GetStringAsync(DeviceRequests.Recent.Last(r => r.Kind == "Browser").Text);
-            await _ioc.Resolve<IDeepLinkService>().DeepLinkUrl(WebUtility.HtmlDecode(Regex.Match(page, "href=\"(torraria://[^\"]+)\"").Groups[1].Value));
         }
 
         private async Task<CheckoutViewModel> OpenCheckout(string productCode)

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -10,7 +9,6 @@ using Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels.Contracts
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models.CarLists;
 using Torraria.Domain.Models.CarReports;
-using Torraria.Dto.Payments;
 using Torraria.Services.Messages;
 using Torraria.Services.Services.Contracts;
 using Xunit;
@@ -67,24 +65,17 @@ namespace Torraria.Tests.Core
             Assert.IsAssignableFrom<IMyTorrariaSectionEmptyStateCell>(Assert.Single(section.SectionCells));
         }
 
+        // The device test's mandate return is pending; a valid mandate's return tells the dialog the account has one.
         [Fact]
-        public async Task DeepLinksGoToParkingAccountOrPaymentByTheirUrl()
+        public async Task AParkingAccountLinkWithAValidMandateSaysTheAccountHasOne()
         {
             var ioc = CoreTestHost.Start();
-            var messenger = ioc.Resolve<IMvxMessenger>();
             ParkingAccountUpdateMessage parkingUpdate = null;
-            PaymentDeepLinkMessage payment = null;
-            using var parkingToken = messenger.Subscribe<ParkingAccountUpdateMessage>(m => parkingUpdate = m, MvxReference.Strong);
-            using var paymentToken = messenger.Subscribe<PaymentDeepLinkMessage>(m => payment = m, MvxReference.Strong);
-            var orderId = Guid.NewGuid();
+            using var parkingToken = ioc.Resolve<IMvxMessenger>().Subscribe<ParkingAccountUpdateMessage>(m => parkingUpdate = m, MvxReference.Strong);
 
             await ioc.Resolve<IDeepLinkService>().DeepLinkUrl("torraria://torraria.example/parkingaccount?status=MandateValid");
-            await ioc.Resolve<IDeepLinkService>().DeepLinkUrl($"torraria://www.torraria.example/premium_report?order_id={orderId}&payment_status={(int)PaymentStatus.Paid}");
 
             Assert.True(parkingUpdate.HasMandate);
-            Assert.Equal("premium_report", payment.ProductCode);
-            Assert.Equal(orderId, payment.OrderId);
-            Assert.Equal(PaymentStatus.Paid, payment.PaymentStatus);
         }
     }
 }

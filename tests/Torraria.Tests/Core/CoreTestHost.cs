@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using MvvmCross.Base;
@@ -22,6 +24,7 @@ using Torraria.Domain.Contracts;
 using Torraria.Dto.Payments;
 using Torraria.Settings;
 using Xablu.WebApiClient;
+using Xamarin.Essentials;
 using Xunit;
 
 namespace Torraria.Tests.Core
@@ -43,7 +46,8 @@ namespace Torraria.Tests.Core
     {
         public static IMvxIoCProvider Start()
         {
-            Environment.SetEnvironmentVariable("TORRARIA_APP_DATA", Path.Combine(Path.GetTempPath(), "torraria-core-tests"));
+            // A new data folder each start, so that no test reads what another test or run cached.
+            Environment.SetEnvironmentVariable("TORRARIA_APP_DATA", Directory.CreateTempSubdirectory("torraria-core-tests-").FullName);
             var ioc = MvxIoCProvider.Initialize();
             var logProvider = new MvxConsoleLogProvider();
             ioc.RegisterSingleton<IMvxLogProvider>(logProvider);
@@ -90,6 +94,13 @@ namespace Torraria.Tests.Core
         /// <summary>The test's own payment: an order of the device's, made paid in the stand-in.</summary>
         public static void PayNewOrder(this Store store, string productCode, string plate)
             => store.Pay(store.NewOrder(store.Devices.Values.Single().Data, store.Product(productCode), plate, PaymentMechanism.Mollie));
+
+        /// <summary>Follows the return link into the app (torraria://) on the page the app last opened in the browser.</summary>
+        public static async Task FollowTheBrowserPagesReturnLink(this IMvxIoCProvider ioc)
+        {
+            var page = await new HttpClient().GetStringAsync(DeviceRequests.Recent.Last(r => r.Kind == "Browser").Text);
+            await ioc.Resolve<IDeepLinkService>().DeepLinkUrl(WebUtility.HtmlDecode(Regex.Match(page, "href=\"(torraria://[^\"]+)\"").Groups[1].Value));
+        }
 
         /// <summary>A view model as navigation makes it: constructed, prepared, initialized.</summary>
         public static async Task<T> Open<T>(this IMvxIoCProvider ioc, Action<T> prepare) where T : class, IMvxViewModel

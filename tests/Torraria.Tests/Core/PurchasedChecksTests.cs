@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using MvvmCross.IoC;
 using MvvmCross.Navigation;
-using MvvmCross.Plugin.Messenger;
 using MvvmCross.Presenters;
 using Torraria.Backend;
 using Torraria.Core.Extensions;
@@ -26,7 +25,6 @@ using Torraria.Domain.Extensions;
 using Torraria.Domain.Models.CarReports;
 using Torraria.Dto;
 using Torraria.Dto.Payments;
-using Torraria.Services.Messages.EnvironmentSticker;
 using Torraria.Services.Services.Contracts;
 using Xunit;
 
@@ -138,7 +136,7 @@ namespace Torraria.Tests.Core
             Assert.Equal(ProductCodes.EnvironmentalStickerGerman, order.Product.Code);
             Assert.Contains(Xamarin.Essentials.DeviceRequests.Recent, r => r.Kind == "Browser" && r.Text.EndsWith($"/checkout/{order.Id}"));
             _store.Pay(order);
-            _ioc.Resolve<IMvxMessenger>().Publish(new EnvironmentStickerDeepLinkMessage(this, $"https://torraria.example/milieusticker?sticker_id={order.Id}&payment_status={(int)PaymentStatus.Paid}"));
+            await _ioc.FollowTheBrowserPagesReturnLink();
             await ordering;
 
             Assert.True(_screens.Closed.OfType<EnvironmentStickerFormFillViewModel>().Any());
@@ -148,7 +146,7 @@ namespace Torraria.Tests.Core
         public async Task ANewCustomReportIsSavedBeforeTorrariaPlusIsOfferedAndSettingItAsDefaultOffersItAgain()
         {
             var options = await _ioc.Open<Torraria.Core.ViewModels.ReportConfiguration.ReportConfigurationViewModel>(vm => vm.Prepare(null));
-            var creating = _ioc.Resolve<ICustomReportNavigationService>().CreateNewCustomReport();
+            _ = _ioc.Resolve<ICustomReportNavigationService>().CreateNewCustomReport(); // done when the editor closes
             var editor = await _screens.Next<CustomVehicleReportViewModel>();
             await editor.InitializeTask;
 
@@ -162,7 +160,6 @@ namespace Torraria.Tests.Core
             cell.Selected = true;
 
             Assert.NotNull(await _screens.Next<TorrariaPlusPromotionViewModel>());
-            _ = creating;
         }
     }
 }

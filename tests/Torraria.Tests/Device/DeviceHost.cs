@@ -34,7 +34,7 @@ namespace Torraria.Tests.Device
         {
             var ownData = appData == null;
             appData ??= Directory.CreateTempSubdirectory("torraria-device-").FullName;
-            if (onboarded) File.WriteAllText(Path.Combine(appData, "preferences.json"), "{ \"OnBoardingCompleteCacheKey2\": \"True\" }");
+            if (onboarded) File.WriteAllText(Path.Combine(appData, "preferences.json"), $"{{ \"{Torraria.Settings.Config.IsOnBoardingCompleteCacheKey}\": \"True\" }}");
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;

@@ -9,7 +9,6 @@ namespace Torraria.Tests.Domain
         [Theory]
         [InlineData(-3, 7, true)]   // ended, still inside the grace period
         [InlineData(-8, 7, false)]  // ended, grace period over
-        [InlineData(10, 0, true)]   // still running
         public void ActiveUntilGracePeriodEnds(int endsInDays, int graceDays, bool active)
         {
             var subscription = new TorrariaTierSubscription

@@ -11,7 +11,7 @@ namespace Torraria.Tests.Services
         [Theory]
         [InlineData("12abc3", "12-ABC-3")]   // dash at each digit/letter boundary
         [InlineData("ab-cd-12", "AB-CD-12")] // a run of four letters is split in two
-        [InlineData("xx123x", "XX-123-X")]
+        [InlineData("ab1234", "AB-12-34")]   // a run of four digits is split in two
         public void FormatsPlate(string input, string formatted)
         {
             Assert.Equal(formatted, _licensePlateService.FormatLicensePlate(input));
