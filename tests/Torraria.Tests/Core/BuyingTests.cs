@@ -156,7 +156,7 @@ namespace Torraria.Tests.Core
 
             await checkout.BuyWithOneCreditCommand.ExecuteAsync();
 
-            var bundle = _store.Devices.Values.Single().Data.Bundles.Single();
+            var bundle = _store.AppDevice().Data.Bundles.Single();
             Assert.Equal(1, bundle.QuantityConsumed);
             Assert.Contains(checkout, _screens.Closed);
             Assert.True((await _ioc.Resolve<ICarService>().GetCarReport(Plate, true)).IsPremiumReport);
@@ -189,7 +189,7 @@ namespace Torraria.Tests.Core
             _store.PayNewOrder(ProductCodes.TorrariaPlusSubscription, null);
             var subscribed = await _ioc.Open<TorrariaPlusPromotionViewModel>(_ => { });
             await subscribed.ListItems.OfType<ButtonListItemModel>().Single(b => b.ButtonText == Text("CancelSubscription")).ButtonClickCommand.ExecuteAsync();
-            Assert.Equal(PaymentStatus.cancelled, _store.Devices.Values.Single().Data.Subscription.Status);
+            Assert.Equal(PaymentStatus.cancelled, _store.AppDevice().Data.Subscription.Status);
         }
 
         private string Text(string key) => _ioc.Resolve<ILocalizationService>().Translate(key);

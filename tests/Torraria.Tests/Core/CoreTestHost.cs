@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
+using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.IoC;
 using MvvmCross.Logging;
@@ -91,9 +92,16 @@ namespace Torraria.Tests.Core
             return backend;
         }
 
+        /// <summary>
+        /// The device the app of the running test registered: a retry of an earlier test's app, sent with its own token,
+        /// can reach this test's backend on the same port and add another.
+        /// </summary>
+        public static Torraria.Backend.Device AppDevice(this Store store)
+            => store.Devices[Mvx.IoCProvider.Resolve<ISecureCache>().Get(Config.DeviceInfoTokenCacheKey).GetAwaiter().GetResult()];
+
         /// <summary>The test's own payment: an order of the device's, made paid in the stand-in.</summary>
         public static void PayNewOrder(this Store store, string productCode, string plate)
-            => store.Pay(store.NewOrder(store.Devices.Values.Single().Data, store.Product(productCode), plate, PaymentMechanism.Mollie));
+            => store.Pay(store.NewOrder(store.AppDevice().Data, store.Product(productCode), plate, PaymentMechanism.Mollie));
 
         /// <summary>Follows the return link into the app (torraria://) on the page the app last opened in the browser.</summary>
         public static async Task FollowTheBrowserPagesReturnLink(this IMvxIoCProvider ioc)

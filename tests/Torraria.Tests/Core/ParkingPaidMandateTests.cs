@@ -41,7 +41,7 @@ namespace Torraria.Tests.Core
             await _ioc.Resolve<Torraria.Domain.Contracts.ILocalizationService>().SetNewLanguage("nl-NL"); // sets the app culture as the app start does
             var accounts = _ioc.Resolve<ITorrariaAccountService>();
             await accounts.CreateTorrariaAccount("parkeer@example.nl");
-            await accounts.VerifyCreateTorrariaAccount(_store.Devices.Values.Single().Pending.Code);
+            await accounts.VerifyCreateTorrariaAccount(_store.AppDevice().Pending.Code);
             var parkingService = _ioc.Resolve<IParkingService>();
             await parkingService.CreatePaymentMandateUrl(); // the mandate page, pending until paid
             _store.Accounts.Single().Data.MandateStatus = "paid"; // the test's own payment

@@ -17,6 +17,7 @@ using Torraria.Core.ViewModels.Checkout;
 using Torraria.Core.ViewModels.CustomVehicleReports;
 using Torraria.Core.ViewModels.KilometerChecks;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
+using Torraria.Core.ViewModels.ListItemModels.ReportConfigurationListItemModels.Contracts;
 using Torraria.Core.ViewModels.MarketValuations;
 using Torraria.Core.ViewModels.TorrariaPlusPromotions;
 using Torraria.Core.ViewModels.TotalCostOfOwnerships;
@@ -153,10 +154,13 @@ namespace Torraria.Tests.Core
             var saving = editor.SaveCommand.ExecuteAsync();
             var promotion = await _screens.Next<TorrariaPlusPromotionViewModel>();
 
-            Assert.Single(_store.Devices.Values.Single().Data.CustomReports);
+            Assert.Single(_store.AppDevice().Data.CustomReports);
             await _ioc.Resolve<IMvxNavigationService>().Close(promotion);
             await saving;
-            var cell = options.ReportConfigurations.SelectMany(c => c.Value).OfType<Torraria.Core.ViewModels.ListItemModels.ReportConfigurationListItemModels.Contracts.ICustomReportCell>().Single();
+            ICustomReportCell cell;
+            for (var i = 0; (cell = options.ReportConfigurations.SelectMany(c => c.Value).OfType<ICustomReportCell>().SingleOrDefault()) == null && i < 200; i++)
+                await Task.Delay(50); // the options build their list again off the cache update's thread
+            Assert.NotNull(cell);
             cell.Selected = true;
 
             Assert.NotNull(await _screens.Next<TorrariaPlusPromotionViewModel>());
