@@ -4,10 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Firebase.RemoteConfig;
-using Microsoft.AspNetCore.Builder;
-using MvvmCross.IoC;
 using MvvmCross.Navigation;
-using MvvmCross.Presenters;
 using Torraria.Backend;
 using Torraria.Core.Features.ProductPurchasePromotions.Services;
 using Torraria.Core.Services.Contracts;
@@ -34,25 +31,19 @@ namespace Torraria.Tests.Core
     /// data/remote-config.json. Screens are recorded by a presenter that shows nothing.
     /// </summary>
     [Collection(CoreContainerCollection.Name)]
-    public class BuyingTests : IAsyncLifetime
+    public class BuyingTests : BackendTests
     {
         private const string Plate = "GZ-123-K";
 
-        private readonly Store _store = new Store();
-        private readonly Screens _screens = new Screens();
         private readonly List<string> _said = new List<string>();
-        private WebApplication _backend;
-        private IMvxIoCProvider _ioc;
 
-        public async Task InitializeAsync()
+        public override async Task InitializeAsync()
         {
-            _backend = await CoreTestHost.StartBackend(_store);
-            _ioc = CoreTestHost.Start();
+            await base.InitializeAsync();
             // A fresh install (the container's start gives a new data folder): no remote values yet.
             await FirebaseRemoteConfig.Instance.Reset();
             _ioc.Resolve<IPreferencesCache>().Insert(Config.RemoteConfigDateCacheKey, DateTime.MinValue);
             _ioc.RegisterSingleton<IRemoteConfigurationPlatformService>(new RemoteConfigurationPlatformService());
-            _ioc.RegisterSingleton<IMvxViewPresenter>(_screens);
             _ioc.RegisterSingleton(Fake<IUserDialogService>.Create(
                 ("Alert", a => Say((string)a[0], null)),
                 ("AlertAsync", a => Say(a[0] as string ?? ((AlertConfig)a[0]).Message, Task.CompletedTask)),
@@ -62,8 +53,6 @@ namespace Torraria.Tests.Core
             await _ioc.Resolve<IRemoteConfigurationService>().FetchAndActivateAsync(); // as the start does
             await _ioc.Resolve<ICarService>().GetCarReport(Plate, true); // from the car's report: registers the device
         }
-
-        public async Task DisposeAsync() => await _backend.DisposeAsync();
 
         [Fact(Timeout = 60_000)]
         public async Task RemoteValuesLoadAtStartAndARunningPromotionShowsOnThePurchaseBarTillItsEnd()

@@ -21,6 +21,7 @@ using MvvmCross.ViewModels;
 using Torraria.Backend;
 using Torraria.Core;
 using Torraria.Core.Localization;
+using Torraria.Core.Services.Contracts;
 using Torraria.Domain.Contracts;
 using Torraria.Dto.Payments;
 using Torraria.Settings;
@@ -118,6 +119,28 @@ namespace Torraria.Tests.Core
             await viewModel.Initialize();
             return viewModel;
         }
+    }
+
+    /// <summary>
+    /// A test of the app's view models over the real services against a backend stand-in of its own, hosted in this
+    /// process (CoreTestHost.StartBackend); screens go to a presenter that shows nothing, a confirmation is answered yes.
+    /// </summary>
+    public abstract class BackendTests : IAsyncLifetime
+    {
+        private protected readonly Store _store = new Store();
+        private protected readonly Screens _screens = new Screens();
+        private protected IMvxIoCProvider _ioc;
+        private WebApplication _backend;
+
+        public virtual async Task InitializeAsync()
+        {
+            _backend = await CoreTestHost.StartBackend(_store);
+            _ioc = CoreTestHost.Start();
+            _ioc.RegisterSingleton<IMvxViewPresenter>(_screens);
+            _ioc.RegisterSingleton(Fake<IUserDialogService>.Create(("ConfirmAsync", _ => true)));
+        }
+
+        public async Task DisposeAsync() => await _backend.DisposeAsync();
     }
 
     /// <summary>A presenter that shows nothing: it hands each shown view model to the test.</summary>

@@ -1,8 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.AspNetCore.Builder;
 using MvvmCross.IoC;
-using MvvmCross.Presenters;
 using Torraria.Backend;
 using Torraria.Core.Services.Contracts;
 using Torraria.Core.ViewModels;
@@ -17,23 +15,9 @@ namespace Torraria.Tests.Core
     /// app's view models over the real services against the backend stand-in hosted here (CoreTestHost.StartBackend).
     /// </summary>
     [Collection(CoreContainerCollection.Name)]
-    public class ParkingPaidMandateTests : IAsyncLifetime
+    public class ParkingPaidMandateTests : BackendTests
     {
         private const string Plate = "GZ-123-K";
-        private readonly Store _store = new Store();
-        private readonly Screens _screens = new Screens();
-        private WebApplication _backend;
-        private IMvxIoCProvider _ioc;
-
-        public async Task InitializeAsync()
-        {
-            _backend = await CoreTestHost.StartBackend(_store);
-            _ioc = CoreTestHost.Start();
-            _ioc.RegisterSingleton<IMvxViewPresenter>(_screens);
-            _ioc.RegisterSingleton(Fake<IUserDialogService>.Create(("ConfirmAsync", _ => true)));
-        }
-
-        public async Task DisposeAsync() => await _backend.DisposeAsync();
 
         [Fact]
         public async Task WithAPaidMandateParkingStartsStopsAndItsReceiptIsInTheHistory()

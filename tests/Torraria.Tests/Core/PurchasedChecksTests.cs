@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Microsoft.AspNetCore.Builder;
-using MvvmCross.IoC;
 using MvvmCross.Navigation;
-using MvvmCross.Presenters;
 using Torraria.Backend;
 using Torraria.Core.Extensions;
 using Torraria.Core.ViewModels;
@@ -37,24 +34,10 @@ namespace Torraria.Tests.Core
     /// its own order (Store.Pay); the app never can. Screens are recorded by a presenter that shows nothing.
     /// </summary>
     [Collection(CoreContainerCollection.Name)]
-    public class PurchasedChecksTests : IAsyncLifetime
+    public class PurchasedChecksTests : BackendTests
     {
         private const string Plate = "GZ-123-K";
 
-        private readonly Store _store = new Store();
-        private WebApplication _backend;
-        private readonly Screens _screens = new Screens();
-        private IMvxIoCProvider _ioc;
-
-        public async Task InitializeAsync()
-        {
-            _backend = await CoreTestHost.StartBackend(_store);
-            _ioc = CoreTestHost.Start();
-            _ioc.RegisterSingleton<IMvxViewPresenter>(_screens);
-            _ioc.RegisterSingleton(Fake<IUserDialogService>.Create(("ConfirmAsync", _ => true)));
-        }
-
-        public async Task DisposeAsync() => await _backend.DisposeAsync();
 
         [Fact]
         public async Task ValuationRequestGoesToCheckoutAndAfterAPaidOrderShowsTheValueForTheMileage()
