@@ -6,7 +6,9 @@
 #   stubs/Device/start.sh                  type actions, end with Ctrl-D
 #   stubs/Device/start.sh < actions.txt    a script of actions
 # TORRARIA_APP_DATA: the app's data folder (kept between runs if you give the same one); a fresh one if unset.
-# The backend's console (account verification codes, requests) goes to backend.log in that folder, its data to backend.json.
+# The backend's console (account verification codes, requests) goes to backend.log in that folder, its data to backend.json,
+# and the port it listens on to backend.port: given that folder again, the backend takes that port while it is free (a new
+# free one otherwise), so what the app cached with the backend's address (reports, search history, My car) still loads its pictures.
 set -euo pipefail
 root="$(cd "$(dirname "${BASH_SOURCE[0]}")/../.." && pwd)"
 
@@ -23,15 +25,16 @@ fi
 dotnet build "$root/stubs/Backend/Backend.csproj" -nologo -v q ${build[@]+"${build[@]}"} >&2
 dotnet build "$root/stubs/Device/Device.csproj" -nologo -v q ${build[@]+"${build[@]}"} >&2
 
+export TORRARIA_APP_DATA="${TORRARIA_APP_DATA:-$(mktemp -d)}"
+mkdir -p "$TORRARIA_APP_DATA"
+
 port=""
-for _ in $(seq 1 50); do
-  candidate=$((20000 + RANDOM % 20000))
+kept="$(cat "$TORRARIA_APP_DATA/backend.port" 2>/dev/null || true)"
+for candidate in $kept $(for _ in $(seq 1 50); do echo $((20000 + RANDOM % 20000)); done); do
   if ! (exec 3<>"/dev/tcp/127.0.0.1/$candidate") 2>/dev/null; then port=$candidate; break; fi
 done
 [ -n "$port" ] || { echo "no free port found" >&2; exit 1; }
-
-export TORRARIA_APP_DATA="${TORRARIA_APP_DATA:-$(mktemp -d)}"
-mkdir -p "$TORRARIA_APP_DATA"
+echo "$port" >"$TORRARIA_APP_DATA/backend.port"
 log="$TORRARIA_APP_DATA/backend.log"
 dotnet "$backend_dll" "$port" "$TORRARIA_APP_DATA" >"$log" 2>&1 &
 backend=$!
