@@ -297,6 +297,7 @@ namespace Torraria.Core.Features.Automarkt.ViewModels
             if (startFromPageZero || refreshCache || AutomarktAdvertSummaryViewModels == null) return true;
 
             var getAdvertsCountResult = await _automarktService.GetAutomarktAdvertisementsCount(false);
+            if (getAdvertsCountResult.IsFailure) return false;
             return AutomarktAdvertSummaryViewModels?.Count < getAdvertsCountResult.Value.Count;
         }
 
