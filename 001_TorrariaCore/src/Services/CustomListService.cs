@@ -60,6 +60,9 @@ namespace Torraria.Core.Services
             }
             catch (Exception)
             {
+                _userDialogService.HideLoading();
+                await _userDialogService.AlertAsync(AppResources.SomethingWentWrongPleaseRetry);
+                return null;
             }
             finally
             {
@@ -68,8 +71,7 @@ namespace Torraria.Core.Services
                 _userDialogService.HideLoading();
             }
 
-            // If creation throws, the empty CarList made at the start is returned rather than
-            // null.
+            // If creation throws, the error is shown and null is returned instead of a list.
             return newList;
         }
     }
