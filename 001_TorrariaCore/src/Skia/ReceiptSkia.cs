@@ -62,7 +62,7 @@ namespace Torraria.Core.Skia
                 // Notch i starts at odd slot 2i+1, so notches and gaps alternate with a gap at
                 // both ends.
                 var notchStartX = notchRadius * (index * 2) + notchRadius + startX;
-                var notchStartY = (float) 0;
+                var notchStartY = startY;
 
                 var notchEndX = notchStartX + notchRadius;
                 var notchEndY = (float) notchStartY + notchRadius;
