@@ -28,10 +28,10 @@ namespace Torraria.Core.Skia
 
             var left = horizontalMargin;
             var top = verticalMargin;
-            // These values serve as the right and bottom edges of SKRect, so a margin is taken
-            // from each side and then used again as the offset.
-            var horizontalMax = width - 2 * horizontalMargin;
-            var verticalMax = height - 2 * verticalMargin;
+            // These values serve as the right and bottom edges of SKRect, so one margin is taken
+            // from the far side.
+            var horizontalMax = width - horizontalMargin;
+            var verticalMax = height - verticalMargin;
 
             var shadowFilter = SKImageFilter.CreateDropShadow(0, 0, shadowSize, shadowSize, SkiaColors.Shadow,
                 SKDropShadowImageFilterShadowMode.DrawShadowAndForeground);
