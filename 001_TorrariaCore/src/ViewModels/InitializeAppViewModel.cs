@@ -61,7 +61,14 @@ namespace Torraria.Core.ViewModels
             {
                 // Remote configuration is activated before the language is set and user data
                 // loads.
-                await _remoteConfigurationService.FetchAndActivateAsync();
+                try
+                {
+                    await _remoteConfigurationService.FetchAndActivateAsync();
+                }
+                catch (Exception)
+                {
+                    // Continue with the previously activated or default configuration values.
+                }
                 _localizationService.SetCurrentLanguage();
                 _userDialogService.ShowLoading(AppResources.Loading);
                 _userDataService.InitializeUserData(true);
