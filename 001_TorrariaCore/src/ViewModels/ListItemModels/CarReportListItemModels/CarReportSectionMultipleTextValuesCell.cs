@@ -33,7 +33,7 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
             }
 
             _defaultDisplayValue = string.Empty;
-            foreach (var item in Keys)
+            foreach (var item in Keys ?? new string[0])
             {
                 // The comparison is by value, so a value equal to the last one also gets no
                 // separator, e.g. ["a","b","a"] gives "ab" plus a blank line plus "a".
