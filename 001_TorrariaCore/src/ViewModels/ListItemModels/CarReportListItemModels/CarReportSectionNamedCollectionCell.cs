@@ -31,7 +31,8 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
                     .NamedCellCollection
                     .Keys
                     .FirstOrDefault();
-            // Cells are built only once; later selections update these instances in place.
+            // Cells are built here; later selections of a group with as many cells update these
+            // instances in place.
             Cells = GetSelectedCells();
         }
 
@@ -87,8 +88,14 @@ namespace Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels
         {
             var newSelectedCells = GetSelectedCells();
 
-            // Existing cells are refreshed in place by position, so the new group must have at
-            // least as many cells as the current one, or ElementAt throws.
+            // Existing cells are refreshed in place by position when the new group has as many
+            // cells as the current one; otherwise the cell list is replaced.
+            if (Cells.Count != newSelectedCells.Count)
+            {
+                Cells = newSelectedCells;
+                return;
+            }
+
             for (var i = 0; i < Cells.Count(); i++)
             {
                 Cells[i].UpdateData(newSelectedCells.ElementAt(i));
