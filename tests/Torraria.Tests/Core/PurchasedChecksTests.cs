@@ -14,6 +14,7 @@ using Torraria.Core.ViewModels.Checkout;
 using Torraria.Core.ViewModels.CustomVehicleReports;
 using Torraria.Core.ViewModels.KilometerChecks;
 using Torraria.Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts;
+using Torraria.Core.ViewModels.ListItemModels.CustomReportListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.ReportConfigurationListItemModels.Contracts;
 using Torraria.Core.ViewModels.MarketValuations;
 using Torraria.Core.ViewModels.TorrariaPlusPromotions;
@@ -133,6 +134,8 @@ namespace Torraria.Tests.Core
             _ = _ioc.Resolve<ICustomReportNavigationService>().CreateNewCustomReport(); // done when the editor closes
             var editor = await _screens.Next<CustomVehicleReportViewModel>();
             await editor.InitializeTask;
+            // Every data cell of the quick check is placed, so its tenth slot has nothing to pick from.
+            await editor.CustomReportCells.OfType<ICustomReportQuickCheckSectionListItemModel>().Single().ChangePositionTenCell.ExecuteAsync();
 
             var saving = editor.SaveCommand.ExecuteAsync();
             var promotion = await _screens.Next<TorrariaPlusPromotionViewModel>();

@@ -102,8 +102,10 @@ namespace Torraria.Core.ViewModels.ListItemModels.CustomReportListItemModels
         {
             var currentCell = GetCellAtPosition(index);
             // For an empty slot, options contain only unplaced titles; if none exist,
-            // dataOptions[0] below throws.
+            // there is nothing to pick and the slot stays empty.
             var dataOptions = GetDataOptions(currentCell);
+            if (dataOptions.Count == 0)
+                return;
             var selectItem = new SelectItem
             {
                 Title = AppResources.SelectData,
