@@ -9,6 +9,7 @@ using Torraria.Core.ViewModels.ListItemModels.Contracts;
 using Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels.Contracts;
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models;
+using Torraria.Domain.Models.CustomReportConfigurations;
 using Torraria.Dto;
 using Torraria.Dto.Payments;
 using Torraria.Services.Messages;
@@ -95,13 +96,18 @@ namespace Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels
         public async Task<bool> CreateNewCustomReport()
         {
             // The loading indicator covers only the fetch of the blank report and is hidden before
-            // navigation. It is not in a finally block, so an exception from GetNewCustomReport
-            // leaves it showing.
+            // navigation, also when GetNewCustomReport throws.
             UserDialogService.ShowLoading(AppResources.Loading);
 
-            var newCustomReport = await _customReportService.GetNewCustomReport();
-
-            UserDialogService.HideLoading();
+            CustomReport newCustomReport;
+            try
+            {
+                newCustomReport = await _customReportService.GetNewCustomReport();
+            }
+            finally
+            {
+                UserDialogService.HideLoading();
+            }
 
             if (newCustomReport is null)
             {
