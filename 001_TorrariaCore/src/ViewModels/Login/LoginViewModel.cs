@@ -159,6 +159,11 @@ namespace Torraria.Core.ViewModels.Login
 
             var result = await NavigationService.Navigate<SignupViewModel, BaseLoginViewModelParameter, BaseLoginViewModelResult>
                                                        (new BaseLoginViewModelParameter(parameter));
+
+            if (result?.LoggedIn ?? false)
+            {
+                await Finished();
+            }
         }
 
         /// <summary>
