@@ -201,11 +201,12 @@ namespace Torraria.Core.ViewModels.Login
 
                     // OK means the user says the email is verified, and only then is a login
                     // attempted. Cancel skips the login, but the navigation below still runs.
+                    var loggedIn = false;
                     if (await _userDialogService.ConfirmAsync(confirmConfig))
                     {
                         _userDialogService.ShowLoading(AppResources.Login);
 
-                        await _authenticationService.Login(EmailAddress, Password);
+                        loggedIn = await _authenticationService.Login(EmailAddress, Password);
 
                         _userDialogService.HideLoading();
                     }
@@ -227,9 +228,8 @@ namespace Torraria.Core.ViewModels.Login
                         return;
                     }
 
-                    // Reports true to the caller once the account is created, whichever button was
-                    // chosen in the confirm dialog.
-                    await NavigationService.Close(this, new BaseLoginViewModelResult(true));
+                    // Reports to the caller whether the login after account creation succeeded.
+                    await NavigationService.Close(this, new BaseLoginViewModelResult(loggedIn));
                 }
             }
             finally
