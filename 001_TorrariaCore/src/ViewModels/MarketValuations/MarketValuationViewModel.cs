@@ -314,6 +314,7 @@ namespace Torraria.Core.ViewModels.MarketValuations
                     var newMarketValuation = await _marketValuationService.ConsumePendingMarketValuation(marketValuationRequest);
                     if (newMarketValuation != null)
                     {
+                        MarketValuationId = null;
                         await Refresh();
                     }
 
