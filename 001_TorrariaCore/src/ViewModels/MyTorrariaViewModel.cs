@@ -317,10 +317,9 @@ namespace Torraria.Core.ViewModels
             // parts or a non-numeric part, so the platform version must be in dotted numeric form.
             var currentAppVersion = new System.Version(_appPlatform.Version);
 
-            // Versions above 8.5 skip the notice entirely; for example 8.5.1 is greater than 8.5
-            // (8.5.-1 internally), so only a Version equal to exactly "8.5" passes this check when
-            // parsed from two parts.
-            if (currentAppVersion > new System.Version(8, 5))
+            // Versions above 8.5 skip the notice entirely; only major.minor is compared, so any
+            // 8.5.x release passes this check.
+            if (new System.Version(currentAppVersion.Major, currentAppVersion.Minor) > new System.Version(8, 5))
             {
                 if (Config.Environment != Config.ProdEnvironment)
                 {
