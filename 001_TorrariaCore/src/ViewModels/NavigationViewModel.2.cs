@@ -78,8 +78,14 @@ namespace Torraria.Core.ViewModels
         public async Task FullCacheRefresh()
         {
             IsRefreshing = true;
-            await Refresh(true);
-            IsRefreshing = false;
+            try
+            {
+                await Refresh(true);
+            }
+            finally
+            {
+                IsRefreshing = false;
+            }
         }
 
         /// <summary>
