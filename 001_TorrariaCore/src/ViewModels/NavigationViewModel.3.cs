@@ -81,8 +81,14 @@ namespace Torraria.Core.ViewModels
             // IsRefreshing wraps the awaited refresh so a bound indicator covers its whole run.
             // This path always asks Refresh to refresh the cache.
             IsRefreshing = true;
-            await Refresh(true);
-            IsRefreshing = false;
+            try
+            {
+                await Refresh(true);
+            }
+            finally
+            {
+                IsRefreshing = false;
+            }
         }
 
         /// <summary>
