@@ -244,10 +244,10 @@ namespace Torraria.Core.ViewModels
                     }
                     else
                     {
-                        // hh wraps at 24 hours, so an offer 1500 minutes (25 h) away shows
-                        // 01:00:00; the days part is not displayed.
+                        // Hours are taken from TotalHours, so an offer 1500 minutes (25 h) away
+                        // shows 25:00:00 and the days are folded into the hours.
                         TimeSpan time = TimeSpan.FromMinutes(minutesLeft);
-                        newsArticleListItem.OfferEndsValueLabel = $"{time:hh\\:mm\\:ss}";
+                        newsArticleListItem.OfferEndsValueLabel = $"{(int)time.TotalHours:00}:{time:mm\\:ss}";
 
                         // Only a still-running offer keeps the timer alive; once every offer has
                         // ended or none has an end date, the timer stops itself.

@@ -30,6 +30,7 @@ namespace Torraria.Tests.Device
             Assert.Contains("news_list MvxRecyclerView items: 3", screens[1]);
             Assert.Contains("[0] NewsArticleListItem: \"NIEUW\" | \"Nieuw: de kilometercheck\"", screens[1]);
             Assert.DoesNotContain("widgets", screens[1]);
+            Assert.Matches(@"news_offer_ends TextView ""\d{3,}:\d\d:\d\d""", screens[1]); // ends in 2030: the hours run past a day
             Assert.Contains("Browser: \"https://www.torraria.example/kilometercheck\"", screens[2]);
             Assert.Contains("## dialog SetLanguageFragment (SetLanguageViewModel)", screens[3]);
         }
