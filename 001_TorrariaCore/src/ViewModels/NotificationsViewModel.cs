@@ -204,6 +204,7 @@ namespace Torraria.Core.ViewModels
             if (NotificationCells.Contains(notificationCell))
             {
                 NotificationCells.Remove(notificationCell);
+                NotificationCells = NotificationCells.ToList();
             }
             // The cell is matched to its model by Id in the last fetched list; if it is gone from
             // that list, nothing is deleted and a refresh is requested instead.
