@@ -76,8 +76,9 @@ namespace Torraria.Core.ViewModels.Parking
         
         public override void ViewAppearing()
         {
-            // The subscription is added every time the view appears, so the result of an external
+            // The subscription is renewed every time the view appears, so the result of an external
             // mandate flow reaches this dialog when the user comes back to the app.
+            UnSubscribeTokens();
             AddSubscriptionToken(_mvxMessenger.Subscribe<ParkingAccountUpdateMessage>(OnParkingAccountUpdateMessage));
             
             base.ViewAppearing();
