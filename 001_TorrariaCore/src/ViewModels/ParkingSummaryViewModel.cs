@@ -241,18 +241,21 @@ namespace Torraria.Core.ViewModels
                     }
                     else // should be unreachable
                     {
-                        // Thrown inside the try, so the empty catch swallows it and only the
-                        // finally hides the loading overlay.
+                        // Thrown inside the try, so the catch alerts the user and the finally
+                        // hides the loading overlay.
                         throw new NotImplementedException($"{nameof(StartParking)} Does not implement {nameof(CreateParkingResultStatus)} type: {createParkingResponse}");
                     }
                 }
             }
             catch (Exception)
             {
+                _userDialogService.HideLoading();
+
+                await _userDialogService.AlertAsync(AppResources.FailedToCreateParking);
             }
             finally
             {
-                // Runs on every path, including early closes and swallowed exceptions, so the
+                // Runs on every path, including early closes and caught exceptions, so the
                 // overlay is never left showing.
                 _userDialogService.HideLoading();
             }
