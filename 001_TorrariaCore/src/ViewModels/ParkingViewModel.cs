@@ -591,7 +591,7 @@ namespace Torraria.Core.ViewModels
 
             // New results are appended to the spots already fetched, so the set grows as the map
             // is panned rather than being replaced.
-            var parkingSpots = _fetchedParkingSpots ?? new List<ParkingSpot>();
+            var parkingSpots = new List<ParkingSpot>(_fetchedParkingSpots ?? new List<ParkingSpot>());
 
             if (location != null)
             {
