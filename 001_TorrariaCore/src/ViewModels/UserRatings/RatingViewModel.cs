@@ -205,7 +205,8 @@ namespace Torraria.Core.ViewModels.UserRatings
         {
             // The email address is optional. Empty passes, and only a non-empty invalid address
             // blocks sending.
-            if (!string.IsNullOrEmpty(EmailAddress)
+            if (IncludeEmailAddress
+                && !string.IsNullOrEmpty(EmailAddress)
                 && !EmailAddress.IsValidEmailAddress())
             {
                 await _userDialogService.AlertAsync(AppResources.InvalidEmailAddress);
@@ -229,7 +230,7 @@ namespace Torraria.Core.ViewModels.UserRatings
                 // open.
                 _userDialogService.ShowLoading(AppResources.Sending);
                 _userRatingFeedback.Feedback = Feedback;
-                _userRatingFeedback.EmailAddress = EmailAddress;
+                _userRatingFeedback.EmailAddress = IncludeEmailAddress ? EmailAddress : null;
                 var feedbackSent = await _appReviewService.SendAppFeedback(_userRatingFeedback);
                 if (feedbackSent)
                 {
