@@ -44,7 +44,7 @@ namespace Torraria.Services.Clients
 
             // Call returns default when offline or on failure, so the response can be null at this
             // point.
-            return _mapper.Map<GetBundlePromotionsResponse>(getBundlePromotionsResponseDto.Content);
+            return _mapper.Map<GetBundlePromotionsResponse>(getBundlePromotionsResponseDto?.Content);
         }
     }
 }
