@@ -548,7 +548,7 @@ namespace Torraria.Services.Features.CarReports.Service
                     return;
                 }
 
-                var advertSection = carReport.CarReportSections.FirstOrDefault(crs => crs.ReportSectionType == reportSectionType) as CarReportAdvertSection;
+                var advertSection = carReport.CarReportSections?.FirstOrDefault(crs => crs.ReportSectionType == reportSectionType) as CarReportAdvertSection;
 
                 if (advertSection == null)
                 {
@@ -581,7 +581,7 @@ namespace Torraria.Services.Features.CarReports.Service
                 return;
             }
 
-            var advertSection = carReport.CarReportSections.OfType<CarReportAdvertSection>();
+            var advertSection = carReport.CarReportSections?.OfType<CarReportAdvertSection>() ?? Enumerable.Empty<CarReportAdvertSection>();
 
             foreach (var entry in advertSection)
             {
