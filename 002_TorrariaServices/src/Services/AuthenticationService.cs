@@ -322,9 +322,9 @@ namespace Torraria.Services.Services
             var userAccount = await GetUserAccount().ConfigureAwait(false);
             if (null == userAccount || string.IsNullOrEmpty(userAccount.Email))
             {
-                // With no known account email the user is logged out locally and the result is
-                // true, even though nothing was deleted on the server.
-                return await LogOut().ConfigureAwait(false);
+                // With no known account email nothing can be deleted on the server, so the user
+                // stays logged in and the result is false.
+                return false;
             }
 
             var account = new AccountDto
