@@ -135,7 +135,7 @@ namespace Torraria.Services.Services
 
             await AddMyCarAdTags(carReport).ConfigureAwait(false);
 
-            if(_torrariaTierSubscriptionService.ShouldDisableTorrariaPlusFeatures())
+            if(carReport != null && _torrariaTierSubscriptionService.ShouldDisableTorrariaPlusFeatures())
             {
                 foreach(var carReportSection in carReport.CarReportSections)
                 {
