@@ -63,6 +63,11 @@ namespace Torraria.Services.Services
                 _carReportCache.RemoveAllCarReportCaching();
             }
 
+            if (deleted)
+            {
+                await GetCustomReports(true).ConfigureAwait(false);
+            }
+
             return deleted;
         }
 
