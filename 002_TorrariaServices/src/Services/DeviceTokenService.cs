@@ -34,9 +34,11 @@ namespace Torraria.Services.Services
             }
             catch (Exception)
             {
+                // A read error leaves any stored date in place and returns the current UTC time.
+                return DateTime.UtcNow;
             }
 
-            // With no stored date, or a read error, the current UTC time is stored and returned;
+            // With no stored date, the current UTC time is stored and returned;
             // if storing fails, later calls return a fresh time each time.
             var newDate = DateTime.UtcNow;
             try
