@@ -62,9 +62,8 @@ namespace Torraria.Droid.Bindings
             if (_highlightInputTextFieldModel == null) return;
 
             var value = new string(textChangedEventArgs.Text.ToArray());
-            // Clearing the field never writes an empty Answer, so the model keeps the last text
-            // that was not empty.
-            if (!string.IsNullOrEmpty(value)) _highlightInputTextFieldModel.Answer = value;
+            // Clearing the field writes an empty Answer, so the model always matches the field.
+            _highlightInputTextFieldModel.Answer = value;
 
             // Any edit removes the error shown until the model reports one again.
             _highlightInputTextFieldView.Error = string.Empty;

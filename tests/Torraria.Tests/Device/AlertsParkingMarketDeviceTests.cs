@@ -79,16 +79,18 @@ namespace Torraria.Tests.Device
         public void AutomarktPagesFiltersByFuelAndAnAdvertEmailsItsSeller()
         {
             var screens = DeviceHost.Run("tap tab_automarkt\nwait 2\nscroll recyclerView\nwait 1\npick recyclerView 9\nwait 1\ntap advert_email_button\n"
-                                                   + "type input_field#0 jan@example.nl\ntap send_email_button\nwait 1\nback\ntap tab_automarkt\ntap automarkt_filter_button\nwait 1\n"
-                                                   + "tap layoutFilterOption#4\nwait 1\ntap filter_search_button\nwait 1\ntap tab_automarkt\n").Split("> ");
+                                                   + "type input_field#0 jan@example.nl\ntype input_field#1 0612345678\ntype input_field#1\ntap send_email_button\nwait 1\n"
+                                                   + "back\ntap tab_automarkt\ntap automarkt_filter_button\nwait 1\ntap layoutFilterOption#4\nwait 1\ntap filter_search_button\nwait 1\n"
+                                                   + "tap tab_automarkt\n", out var backendLog).Split("> ");
 
             Assert.Contains("recyclerView MvxRecyclerView items: 10", screens[2]);
             Assert.Contains("recyclerView MvxRecyclerView items: 14", screens[4]);
             Assert.Contains("advert_make_model TextView \"Volkswagen Golf\"", screens[6]);
             Assert.Contains("emailHighlightInputTextFieldView", screens[8]);
-            Assert.Contains("Toast: \"Email has been sent\"", screens[10]);
-            Assert.Contains("filter_results_count TextView \"3\"", screens[17]);
-            Assert.Contains("automarkt_adverts_count TextView \"3\"", screens[20]);
+            Assert.Contains("Toast: \"Email has been sent\"", screens[12]);
+            Assert.DoesNotContain("0612345678", backendLog); // the phone number was typed, then cleared
+            Assert.Contains("filter_results_count TextView \"3\"", screens[19]);
+            Assert.Contains("automarkt_adverts_count TextView \"3\"", screens[22]);
         }
 
         [Fact]
