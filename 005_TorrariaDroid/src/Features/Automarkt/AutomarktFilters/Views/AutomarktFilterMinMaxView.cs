@@ -138,6 +138,8 @@ namespace Torraria.Droid.Features.Automarkt.AutomarktFilters.Views
             _toMultiChoiceFormInput = null;
 
             _sectionTitle = null;
+
+            base.Dispose(disposing);
         }
     }
 }
