@@ -63,8 +63,9 @@ namespace Torraria.Droid.Features.Automarkt.AutomarktFilters.Views
             {
             }
 
-            // base.Dispose is not called here, so only this field is released.
+            // The field is released, then the base view is disposed.
             _filterOptionLayout = null;
+            base.Dispose(disposing);
         }
     }
 }
