@@ -46,7 +46,19 @@ namespace Torraria.Droid.Features.Common.Views.DatePicker
             }
         }
 
-        public DatePickerStyleTypes DatePickerStyleType { get; set; }
+        private DatePickerStyleTypes _datePickerStyleType;
+
+        public DatePickerStyleTypes DatePickerStyleType
+        {
+            get => _datePickerStyleType;
+            set
+            {
+                if (_datePickerStyleType == value) return;
+                _datePickerStyleType = value;
+                RemoveAllViews();
+                Initialize(Context);
+            }
+        }
 
 
         /// <summary>
@@ -69,13 +81,14 @@ namespace Torraria.Droid.Features.Common.Views.DatePicker
             // Without a layout inflater nothing is created and DatePicker stays null, which the
             // setters and Initialize tolerate.
             if (!(context.GetSystemService("layout_inflater") is LayoutInflater layoutInflater)) return;
-            // Runs from the constructor, so DatePickerStyleType still holds its default here and
-            // any later assignment does not change the layout.
+            // Runs from the constructor and again whenever DatePickerStyleType changes.
             var layoutId = DatePickerStyleType == DatePickerStyleTypes.Spinner ? Resource.Layout.view_picker_date_spinner : Resource.Layout.view_picker_date_calendar;
             layoutInflater.Inflate(layoutId, this, true);
             DatePicker = FindViewById<Android.Widget.DatePicker>(Resource.Id.datePickerView);
+            MinDate = _minDate;
+            MaxDate = _maxDate;
             
-            DatePickerDateChangedListener = new DatePickerDateChangedListener();
+            DatePickerDateChangedListener = DatePickerDateChangedListener ?? new DatePickerDateChangedListener();
 
             DatePicker?.SetOnDateChangedListener(DatePickerDateChangedListener);
             
@@ -94,12 +107,12 @@ namespace Torraria.Droid.Features.Common.Views.DatePicker
         }
         
         /// <summary>
-        /// Converts to milliseconds since 1970-01-01 as the Android picker expects; Kind is not
-        /// considered, so the value is not shifted by time zone.
+        /// Converts to milliseconds since 1970-01-01 UTC as the Android picker expects; local and
+        /// unspecified values are treated as local time.
         /// </summary>
         private static long GetLongDateTime(DateTime dateTime)
         {
-            return (long) (dateTime - new DateTime(1970, 01, 01)).TotalMilliseconds;
+            return (long) (dateTime.ToUniversalTime() - new DateTime(1970, 01, 01, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
         }
     }
 }
