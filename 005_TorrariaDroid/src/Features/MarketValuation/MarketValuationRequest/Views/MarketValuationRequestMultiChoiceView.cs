@@ -109,6 +109,7 @@ namespace Torraria.Droid.Features.MarketValuation.MarketValuationRequest.Views
                 _pickerView = null;
                 _multiChoiceFormInput = null;
                 _sectionTitle = null;
+                base.Dispose(disposing);
             }
         }
     }
