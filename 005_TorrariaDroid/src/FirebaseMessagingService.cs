@@ -79,7 +79,7 @@ namespace Torraria.Droid
         // previous one in the tray.
         void SendNotification(string title, string body, int icon = Resource.Drawable.ic_info, Dictionary<string, string> notificationData = null)
         {
-            Intent intent = new Intent(CrossCurrentActivity.Current.Activity, typeof(MainActivity));
+            Intent intent = new Intent(Application.Context, typeof(MainActivity));
             // ClearTop closes any activities above an existing MainActivity instead of stacking a
             // new one on top.
             intent.AddFlags(ActivityFlags.ClearTop);
@@ -95,7 +95,7 @@ namespace Torraria.Droid
 
             // "Torraria" is the channel id. On Android 8 and later, a notification appears only if
             // a channel with this id exists.
-            var notificationBuilder = new NotificationCompat.Builder(CrossCurrentActivity.Current.Activity, "Torraria")
+            var notificationBuilder = new NotificationCompat.Builder(Application.Context, "Torraria")
                 .SetContentTitle(title)
                 .SetSmallIcon(icon)
                 .SetContentText(body)
