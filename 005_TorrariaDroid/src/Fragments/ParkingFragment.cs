@@ -80,6 +80,7 @@ namespace Torraria.Droid.Fragments
 
             // Fields are nulled so later lifecycle calls such as OnStart and OnDestroy, which use
             // null-conditionals, skip the map once the view is gone.
+            _parkingMapView?.OnDestroy();
             _parkingView = null;
             _parkingMapView = null;
             _searchAddressInputField = null;
