@@ -204,7 +204,9 @@ namespace Torraria.Droid.Fragments
             // The selection is applied after a 500 ms delay; the field is read again afterwards
             // and can by then be null if the view was destroyed.
             await Task.Delay(500);
-            TabsRootBottomNavigationView.SelectedItemId = id;
+            var navigationView = TabsRootBottomNavigationView;
+            if (navigationView == null) return;
+            navigationView.SelectedItemId = id;
         }
 
         private void ViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
