@@ -42,12 +42,12 @@ namespace Torraria.Droid.Views.CarReport.Cells
             set.Bind(firstValue).To(vm => vm.FirstValue);
             // Each column's whole layout is the tap target for its own description dialog, reached
             // through FirstCell or SecondCell.
-            set.Bind(firstLayout).For(v => v.Click).To(vm => vm.FirstCell.DescriptionDialogCommand);
+            set.Bind(firstLayout).For("Click").To(vm => vm.FirstCell.DescriptionDialogCommand);
             
             set.Bind(secondIcon).For(v => v.Image).To(vm => vm.SecondIcon).WithConversion<TorrariaIconValueConverter>();
             set.Bind(secondLabel).To(vm => vm.SecondLabel);
             set.Bind(secondValue).To(vm => vm.SecondValue);
-            set.Bind(secondLayout).For(v => v.Click).To(vm => vm.SecondCell.DescriptionDialogCommand);
+            set.Bind(secondLayout).For("Click").To(vm => vm.SecondCell.DescriptionDialogCommand);
 
             // Colouring runs after the bindings are applied and is not rebound, so a later change
             // to the section type or premium flag leaves the colours unchanged.
