@@ -87,6 +87,7 @@ namespace Torraria.Droid.Views.CarReport.ListCells
         {
             // Clicks before SetImages find no adapter; wrapping also depends on Adapter.Count
             // being at least 1.
+            if (_viewPager.Adapter == null) return;
             if (_viewPager.CurrentItem == 0)
             {
                 _viewPager.SetCurrentItem(_viewPager.Adapter.Count - 1, true);
@@ -102,6 +103,7 @@ namespace Torraria.Droid.Views.CarReport.ListCells
         /// </summary>
         private void RightImageButton_Click(object sender, EventArgs e)
         {
+            if (_viewPager.Adapter == null) return;
             if (_viewPager.CurrentItem == _viewPager.Adapter.Count - 1)
             {
                 _viewPager.SetCurrentItem(0, true);
