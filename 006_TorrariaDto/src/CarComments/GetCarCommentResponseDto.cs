@@ -8,6 +8,6 @@ namespace Torraria.Dto.CarComments
     public class GetCarCommentResponseDto : FunctionResponseDto
     {
         [JsonProperty(PropertyName = "car_comment")]
-        public CarCommentDto CarComment { get; }
+        public CarCommentDto CarComment { get; set; }
     }
 }
