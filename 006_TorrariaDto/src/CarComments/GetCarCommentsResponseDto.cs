@@ -9,6 +9,6 @@ namespace Torraria.Dto.CarComments
     public class GetCarCommentsResponseDto : FunctionResponseDto
     {
         [JsonProperty(PropertyName = "car_comments")]
-        public List<CarCommentDto> CarComments { get; }
+        public List<CarCommentDto> CarComments { get; set; } = new List<CarCommentDto>();
     }
 }
