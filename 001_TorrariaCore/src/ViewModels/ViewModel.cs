@@ -71,14 +71,20 @@ namespace Torraria.Core.ViewModels
         public IMvxAsyncCommand RefreshCommand { get; }
 
         /// <summary>
-        /// Pull-to-refresh entry: forces a cache bypass. If Refresh throws, IsRefreshing stays true
-        /// and the spinner keeps showing.
+        /// Pull-to-refresh entry: forces a cache bypass. IsRefreshing is reset also when Refresh
+        /// throws.
         /// </summary>
         public async Task FullCacheRefresh()
         {
             IsRefreshing = true;
-            await Refresh(true);
-            IsRefreshing = false;
+            try
+            {
+                await Refresh(true);
+            }
+            finally
+            {
+                IsRefreshing = false;
+            }
         }
 
         /// <summary>
@@ -166,13 +172,19 @@ namespace Torraria.Core.ViewModels
         public IMvxAsyncCommand RefreshCommand { get; }
 
         /// <summary>
-        /// If Refresh throws, IsRefreshing remains true.
+        /// IsRefreshing is reset also when Refresh throws.
         /// </summary>
         public async Task FullCacheRefresh()
         {
             IsRefreshing = true;
-            await Refresh(true);
-            IsRefreshing = false;
+            try
+            {
+                await Refresh(true);
+            }
+            finally
+            {
+                IsRefreshing = false;
+            }
         }
 
         protected virtual Task Refresh(bool refreshCache = false)
