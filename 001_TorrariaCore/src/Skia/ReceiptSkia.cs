@@ -65,7 +65,7 @@ namespace Torraria.Core.Skia
                 var notchStartY = startY;
 
                 var notchEndX = notchStartX + notchRadius;
-                var notchEndY = (float) notchStartY + notchRadius;
+                var notchEndY = notchStartY + notchRadius;
 
                 var notchPath = new SKPath();
                 notchPath.AddOval(new SKRect(notchStartX, notchStartY, notchEndX, notchEndY), SKPathDirection.Clockwise);
