@@ -1,6 +1,6 @@
 // The app's resource ids. They are normally generated from Resources/, which this repository does not have, so this
 // file holds a distinct constant for every resource name the code uses (the ic_* icon drawables are those IconHelper
-// names). IconTitleDisclosureSubtitleView names two ids by number (0x7f090331, 0x7f090378); the ids here stay clear of them.
+// names). Two ids keep the numbers the code first gave them (0x7f090331, 0x7f090378); the ids here stay clear of them.
 namespace Torraria.Droid
 {
     public partial class Resource
@@ -167,7 +167,7 @@ namespace Torraria.Droid
 
         public static class Id
         {
-            // IconTitleDisclosureSubtitleView looks these two up by their compiled values.
+            // The compiled values that IconTitleDisclosureSubtitleView first named these two by.
             public const int disclosure_title_text = 2131297144;
             public const int disclosure_subtitle_text = 2131297073;
             public const int BundlePromotionTitleTextView = 0x7f090000;

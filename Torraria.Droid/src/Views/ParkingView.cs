@@ -33,7 +33,7 @@ namespace Torraria.Droid.Views
             set
             {
                 _isDrawerViewHidden = value;
-                SetDrawerVerticalPosition(value);
+                SetDrawerVerticalPosition(!value);
             }
         }
 
@@ -70,7 +70,7 @@ namespace Torraria.Droid.Views
 			_parkingControlDrawerView = new ParkingControlDrawerView(Context, _attrs, parkingDrawerViewModel);
 			_parkingDrawerLayout.AddView(_parkingControlDrawerView);
 			// Starts hidden: the drawer sits below the map until IsDrawerViewHidden is set to
-			// true.
+			// false.
 			SetDrawerVerticalPosition(false);
 		}
 

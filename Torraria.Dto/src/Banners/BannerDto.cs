@@ -48,17 +48,10 @@ namespace Torraria.Dto.Banners
         [JsonProperty(PropertyName = "priority")]
         public int Priority { get; set; }
 
-        /// <summary>
-        /// The JSON name and the property name differ here. Mapping code must follow the JSON
-        /// names.
-        /// </summary>
-        [JsonProperty(PropertyName = "maximum_compatibility_version")]
+        [JsonProperty(PropertyName = "minimum_compatibility_version")]
         public int? MinimumCompatibilityVersion { get; set; }
 
-        /// <summary>
-        /// As above, the JSON name differs from the property name.
-        /// </summary>
-        [JsonProperty(PropertyName = "minimum_compatibility_version")]
+        [JsonProperty(PropertyName = "maximum_compatibility_version")]
         public int? MaximumCompatibilityVersion { get; set; }
     }
 }

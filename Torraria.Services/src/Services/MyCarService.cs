@@ -69,8 +69,10 @@ namespace Torraria.Services.Services
                 ApkExpiryDate = carReport.ApkExpiryDate,
             };
             
-            // The server add happens before the duplicate check below, so a duplicate plate is
-            // still sent to the client but returns false and leaves the cache as it is.
+            // The list is read before the add, so a fetch cannot already hold the new car. The
+            // server add happens before the duplicate check below, so a duplicate plate is still
+            // sent to the client but returns false and leaves the cache as it is.
+            IList<MyCar> myCars = await GetMyCarList().ConfigureAwait(false);
             MyCarDto addedMyCarDto = await _myCarClient.AddToMyCars(_mapper.Map<MyCarDto>(myCar)).ConfigureAwait(false);
 
             if (addedMyCarDto == null)
@@ -78,7 +80,6 @@ namespace Torraria.Services.Services
                 return false;
             }
 
-            IList<MyCar> myCars = await GetMyCarList().ConfigureAwait(false);
             if (myCars == null || myCars.Any(mc => mc.Car.LicensePlateNumber == carReport.Car.LicensePlateNumber))
             {
                 return false;

@@ -9,6 +9,8 @@ using Torraria.Core.ViewModels.ListItemModels.MyTorrariaListItemModels.Contracts
 using Torraria.Domain.Contracts;
 using Torraria.Domain.Models.CarLists;
 using Torraria.Domain.Models.CarReports;
+using Torraria.Dto.CarReports;
+using Torraria.Services.Clients.Contracts;
 using Torraria.Services.Messages;
 using Torraria.Services.Services.Contracts;
 using Xunit;
@@ -63,6 +65,20 @@ namespace Torraria.Tests.Core
             await section.Refresh();
 
             Assert.IsAssignableFrom<IMyTorrariaSectionEmptyStateCell>(Assert.Single(section.SectionCells));
+        }
+
+        // With no list cached (expired, or not fetched at start), the list fetched after the add would already hold the car.
+        [Fact]
+        public async Task AMyCarAddedWhileNoListIsCachedIsReportedAddedAndListedOnce()
+        {
+            var ioc = CoreTestHost.Start();
+            var server = new List<MyCarDto>();
+            ioc.RegisterSingleton(Fake<IMyCarClient>.Create(("AddToMyCars", a => { server.Add((MyCarDto)a[0]); return a[0]; }),
+                                                            ("GetMyCarList", _ => server.ToList())));
+            var myCars = ioc.Resolve<IMyCarService>();
+
+            Assert.True(await myCars.AddCarToMyCars(new CarReport { Car = new Car { LicensePlateNumber = "HN47ZV" } }));
+            Assert.Single(await myCars.GetMyCarList());
         }
 
         // The device test's mandate return is pending; a valid mandate's return tells the dialog the account has one.

@@ -12,8 +12,8 @@ namespace Torraria.Droid.Features.Common.Views
     /// </summary>
     internal sealed class IconTitleDisclosureSubtitleView : CustomView
     {
-        private const int TitleTextId = 2131297144;
-        private const int SubtitleTextId = 2131297073;
+        private const int TitleTextId = Resource.Id.disclosure_title_text;
+        private const int SubtitleTextId = Resource.Id.disclosure_subtitle_text;
 
         private int? _icon;
         private ImageView _iconImageView;

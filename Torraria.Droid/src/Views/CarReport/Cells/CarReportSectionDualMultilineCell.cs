@@ -37,14 +37,14 @@ namespace Torraria.Droid.Views.CarReport.Cells
 
             var set = this.CreateBindingSet<CarReportSectionDualMultilineCell, Core.ViewModels.ListItemModels.CarReportListItemModels.Contracts.ICarReportSectionDualCell>();
 
-            set.Bind(firstIcon).For(v => v.Image).To(vm => vm.FirstIcon).WithConversion<TorrariaIconValueConverter>();
+            set.Bind(firstIcon).For("Image").To(vm => vm.FirstIcon).WithConversion<TorrariaIconValueConverter>();
             set.Bind(firstLabel).To(vm => vm.FirstLabel);
             set.Bind(firstValue).To(vm => vm.FirstValue);
             // Each column's whole layout is the tap target for its own description dialog, reached
             // through FirstCell or SecondCell.
             set.Bind(firstLayout).For("Click").To(vm => vm.FirstCell.DescriptionDialogCommand);
             
-            set.Bind(secondIcon).For(v => v.Image).To(vm => vm.SecondIcon).WithConversion<TorrariaIconValueConverter>();
+            set.Bind(secondIcon).For("Image").To(vm => vm.SecondIcon).WithConversion<TorrariaIconValueConverter>();
             set.Bind(secondLabel).To(vm => vm.SecondLabel);
             set.Bind(secondValue).To(vm => vm.SecondValue);
             set.Bind(secondLayout).For("Click").To(vm => vm.SecondCell.DescriptionDialogCommand);
